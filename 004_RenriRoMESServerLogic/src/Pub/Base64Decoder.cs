@@ -1,0 +1,7 @@
+namespace RenriRo.MES.Server.Logic.Pub
+{
+    class Base64Decoder
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace RenriRo.MES.Server.Logic.Pub
+{
+    class Base64Encoder
+    {
+        public Base64Encoder()
+        { }
+    }
+}

@@ -1,0 +1,36 @@
+namespace RenriRo.MES.Client.SystemLayer.WebService
+{
+    using System.Xml.Serialization;
+    using System;
+    
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.8827")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Serializable()]
+    public class HaltReasonArgs : ArgsBase {
+        
+        private int m_nIDField;
+        
+        private string m_sHaltReasonField;
+        
+        public int m_nID {
+            get {
+                return this.m_nIDField;
+            }
+            set {
+                this.m_nIDField = value;
+            }
+        }
+        
+        public string m_sHaltReason {
+            get {
+                return this.m_sHaltReasonField;
+            }
+            set {
+                this.m_sHaltReasonField = value;
+            }
+        }
+    }
+}
