@@ -33,13 +33,15 @@ namespace CEDLL
             Right,
             Fill,
             Top,
-            Bottom
+            Bottom,
+            MiddleLeft = Left
         }
         public enum TextAlignType
         {
             Left,
             Center,
-            Right
+            Right,
+            MiddleCenter = Center
         }
 
 		public CButton()

@@ -8,7 +8,7 @@ namespace CECommon.Controls
 	/// <summary>
 	/// Button style
 	/// </summary>
-	public enum eButtonForm { Rectangle }
+	public enum eButtonForm { Rectangle, Square }
 
 	public enum eTextAlign { Bottom, Right, None }
 

@@ -22,10 +22,10 @@ namespace Common.Application
         {
             string appPath = System.Windows.Forms.Application.StartupPath;
 
-            // Adds a trailing backslash so callers can append a file name directly, for example
+            // Adds a trailing separator so callers can append a file name directly, for example
             // "C:\\App" becomes "C:\\App\\".
-            if (!appPath.EndsWith("\\"))
-                appPath = appPath + "\\";
+            if (!appPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                appPath = appPath + System.IO.Path.DirectorySeparatorChar;
 
             return appPath;
         }

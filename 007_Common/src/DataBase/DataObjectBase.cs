@@ -348,6 +348,7 @@ namespace Common.DataBase
                 if (m_transaction != null)
                 {
                     m_transaction.Commit();
+                    m_transaction = null;
                     result = true;
                     try
                     {
@@ -382,6 +383,7 @@ namespace Common.DataBase
                 if (m_transaction != null)
                 {
                     m_transaction.Rollback();
+                    m_transaction = null;
                     result = true;
                     try
                     {

@@ -12,6 +12,7 @@ namespace Common.DataBase
         None=0,
         SqlServer = 1, //SQL
         Oracle = 2, //Oracle
-        OleDB  = 3 //Access/Excel/Txt
+        OleDB  = 3, //Access/Excel/Txt
+        SQLServer2005 = SqlServer
     }
 }

@@ -5,9 +5,6 @@ using System.Runtime.CompilerServices;
 namespace Common.Device
 {
     #region 事件处理类
-    public delegate void DataReceived(string portName, string buffer);//串口数据处理
-    public delegate void ErrorReceived(string portName, string error);//串口错误处理
-    public delegate void PinChanged(string portName, bool status);    //针脚状态变化处理
     #endregion
 
 

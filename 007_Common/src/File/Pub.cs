@@ -13,6 +13,14 @@ namespace Common.File
             return System.IO.File.Exists(filePath);
         }
 
+        /// <summary>
+        /// 客户端配置文件 Config.ini 的路径 (程序目录下)
+        /// </summary>
+        public static string GetConfigPath()
+        {
+            return Common.Application.Pub.GetAppPath() + "Config.ini";
+        }
+
 		/// <summary>
 		/// Reads byte by byte until the end of the stream, starting at the current position; the
 		/// stream is neither rewound nor closed.

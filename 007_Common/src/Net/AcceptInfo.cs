@@ -209,6 +209,10 @@ namespace Common.Net
 				v.UploadDir = ai.UploadDir;
 				v.WriteDB = ai.WriteDB;
 
+				v.PB =new ProcessBuffer();
+				v.PB.socket = v.s;
+				v.PB.OnParsePacket +=new OnParsePacketDelegate(v.DealWithCommandWord);	
+				v.PB.Execute();
 				v.s.BeginReceive(v.Buffer, 0, v.Buffer.Length, SocketFlags.None, v.AsyncReceiveCallback, v); 
 
 				if (ai.FOnAccept != null) 
@@ -220,11 +224,6 @@ namespace Common.Net
 					ai.FOnAccept(ai, ci, new EventArgs());
 				}
 		
-				v.PB =new ProcessBuffer();
-				v.PB.socket = v.s;
-				v.PB.OnParsePacket +=new OnParsePacketDelegate(v.DealWithCommandWord);	
-				v.PB.Execute();
-
 			}
 			catch(SocketException)
 			{

@@ -55,6 +55,8 @@ namespace Common.Net
 
             RegistryKey key1 = Registry.CurrentUser;
             RegistryKey key2 = key1.OpenSubKey(m_ProxyRegPath);
+            if (key2 == null)
+                return false; // no Internet Settings (e.g. Linux): no proxy
 
             int isEnable = 0;
             bool IsEnable = false;

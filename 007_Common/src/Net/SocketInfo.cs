@@ -258,7 +258,7 @@ namespace Common.Net
         void ProcessDownload(DataPacket DP)
         {
             string sData = Encoding.Default.GetString(DP.Data);
-            string filename = this.DownloadDir + "\\" + (sData.Split('|'))[0];
+            string filename = this.DownloadDir + Path.DirectorySeparatorChar + (sData.Split('|'))[0];
             string datetime = (sData.Split('|'))[1];
             string sLastWriteTime = (sData.Split('|'))[2];
 
@@ -270,7 +270,7 @@ namespace Common.Net
             {
                 ErrorInfo = "Invalid file name!";
             }
-            else if (false == File.Exists(filename))
+            else if (false == System.IO.File.Exists(filename))
             {
                 ErrorInfo = "File not exist!";
             }
@@ -360,19 +360,19 @@ namespace Common.Net
             send(btmp, btmp.Length);
 
             string sData = Encoding.Default.GetString(DP.Data);
-            string filename = this.UploadDir + "\\" + (sData.Split('|'))[0];
+            string filename = this.UploadDir + Path.DirectorySeparatorChar + (sData.Split('|'))[0];
             int filelen = int.Parse((sData.Split('|'))[1]);
 
             if (false == IsInsideFolder(this.UploadDir, filename))
                 return;
 
-            if (File.Exists(filename))
-                File.Delete(filename);
+            if (System.IO.File.Exists(filename))
+                System.IO.File.Delete(filename);
 
             UploadFile uploadrecord = new UploadFile();
             uploadrecord.SessionID = sessionid;
             uploadrecord.FileName = filename;
-            uploadrecord.TmpFileName = UploadDir + "\\" + sessionid;
+            uploadrecord.TmpFileName = UploadDir + Path.DirectorySeparatorChar + sessionid;
 
             uploadrecord.FileLen = filelen;
 
@@ -416,8 +416,8 @@ namespace Common.Net
                 uf.binarywriter.BaseStream.Close();
                 uf.binarywriter.Close();
 
-                File.Copy(uf.TmpFileName, uf.FileName, true);
-                File.Delete(uf.TmpFileName);
+                System.IO.File.Copy(uf.TmpFileName, uf.FileName, true);
+                System.IO.File.Delete(uf.TmpFileName);
 
                 UploadFileList.Remove(uf);
 
@@ -441,7 +441,7 @@ namespace Common.Net
         #endregion
         private static bool IsInsideFolder(string folder, string path)
         {
-            string root = Path.GetFullPath(folder + "\\");
+            string root = Path.GetFullPath(folder + Path.DirectorySeparatorChar);
             string full = Path.GetFullPath(path);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase) && full.Length > root.Length;
         }

@@ -260,12 +260,10 @@ namespace Common.Office
 		public string ReadCell(string RangeString)
 		{
 			string[] cols = RangeString.Split(new char[]{','});
-			// Input is "row,col", but cols[1] goes first into the row parameter, so the two
-			// indexes reach the call swapped.
 			string strColIndex = cols[1];
 			string strRowIndex = RangeString.Split(new char[]{','})[0];
 
-			return ReadCell(strColIndex,strRowIndex);
+			return ReadCell(strRowIndex,strColIndex);
 		}
 
 		public object GetStyleRange(object RowIndex, object ColumnIndex)
@@ -319,7 +317,7 @@ namespace Common.Office
 			string strColIndex = cols[1];
 			string strRowIndex = RangeString.Split(new char[]{','})[0];
 
-			WriteCell(strColIndex,strRowIndex,Value);
+			WriteCell(strRowIndex,strColIndex,Value);
 		}
 
 		public bool Save()
@@ -365,7 +363,8 @@ namespace Common.Office
 				CloseAll();
 			}
 			
-			//kill excel process
+			//kill excel process (an in-process stand-in has no window: nothing to kill)
+			if (excel.Hwnd == 0) return;
 			IntPtr intptr = new IntPtr(excel.Hwnd);
 			int processid = 0;
 			GetWindowThreadProcessId(intptr,out processid);

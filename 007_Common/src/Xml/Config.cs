@@ -111,7 +111,7 @@ namespace Common.Xml
 			string _newSetting = "AppSetting"+_configCount.ToString();
 			configuration.AppSettings.Settings[KeyName].Value=KeyValue;//Edit Old value sample 
 			configuration.Save(ConfigurationSaveMode.Modified);
-			ConfigurationManager.RefreshSection("AppSettings");
+			ConfigurationManager.RefreshSection("appSettings");
 			return true;
 		}
         #endregion
