@@ -144,15 +144,14 @@ namespace RenriRo.MES.Handheld
             string sPath = "";
             string sFilePath = "";
             sPath = System.Reflection.Assembly.GetCallingAssembly().GetName().CodeBase;
-            sPath = sPath.Replace("file:///", "");
-            sPath = sPath.Replace("/", "\\");
+            sPath = new Uri(sPath).LocalPath;
 
             System.IO.FileInfo file = new System.IO.FileInfo(sPath);
             sFilePath = file.Directory.FullName;
 
-            if (sFilePath.EndsWith("\\") == false)
+            if (sFilePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) == false)
             {
-                sFilePath = sFilePath + "\\";
+                sFilePath = sFilePath + System.IO.Path.DirectorySeparatorChar;
             }
             return sFilePath;
 

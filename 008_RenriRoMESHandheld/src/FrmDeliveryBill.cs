@@ -101,7 +101,7 @@ namespace RenriRo.MES.Handheld
 			// Two requests go out on load: the user's work orders and the unit list. Their replies
 			// can arrive in either order and are handled separately.
 			Manager.CmdSet.Web_PdaGetDeliveryBillWorkOrder(this.Handle);
-			Manager.CmdSet.Web_GetData(this.Handle,emMainOperationFunction.BasicData,emCompressType.None,"");
+			Manager.CmdSet.Web_GetData(this.Handle,emMainOperationFunction.UnitsManager,emCompressType.None,"");
 		}
 
 		private void FrmDeliveryBill_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -140,9 +140,9 @@ namespace RenriRo.MES.Handheld
 			{
 				if (args.OperatorResult) 
 				{
-					if (args.MainOperationFunction == emMainOperationFunction.BasicData)
+					if (args.MainOperationFunction == emMainOperationFunction.UnitsManager)
 					{
-						if (args.SubOperationFunction == emSubOperationFunction.GetAllUnit)
+						if (args.SubOperationFunction == emSubOperationFunction.GetData)
 						{
 							if (null != args.ReturnData)
 							{
@@ -177,9 +177,9 @@ namespace RenriRo.MES.Handheld
 							}
 						}
 					}
-					else if (args.MainOperationFunction == emMainOperationFunction.WorkOrderDeliveryBill)
+					else if (args.MainOperationFunction == emMainOperationFunction.HandheldManager)
 					{
-						if (args.SubOperationFunction == emSubOperationFunction.GetAllUserWorkOrder)
+						if (args.SubOperationFunction == emSubOperationFunction.PdaGetDeliveryBillWorkOrder)
 						{
 							if (null != args.ReturnData)
 							{
@@ -201,7 +201,7 @@ namespace RenriRo.MES.Handheld
 								}
 							}
 						}
-						else if (args.SubOperationFunction == emSubOperationFunction.GetWorkOrderDeliveryBill)
+						else if (args.SubOperationFunction == emSubOperationFunction.PdaGetWorkOrderDeliveryBill)
 						{
 							// A null result means the grid could not be bound. In that case the
 							// work order fields stay cleared and Append stays disabled.
@@ -228,7 +228,7 @@ namespace RenriRo.MES.Handheld
 								btnAppend.Enabled = true;
 							}
 						}
-						else if (args.SubOperationFunction == emSubOperationFunction.SaveWorkOrderDeliveryBill)
+						else if (args.SubOperationFunction == emSubOperationFunction.PdaSaveWorkOrderDeliveryBill)
 						{
 							this.ShowPrompt(args.ReturnMsg);
 							// m_sWorkOrderNo is passed as an argument before GetWorkOrder clears

@@ -44,7 +44,7 @@ namespace RenriRo.MES.Handheld
             Manager.CmdSet.Web_PdaGetFQCWorkOrder(Handle);
 
             // 取得單位信息
-            Manager.CmdSet.Web_GetData(Handle, emMainOperationFunction.CommonCode, emCompressType.None, "");
+            Manager.CmdSet.Web_GetData(Handle, emMainOperationFunction.UnitsManager, emCompressType.None, "");
         }
 
         /// <summary>
@@ -99,9 +99,9 @@ namespace RenriRo.MES.Handheld
             {
                 if (args.OperatorResult)
                 {
-                    if (args.MainOperationFunction == emMainOperationFunction.CommonCode)
+                    if (args.MainOperationFunction == emMainOperationFunction.UnitsManager)
                     {
-                        if (args.SubOperationFunction == emSubOperationFunction.GetUnit)
+                        if (args.SubOperationFunction == emSubOperationFunction.GetData)
                         {
                             //共通代码數據查詢
                             if (null != args.ReturnData)
@@ -138,7 +138,7 @@ namespace RenriRo.MES.Handheld
                             }
                         }
                     }
-                    else if (args.MainOperationFunction == emMainOperationFunction.WorkOrder)
+                    else if (args.MainOperationFunction == emMainOperationFunction.HandheldManager)
                     {
                         if (args.SubOperationFunction == emSubOperationFunction.PdaGetFQCWorkOrder)   // 取得工单清单
                         {

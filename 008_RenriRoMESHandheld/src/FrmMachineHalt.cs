@@ -79,8 +79,8 @@ namespace RenriRo.MES.Handheld
             // These three requests answer asynchronously through FrmMachineHalt_OnThreadWebResult,
             // in no fixed order.
             Logic.Manager.CmdSet.Web_PdaGetMachineHaltWorkOrder(this.Handle);  //獲取未加工完的工作令號
-            Logic.Manager.CmdSet.Web_GetData(this.Handle, SystemLayer.WebService.emMainOperationFunction.停机原因, SystemLayer.WebService.emCompressType.非压缩数据, "");           
-            Logic.Manager.CmdSet.Web_GetData(this.Handle,SystemLayer.WebService.emMainOperationFunction.部门,SystemLayer.WebService.emCompressType.非压缩数据,"");            
+            Logic.Manager.CmdSet.Web_GetData(this.Handle, SystemLayer.WebService.emMainOperationFunction.HaltReason, SystemLayer.WebService.emCompressType.None, "");           
+            Logic.Manager.CmdSet.Web_GetData(this.Handle,SystemLayer.WebService.emMainOperationFunction.Machines,SystemLayer.WebService.emCompressType.None,"");            
         }
 
         private void FrmMachineHalt_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -113,9 +113,9 @@ namespace RenriRo.MES.Handheld
             if ( this.Handle.ToInt32()!=args.Hwnd) return;
             if (args.OperatorResult)
             {
-                if ( args.MainOperationFunction == SystemLayer.WebService.emMainOperationFunction.部门)
+                if ( args.MainOperationFunction == SystemLayer.WebService.emMainOperationFunction.Machines)
                 {
-                    if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.部门)
+                    if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.GetData)
                     {
                         if (null != args.ReturnData)
                         {
@@ -131,9 +131,9 @@ namespace RenriRo.MES.Handheld
                         }
                     }
                 }                
-                else if (args.MainOperationFunction == SystemLayer.WebService.emMainOperationFunction.停机原因)
+                else if (args.MainOperationFunction == SystemLayer.WebService.emMainOperationFunction.HaltReason)
                 {
-                    if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.停机原因)
+                    if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.GetData)
                     {
                         if (null != args.ReturnData)
                         {
@@ -149,9 +149,9 @@ namespace RenriRo.MES.Handheld
                         }
                     }
                 }                
-                else if (args.MainOperationFunction == SystemLayer.WebService.emMainOperationFunction.PDA)
+                else if (args.MainOperationFunction == SystemLayer.WebService.emMainOperationFunction.HandheldManager)
                 {
-                    if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.PDA_获取机台未加工完的工作令)
+                    if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.PdaGetMachineHaltWorkOrder)
                     {
                         if (null != args.ReturnData)
                         {
@@ -171,7 +171,7 @@ namespace RenriRo.MES.Handheld
                             }
                         }
                     }                    
-                    else if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.PDA_查询机台停机)
+                    else if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.PdaGetWorkOrderMachineHalt)
                     {
                         // The bound table is kept so ClearControl can empty the grid in place
                         // later without rebinding it.
@@ -192,7 +192,7 @@ namespace RenriRo.MES.Handheld
                         }
                             
                     }
-                    else if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.PDA_保存机台停机)
+                    else if (args.SubOperationFunction == SystemLayer.WebService.emSubOperationFunction.PdaSaveMachineHalt)
                     {
                         // A save reply covers add, update and delete alike. The list is queried
                         // again for the same work order, and the form returns to the entry tab

@@ -39,8 +39,8 @@ namespace RenriRo.MES.Handheld
             string FileName = AutoUpdate.GetProcessPath() + "Config.XML";
             au.SystemName = "手持終端程序";
             au.Starter = AutoUpdate.GetProcessPath() + "CeUpgrade.exe";
-            au.AutoUpdateInterval = Convert.ToInt32(CECommon.Xml.Config.GetExeUserConfig(FileName, "AutoUpdateInterval"));
-            au.UpdateServerURL = CECommon.Xml.Config.GetExeUserConfig(FileName, "Url");
+            au.AutoUpdateInterval = Convert.ToInt32(Common.Xml.Config.GetExeUserConfig(FileName, "AutoUpdateInterval"));
+            au.UpdateServerURL = Common.Xml.Config.GetExeUserConfig(FileName, "Url");
             au.OnNewUpdate += new OnNewUpdateDelegate(OnNewUpdate);
             au.OnDownloadFile += new OnDownloadFileDelegate(OnDownloadFile);
             au.AfterNewFileDownloaded += new AfterNewFileDownloadedDelegate(AfterDownloaded);
@@ -97,7 +97,7 @@ namespace RenriRo.MES.Handheld
                 returnButton.Location = p;
 
                 returnButton.Name = (pnlBody.Controls.Count).ToString();
-                imageName = CECommon.Application.Pub.GetAppFolder() + "Images\\" + imageName;
+                imageName = Common.Application.Pub.GetAppPath() + "Images" + System.IO.Path.DirectorySeparatorChar + imageName;
                 returnButton.NormalImage = new Bitmap(imageName);
                 returnButton.OnlyShowBitmap = false;
                 returnButton.BackColor = Color.White;
@@ -239,6 +239,7 @@ namespace RenriRo.MES.Handheld
                 pnlBottom.Controls.Add(this.btnNext);
                 this.btnUp.BringToFront();
                 this.btnNext.BringToFront();
+                this.btnUp.Visible = this.btnNext.Visible = true;
                 this.btnUp.Left = base.Width - this.btnNext.Width - 5 - this.btnUp.Width - 3;
                 this.btnUp.Top = 3;
                 this.btnUp.Text = "";

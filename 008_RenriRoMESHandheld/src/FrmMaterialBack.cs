@@ -472,7 +472,7 @@ namespace RenriRo.MES.Handheld
 			// list (Layer4/BSLayer_1). Replies come in through FrmMaterialBack_OnThreadWebResult
 			// in any order.
 			Logic.Manager.CmdSet.Web_PdaGetMaterialBackWorkOrder(this.Handle);
-			Logic.Manager.CmdSet.Web_GetData(this.Handle,emMainOperationFunction.Layer4,emCompressType.Binary,"");
+			Logic.Manager.CmdSet.Web_GetData(this.Handle,emMainOperationFunction.UnitsManager,emCompressType.None,"");
 		}
 		private void FrmMaterialBack_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
@@ -507,10 +507,10 @@ namespace RenriRo.MES.Handheld
 				{
 					switch (args.MainOperationFunction) 
 					{
-						case emMainOperationFunction.Layer4:           //基層候選集
+						case emMainOperationFunction.UnitsManager:           //基層候選集
 						switch (args.SubOperationFunction) 
 						{
-							case emSubOperationFunction.BSLayer_1:
+							case emSubOperationFunction.GetData:
 								if(null!=args.ReturnData)
 								{
 									if(args.ReturnData.Tables.Count>0)
@@ -540,10 +540,10 @@ namespace RenriRo.MES.Handheld
 								break;
 						}
 						break;
-						case emMainOperationFunction.Layer28:          //回料操作
+						case emMainOperationFunction.HandheldManager:          //回料操作
 						switch (args.SubOperationFunction) 
 						{
-							case emSubOperationFunction.BSLayer_82:
+							case emSubOperationFunction.PdaGetMaterialBackWorkOrder:
 								if(null!=args.ReturnData)
 								{
 									if(args.ReturnData.Tables.Count>0)
@@ -565,7 +565,7 @@ namespace RenriRo.MES.Handheld
 								}
 								
 								break;
-							case emSubOperationFunction.BSLayer_83:
+							case emSubOperationFunction.PdaGetWorkOrderMaterialBack:
 								m_dtMaterialBack=DataGridBindDataTable(dgData,args.ReturnData);
 								if(null!=m_dtMaterialBack)
 								{
@@ -584,7 +584,7 @@ namespace RenriRo.MES.Handheld
 							// Any successful add, update or delete reloads the current work order,
 							// which clears the entry fields and the stored IDs; the form then goes
 							// back to the entry tab.
-							case emSubOperationFunction.BSLayer_84:
+							case emSubOperationFunction.PdaSaveWorkOrderMaterialBack:
 								ShowPrompt(args.ReturnMsg);
 								// GetWorkOrder clears m_sWorkOrderNo through ClearControl before
 								// the request, and the BSLayer_83 reply sets it again.

@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using RenriRo.MES.Handheld.Logic;
 using RenriRo.MES.Handheld.SystemLayer;
+using WebService = RenriRo.MES.Handheld.SystemLayer.WebService;
 
 namespace RenriRo.MES.Handheld {
     public partial class FrmMaterialOut : FrmBase {
@@ -27,7 +28,7 @@ namespace RenriRo.MES.Handheld {
             // Two requests go out: the open work orders and the unit list. Each reply comes back
             // through FrmMaterialOut_OnThreadWebResult and is told apart by its operation codes.
             Manager.CmdSet.Web_PdaGetMaterialOutWorkOrder( Handle );
-            Manager.CmdSet.Web_GetData( Handle, WebService.emMainOperationFunction.Other, WebService.emCompressType.None, "" );
+            Manager.CmdSet.Web_GetData( Handle, WebService.emMainOperationFunction.UnitsManager, WebService.emCompressType.None, "" );
         }
 
         private void FrmMaterialOut_Closing( object sender, System.ComponentModel.CancelEventArgs e ) {
@@ -51,8 +52,8 @@ namespace RenriRo.MES.Handheld {
             // form's handle are handled here.
             if( args.Hwnd == Handle.ToInt32() ) {
                 if( args.OperatorResult ) {
-                    if( args.MainOperationFunction == WebService.emMainOperationFunction.Other ) {
-                        if( args.SubOperationFunction == WebService.emSubOperationFunction.Other001 ) {
+                    if( args.MainOperationFunction == WebService.emMainOperationFunction.UnitsManager ) {
+                        if( args.SubOperationFunction == WebService.emSubOperationFunction.GetData ) {
                             if( null != args.ReturnData ) {
                                 if( args.ReturnData.Tables.Count > 0 ) {
                                     this.cbWidthUnitID.DataSource = args.ReturnData.Tables[0];
@@ -71,8 +72,8 @@ namespace RenriRo.MES.Handheld {
                                 }
                             }
                         }
-                    } else if( args.MainOperationFunction == WebService.emMainOperationFunction.Plan ) {
-                        if( args.SubOperationFunction == WebService.emSubOperationFunction.Plan076 ) {
+                    } else if( args.MainOperationFunction == WebService.emMainOperationFunction.HandheldManager ) {
+                        if( args.SubOperationFunction == WebService.emSubOperationFunction.PdaGetMaterialOutWorkOrder ) {
                             if( null != args.ReturnData ) {
                                 if( args.ReturnData.Tables.Count > 0 ) {
                                     DataTable dt = args.ReturnData.Tables[0];
@@ -87,7 +88,7 @@ namespace RenriRo.MES.Handheld {
 
                                 }
                             }
-                        } else if( args.SubOperationFunction == WebService.emSubOperationFunction.Plan077 ) {
+                        } else if( args.SubOperationFunction == WebService.emSubOperationFunction.PdaGetWorkOrderMaterialOut ) {
                             // The previous table was emptied by ClearControl before the request
                             // went out, so the grid never shows stale rows while the reply is
                             // pending.
@@ -103,7 +104,7 @@ namespace RenriRo.MES.Handheld {
                                     ShowError( "您輸入的工作單號：" + args.m_sID + "不存在或是已關閉！" );
                                 }
                             }
-                        } else if( args.SubOperationFunction == WebService.emSubOperationFunction.Plan078 ) {
+                        } else if( args.SubOperationFunction == WebService.emSubOperationFunction.PdaSaveWorkOrderMaterialOut ) {
                             ShowPrompt( args.ReturnMsg );
                             // Reloads the same order so the grid shows the issued state.
                             // ClearControl inside GetWorkOrder also resets the selected material

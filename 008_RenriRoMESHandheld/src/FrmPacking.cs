@@ -80,7 +80,7 @@ namespace RenriRo.MES.Handheld
 			// Both requests are asynchronous. Their results arrive through
 			// FrmPacking_OnThreadWebResult in whatever order the server replies.
 			Manager.CmdSet.Web_PdaGetPackingWorkOrder(Handle);
-			Manager.CmdSet.Web_GetData(Handle, emMainOperationFunction.MainBase, emCompressType.Normal, "");
+			Manager.CmdSet.Web_GetData(Handle, emMainOperationFunction.UnitsManager, emCompressType.None, "");
 		}
 
 		/// <summary>
@@ -120,9 +120,9 @@ namespace RenriRo.MES.Handheld
 			{
 				if (args.OperatorResult)
 				{
-					if (args.MainOperationFunction == emMainOperationFunction.MainBase)
+					if (args.MainOperationFunction == emMainOperationFunction.UnitsManager)
 					{
-						if (args.SubOperationFunction == emSubOperationFunction.BaseUnitGet)
+						if (args.SubOperationFunction == emSubOperationFunction.GetData)
 						{
 							if (null != args.ReturnData)
 							{
@@ -147,9 +147,9 @@ namespace RenriRo.MES.Handheld
 							}
 						}
 					}
-					else if (args.MainOperationFunction == emMainOperationFunction.Production)
+					else if (args.MainOperationFunction == emMainOperationFunction.HandheldManager)
 					{
-						if (args.SubOperationFunction == emSubOperationFunction.GetPackingWorkOrder)
+						if (args.SubOperationFunction == emSubOperationFunction.PdaGetPackingWorkOrder)
 						{
 							if (null != args.ReturnData)
 							{
@@ -169,7 +169,7 @@ namespace RenriRo.MES.Handheld
 								}
 							}
 						}
-						else if (args.SubOperationFunction == emSubOperationFunction.GetWorkOrderPacking)
+						else if (args.SubOperationFunction == emSubOperationFunction.PdaGetWorkOrderPacking)
 						{
 							m_dtPacking = DataGridBindDataTable(dgData, args.ReturnData);
 							if (null != m_dtPacking)
@@ -185,7 +185,7 @@ namespace RenriRo.MES.Handheld
 								btnAppend.Enabled = true;
 							}
 						}
-						else if (args.SubOperationFunction == emSubOperationFunction.PackingSave)
+						else if (args.SubOperationFunction == emSubOperationFunction.PdaSaveWorkOrderPacking)
 						{
 							ShowPrompt(args.ReturnMsg);
 							// The number is read before GetWorkOrder runs. GetWorkOrder calls

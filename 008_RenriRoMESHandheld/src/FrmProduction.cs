@@ -6,7 +6,7 @@ using System.Drawing;
 using RenriRo.MES.Handheld.SystemLayer;
 using RenriRo.MES.Handheld.CE_Common;
 using RenriRo.MES.Handheld.Logic;
-using RenriRo.MES.Handheld.Logic.Manager;
+using static RenriRo.MES.Handheld.Logic.Manager;
 using RenriRo.MES.Handheld.SystemLayer.WebService;
 
 namespace RenriRo.MES.Handheld
@@ -156,7 +156,7 @@ namespace RenriRo.MES.Handheld
 			CmdSet.Web_PdaGetProductionWorkOrder(Handle);
 
 			CmdSet.Web_GetData(Handle, 
-				emMainOperationFunction.FrmGetData, 
+				emMainOperationFunction.UnitsManager, 
 				emCompressType.None,
 				"");
 		}
@@ -1069,9 +1069,9 @@ namespace RenriRo.MES.Handheld
 				return;
 			}
 
-			if(args.MainOperationFunction == emMainOperationFunction.FrmGetData)
+			if(args.MainOperationFunction == emMainOperationFunction.UnitsManager)
 			{
-				if(args.SubOperationFunction == emSubOperationFunction.RowsUnitGetUnit)
+				if(args.SubOperationFunction == emSubOperationFunction.GetData)
 				{
 					if(null != args.ReturnData)
 					{
@@ -1094,9 +1094,9 @@ namespace RenriRo.MES.Handheld
 					}
 				}
 			}
-			else if(args.MainOperationFunction == emMainOperationFunction.FrmProduction)
+			else if(args.MainOperationFunction == emMainOperationFunction.HandheldManager)
 			{
-				if(args.SubOperationFunction == emSubOperationFunction.SearchWorkOrder)
+				if(args.SubOperationFunction == emSubOperationFunction.PdaGetProductionWorkOrder)
 				{
 					if(null != args.ReturnData)
 					{
@@ -1121,7 +1121,7 @@ namespace RenriRo.MES.Handheld
 						}
 					}
 				}
-				else if(args.SubOperationFunction == emSubOperationFunction.SearchWorkOrderProduction)
+				else if(args.SubOperationFunction == emSubOperationFunction.PdaGetWorkOrderProduction)
 				{
 					m_dtProduction = DataGridBindDataTable(dgData, args.ReturnData, "Production");
 					if(null != m_dtProduction)
@@ -1216,7 +1216,7 @@ namespace RenriRo.MES.Handheld
 						ShowWorkOrderSerialProcess();
 					}
 				}
-				else if(args.SubOperationFunction == emSubOperationFunction.ExecuteProduction)
+				else if(args.SubOperationFunction == emSubOperationFunction.PdaSaveWorkOrderProduction)
 				{
 					ShowPrompt( args.ReturnMsg );
 					// After any save or delete, the work order is reloaded so the grid reflects
@@ -1562,7 +1562,7 @@ namespace RenriRo.MES.Handheld
 			// new record does not have yet.
 			ClearArgs( ref WorkOrderProductioa );
 
-			WorkOrderProductioa.m_nFlag = emSubOperationFunction.Added;
+			WorkOrderProductioa.m_nFlag = 1;
 
 			WorkOrderProductioa.m_nWorkOrderID = m_nWorkOrderID;
 			WorkOrderProductioa.m_nSerial = Convert.ToInt32( nudSerial.Value );
@@ -1637,7 +1637,7 @@ namespace RenriRo.MES.Handheld
 					if(DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + m_sProductionID + "的數據嗎？"))
 					{
 						ProductionArgs Args = new ProductionArgs();
-						Args.m_nFlag = emSubOperationFunction.Deleted;
+						Args.m_nFlag = 3;
 						// A delete sends only the flag and the ID. The other fields keep the
 						// ProductionArgs defaults, because ClearArgs is not called.
 						Args.m_nID = Convert.ToInt32(m_sProductionID);
@@ -1915,7 +1915,7 @@ namespace RenriRo.MES.Handheld
 			if(m_bFinishMode)
 			{
 
-				Args.m_nFlag = emSubOperationFunction.FinishedEdited;
+				Args.m_nFlag = 4;
 
 				sTmp = tbCountQuantity.Text.Trim();
 				// The stored count type is one-based (SelectedIndex + 1). dgData_DoubleClick
@@ -1957,7 +1957,7 @@ namespace RenriRo.MES.Handheld
 			{
 				// Edit mode sends serial, cutting flag, setup and start times. All finish fields
 				// are flagged null, so an unfinished edit never writes counts or end time.
-				Args.m_nFlag = emSubOperationFunction.UnfinishedEdited;
+				Args.m_nFlag = 2;
 				Args.m_nSerial = Convert.ToInt32(nudSerial.Value);
 				Args.m_bCutted = cbCutted.Checked;
 

@@ -81,7 +81,7 @@ namespace RenriRo.MES.Handheld
             // Two requests go out on load: the work order list, and basic data. The unit list for
             // the quantity box arrives with the basic data.
             Logic.Manager.CmdSet.Web_PdaGetSeparateGoodsWorkOrder(this.Handle);
-            Logic.Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.Main_BasicData, emCompressType.None, "");
+            Logic.Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.UnitsManager, emCompressType.None, "");
         }
         /// <summary>
         /// The question defaults to No (Button2), so an accidental confirm keeps the form open.
@@ -116,9 +116,9 @@ namespace RenriRo.MES.Handheld
             {
                 if (args.OperatorResult)
                 {
-                    if (args.MainOperationFunction == emMainOperationFunction.Main_BasicData)
+                    if (args.MainOperationFunction == emMainOperationFunction.UnitsManager)
                     {
-                        if (args.SubOperationFunction == emSubOperationFunction.BasicData_GoodsUnit)
+                        if (args.SubOperationFunction == emSubOperationFunction.GetData)
                         {
                             if (null != args.ReturnData)
                             {
@@ -131,9 +131,9 @@ namespace RenriRo.MES.Handheld
                             }
                         }
                     }
-                    else if (args.MainOperationFunction == emMainOperationFunction.Main_SeparateGoods)
+                    else if (args.MainOperationFunction == emMainOperationFunction.HandheldManager)
                     {
-                        if (args.SubOperationFunction == emSubOperationFunction.SeparateGoods_GetWorkOrder)
+                        if (args.SubOperationFunction == emSubOperationFunction.PdaGetSeparateGoodsWorkOrder)
                         {
                             if (null != args.ReturnData)
                             {
@@ -154,7 +154,7 @@ namespace RenriRo.MES.Handheld
                                 }
                             }                                
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.SeparateGoods_GetSeparateGoods)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PdaGetWorkOrderSeparateGoods)
                         {
                             // The grid is rebound even on an empty result. The work order is taken
                             // as current only when a table comes back.
@@ -173,7 +173,7 @@ namespace RenriRo.MES.Handheld
                                 btnAppend.Enabled = true;
                             }
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.SeparateGoods_Save)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PdaSaveWorkOrderSeparateGoods)
                         {
                             ShowPrompt(args.ReturnMsg);
                             // The work order number is passed by value before GetWorkOrder runs

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 
-using CECommon.Application; 
+using Common.Application; 
 using RenriRo.MES.Handheld.Logic;
-using RenriRo.MES.Handheld.Logic.Manager;
+using static RenriRo.MES.Handheld.Logic.Manager;
 
 namespace RenriRo.MES.Handheld
 {
@@ -46,6 +46,7 @@ namespace RenriRo.MES.Handheld
             }
             catch (System.Exception)
             {
+                CmdSet.Dispose();
                 Application.Exit();
             }
             

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using PT.Barcode;
 using RenriRo.MES.Handheld.CE_Common;
-using RenriRo.MES.SystemLayer;
 using RenriRo.MES.Handheld.Logic;
 using System.Web.Services.Protocols;
 using System.Web.Services;

@@ -87,7 +87,7 @@ namespace RenriRo.MES.Handheld
             //獲取所有可提交檢驗的工作單號。
             Logic.Manager.CmdSet.Web_PdaGetQCConfirmWorkOrder(this.Handle);
             //獲取數量單位。
-            Logic.Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.掃描功能, emCompressType.不壓縮, "");
+            Logic.Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.UnitsManager, emCompressType.None, "");
         }
 
         private void FrmQC_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -132,9 +132,9 @@ namespace RenriRo.MES.Handheld
                     return;
                 }
 
-                if (args.MainOperationFunction == emMainOperationFunction.掃描功能)
+                if (args.MainOperationFunction == emMainOperationFunction.UnitsManager)
                 {
-                    if (args.SubOperationFunction == emSubOperationFunction.獲取數量單位)
+                    if (args.SubOperationFunction == emSubOperationFunction.GetData)
                     {
                         if (args.ReturnData != null)
                         {
@@ -149,9 +149,9 @@ namespace RenriRo.MES.Handheld
                         }
                     }
                 }
-                else if (args.MainOperationFunction == emMainOperationFunction.QC管理)
+                else if (args.MainOperationFunction == emMainOperationFunction.HandheldManager)
                 {
-                    if (args.SubOperationFunction == emSubOperationFunction.獲取所有可提交QC工作單號)
+                    if (args.SubOperationFunction == emSubOperationFunction.PdaGetQCConfirmWorkOrder)
                     {
                         if (args.ReturnData != null)
                         {
@@ -172,7 +172,7 @@ namespace RenriRo.MES.Handheld
                             }
                         }
                     }
-                    else if (args.SubOperationFunction == emSubOperationFunction.獲取指定工作單所有QC生產工序明細)
+                    else if (args.SubOperationFunction == emSubOperationFunction.PdaGetWorkOrderQCConfirm)
                     {
                         // When the helper returns null, the grid bind did not produce a table, and
                         // the work order fields, the tab and the save button are left as they
@@ -195,7 +195,7 @@ namespace RenriRo.MES.Handheld
                         }
 
                     }
-                    else if (args.SubOperationFunction == emSubOperationFunction.提交QC生產首檢數據)
+                    else if (args.SubOperationFunction == emSubOperationFunction.PdaSaveWorkOrderQCConfirm)
                     {
                         ShowPrompt(args.ReturnMsg);
                         

@@ -1023,5 +1023,7 @@ namespace RenriRo.MES.Handheld.SystemLayer.WebService {
 		
 		/// <remarks/>
 		PdaSaveWorkOrderDeliveryBill,
+
+		VerifyPassword,
     }
 }

@@ -1,9 +1,8 @@
 using System;
-using CECommon.Xml;
+using WebService = RenriRo.MES.Handheld.SystemLayer.WebService;
 using RenriRo.MES.Handheld.SystemLayer;
 using RenriRo.MES.Handheld.Logic;
 using RenriRo.MES.Handheld.SystemLayer.WebService;
-using CECommon.Localzation;
 namespace RenriRo.MES.Handheld.Logic
 {
     /// <summary>
@@ -39,6 +38,13 @@ namespace RenriRo.MES.Handheld.Logic
         /// Web线程异常
         /// </summary>
         public event Delegate_OnWebServiceException OnWebServiceException;
+        private void WebServiceException(string ErrorString)
+        {
+            if (OnWebServiceException != null)
+            {
+                OnWebServiceException(ErrorString);
+            }
+        }
 
         /// <summary>
         /// 发送数据事件
@@ -61,11 +67,11 @@ namespace RenriRo.MES.Handheld.Logic
             StructWebserviceInfo webInfo = new StructWebserviceInfo();
             // The configuration is read again on every open, so an edited Config.XML takes effect
             // the next time the service is opened.
-            string sConfigFile = CECommon.Application.Pub.GetAppFolder() + "Config.XML";
-            webInfo.ServiceUrl = CECommon.Xml.Config.GetExeUserConfig(sConfigFile, "Url");
+            string sConfigFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config.XML");
+            webInfo.ServiceUrl = Common.Xml.Config.GetExeUserConfig(sConfigFile, "Url");
             // Only the exact text "1" turns the proxy on. An empty, missing or any other value
             // means no proxy.
-            webInfo.IsUseProxy = CECommon.Xml.Config.GetExeUserConfig(sConfigFile, "IsUseProxy") == "1";
+            webInfo.IsUseProxy = Common.Xml.Config.GetExeUserConfig(sConfigFile, "IsUseProxy") == "1";
             webInfo.UserName = "admin";
             webInfo.Password = "<PASSWORD>";
             // Start gets the settings before the handlers below are attached, so anything it
@@ -76,13 +82,8 @@ namespace RenriRo.MES.Handheld.Logic
             // Every call adds one more subscription to the same worker. Opening twice without
             // closing delivers each result twice, so open once per instance or close first.
             m_webService.dgThreadWebResult += new ThreadWebResult(ThreadWebResult);
-            // This copies the exception handlers subscribed at this moment. Handlers added to
-            // OnWebServiceException later are never attached to the worker, so subscribe to it
-            // before calling OpenWebService.
-            if (OnWebServiceException != null)
-            {
-                m_webService.OnWebServiceException += new Delegate_OnWebServiceException(OnWebServiceException);
-            }
+            // Forwarded through WebServiceException, so handlers added later are reached too.
+            m_webService.OnWebServiceException += new Delegate_OnWebServiceException(WebServiceException);
             
             // The result of Start is returned even though the handlers above were attached either
             // way.
@@ -128,10 +129,10 @@ namespace RenriRo.MES.Handheld.Logic
             // User list request. No window handle is set, so the reply is not tied to a form.
             WebService.ArgsBase args = new WebService.UserArgs();
 
-            args.MainOperationFunction = WebService.emMainOperationFunction.emUserManagement;
-            args.SubOperationFunction = emSubOperationFunction.GetUserList;
+            args.MainOperationFunction = WebService.emMainOperationFunction.UserManager;
+            args.SubOperationFunction = emSubOperationFunction.GetData;
             // Requests the list uncompressed, unlike ShowData, which uses GZip.
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -147,8 +148,8 @@ namespace RenriRo.MES.Handheld.Logic
             // A request that lacks either operation code is neither queued nor reported to
             // OnSendRequest. Callers here ignore the false result, so such a request is dropped
             // without notice.
-            if (args.MainOperationFunction == emMainOperationFunction.emNull
-                || args.SubOperationFunction == emSubOperationFunction.emNull)
+            if (args.MainOperationFunction == emMainOperationFunction.None
+                || args.SubOperationFunction == emSubOperationFunction.None)
             {
                 return false;
             }
@@ -158,7 +159,7 @@ namespace RenriRo.MES.Handheld.Logic
                 // currently logged in. This overwrites any UserID or UserCardID the caller put in
                 // args, so an identity that differs from the logged-in operator must travel in
                 // another field, as NewUserCardID does below.
-                if (args.SubOperationFunction != emSubOperationFunction.LoginInfo && args.SubOperationFunction != emSubOperationFunction.GetTime)
+                if (args.SubOperationFunction != emSubOperationFunction.VerifyPassword && args.SubOperationFunction != emSubOperationFunction.GetSystemTime)
                 {
                     // Manager.m_mySelfStatus is read when the request is queued, not when it is
                     // built, so a logout or operator change before this line changes whose
@@ -196,13 +197,7 @@ namespace RenriRo.MES.Handheld.Logic
                 // one added in OpenWebService. If OpenWebService ran more than once, only one of
                 // those subscriptions is removed.
                 m_webService.dgThreadWebResult -= new ThreadWebResult(ThreadWebResult);
-                // The removal matches only when OnWebServiceException has the same handler list it
-                // had when OpenWebService attached it. Changing that event's subscribers in
-                // between leaves the original attachment on the worker until it is stopped.
-                if (OnWebServiceException != null)
-                {
-                    m_webService.OnWebServiceException -= new Delegate_OnWebServiceException(OnWebServiceException);
-                }
+                m_webService.OnWebServiceException -= new Delegate_OnWebServiceException(WebServiceException);
             }
             CloseWebService();
         }
@@ -219,10 +214,10 @@ namespace RenriRo.MES.Handheld.Logic
             // A plain ArgsBase is enough because the time query carries no payload.
             WebService.ArgsBase args = new WebService.ArgsBase();
 
-            args.MainOperationFunction = emMainOperationFunction.emDataManagement;
-            // GetTime is exempt from the operator stamp in SendData, so it can be sent before
+            args.MainOperationFunction = emMainOperationFunction.SystemFunction;
+            // GetSystemTime is exempt from the operator stamp in SendData, so it can be sent before
             // anyone logs in.
-            args.SubOperationFunction = emSubOperationFunction.GetTime;
+            args.SubOperationFunction = emSubOperationFunction.GetSystemTime;
             SendData(args);
         }
         #endregion
@@ -244,11 +239,11 @@ namespace RenriRo.MES.Handheld.Logic
             // reused or changed while the request is pending.
             args.ShowDataFunction = ShowDataFunction;
 
-            args.MainOperationFunction = emMainOperationFunction.DataExchange;
-            args.SubOperationFunction = emSubOperationFunction.ShowData;
+            args.MainOperationFunction = emMainOperationFunction.ShowDataCommand;
+            args.SubOperationFunction = emSubOperationFunction.Execute;
             // ShowData is the only generic request that asks for GZip compression. Its result
             // handler must expect compressed data.
-            args.CompressType = emCompressType.emGZipSharpCompress;
+            args.CompressType = emCompressType.SharpZipLib;
             SendData(args);
         }
 
@@ -271,7 +266,7 @@ namespace RenriRo.MES.Handheld.Logic
             // data area.
             args.MainOperationFunction = FunctionKind;
             args.SubOperationFunction = emSubOperationFunction.NewData;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -291,7 +286,7 @@ namespace RenriRo.MES.Handheld.Logic
 
             args.MainOperationFunction = FunctionKind;
             args.SubOperationFunction = emSubOperationFunction.UpdateData;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -311,7 +306,7 @@ namespace RenriRo.MES.Handheld.Logic
 
             args.MainOperationFunction = FunctionKind;
             args.SubOperationFunction = emSubOperationFunction.DeleteData;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -338,9 +333,8 @@ namespace RenriRo.MES.Handheld.Logic
             args.ValueString = SearchCondition;
 
             args.MainOperationFunction = FunctionKind;
-            // GetDataList asks for a list. Web_GetOneData differs only in sending GetData for a
-            // single record.
-            args.SubOperationFunction = emSubOperationFunction.GetDataList;
+            // GetData asks for the list; Web_GetOneData sends the same request.
+            args.SubOperationFunction = emSubOperationFunction.GetData;
             args.CompressType = CompressType;
             SendData(args);
         }
@@ -386,11 +380,11 @@ namespace RenriRo.MES.Handheld.Logic
             ((WebService.UserArgs)args).PassWord = Password;
             args.Hwnd = FormHandle.ToInt32();
 
-            args.MainOperationFunction = emMainOperationFunction.emUserManagement;
-            // LoginInfo is exempt from the operator stamp in SendData, so the card ID entered here
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
+            // VerifyPassword is exempt from the operator stamp in SendData, so the card ID entered here
             // is sent as typed rather than replaced by the current operator.
-            args.SubOperationFunction = emSubOperationFunction.LoginInfo;
-            args.CompressType = emCompressType.emNoCompress;
+            args.SubOperationFunction = emSubOperationFunction.VerifyPassword;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -405,9 +399,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // UserArgs is needed for NewUserCardID.
             WebService.ArgsBase args = new WebService.UserArgs();
-            args.MainOperationFunction = emMainOperationFunction.emUserManagement;
-            args.SubOperationFunction = emSubOperationFunction.GetUserIdByUserCardId;
-            args.CompressType = emCompressType.emNoCompress;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
+            args.SubOperationFunction = emSubOperationFunction.GetUserIDByUserCardID;
+            args.CompressType = emCompressType.None;
             // The card to look up goes into NewUserCardID because SendData overwrites UserCardID
             // with the logged-in operator's card for this sub-operation.
             args.Hwnd = FormHandle.ToInt32();
@@ -422,9 +416,9 @@ namespace RenriRo.MES.Handheld.Logic
             // TerminalUserLogin is not exempt in SendData, so the operator stamp is applied to
             // this request after the fields below are set.
             WebService.ArgsBase args = new WebService.UserArgs();
-            args.MainOperationFunction = emMainOperationFunction.emUserManagement;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.TerminalUserLogin;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.Hwnd = FormHandle.ToInt32();
             ((WebService.UserArgs)args).UserCardID = UserCardID;
             ((WebService.UserArgs)args).TerminalFunID = FunID;
@@ -437,9 +431,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The only field set is the card ID. No password is placed in args.
             WebService.ArgsBase args = new WebService.UserArgs();
-            args.MainOperationFunction = emMainOperationFunction.emUserManagement;
-            args.SubOperationFunction = emSubOperationFunction.MC3000GetUserNameByUserCardIDPas;
-            args.CompressType = emCompressType.emNoCompress;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
+            args.SubOperationFunction = emSubOperationFunction.MC3000UserLogin;
+            args.CompressType = emCompressType.None;
             args.Hwnd = FormHandle.ToInt32();
             ((WebService.UserArgs)args).UserCardID = UserCardID;
             SendData(args);
@@ -452,9 +446,9 @@ namespace RenriRo.MES.Handheld.Logic
             // The looked-up card goes in NewUserCardID for the same reason as in
             // Web_GetUserIDByUserCardID. The password travels with it in PassWord.
             WebService.ArgsBase args = new WebService.UserArgs();
-            args.MainOperationFunction = emMainOperationFunction.emUserManagement;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.GetUserInfo;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.Hwnd = FormHandle.ToInt32();
             ((WebService.UserArgs)args).NewUserCardID = UserCardID;
             ((WebService.UserArgs)args).PassWord = pwd;
@@ -473,9 +467,9 @@ namespace RenriRo.MES.Handheld.Logic
             // List request with no key. The server decides which work orders to return.
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMaterialOutWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -490,9 +484,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMaterialOut;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             // m_sID carries the work order number for every fetch by work order in this class.
             args.m_sID = sWorkOrder;
             SendData(args);
@@ -512,9 +506,9 @@ namespace RenriRo.MES.Handheld.Logic
             // number.
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderMaterialOut;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sMaterialOutID;
             // Remarks go in ValueString and the location in ValueString1. The server reads them by
             // position, so swapping the parameters swaps the fields.
@@ -534,9 +528,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMaterialOutConfirmWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -551,9 +545,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMaterialOutConfirm;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrder;
             SendData(args);
         }
@@ -570,9 +564,9 @@ namespace RenriRo.MES.Handheld.Logic
             // m_sID holds the material-out ID being confirmed, and ValueString holds the remarks.
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderMaterialOutConfirm;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sMaterialOutID;
             args.ValueString = sRemarks;
             args.UserID = Manager.m_mySelfStatus.UserID;
@@ -587,9 +581,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMaterialCutWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -604,9 +598,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMaterialCut;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -622,9 +616,9 @@ namespace RenriRo.MES.Handheld.Logic
             // Typed args come from the caller and are changed in place before queuing. The caller
             // fills the cut details, and this method adds only routing and the operator.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderMaterialCut;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -637,9 +631,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMaterialBackWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -654,9 +648,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMaterialBack;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -672,9 +666,9 @@ namespace RenriRo.MES.Handheld.Logic
             // Same pattern as the cut save: the caller's MaterialBackArgs are filled in place and
             // queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderMaterialBack;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -687,9 +681,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMaterialBackQCWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -704,9 +698,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMaterialBackQC;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -722,9 +716,9 @@ namespace RenriRo.MES.Handheld.Logic
             // m_sID holds the return-confirmation record ID, not a work order number.
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderMaterialBackQC;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sMaterialBackQCID;
             args.ValueString = sRemarks;
             args.UserID = Manager.m_mySelfStatus.UserID;
@@ -739,9 +733,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMaterialBackInWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -756,9 +750,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMaterialBackIn;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -775,9 +769,9 @@ namespace RenriRo.MES.Handheld.Logic
             // confirmation step.
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderMaterialBackIn;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sMaterialBackQCID;
             args.ValueString = sRemarks;
             args.UserID = Manager.m_mySelfStatus.UserID;
@@ -792,9 +786,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetProductionWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -809,9 +803,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderProduction;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -826,9 +820,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The caller's ProductionArgs are modified in place and queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderProduction;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -841,9 +835,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetQCConfirmWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -858,9 +852,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderQCConfirm;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -876,9 +870,9 @@ namespace RenriRo.MES.Handheld.Logic
             // The same ProductionArgs type as the production save. Only the sub-operation tells
             // the server this is a confirmation.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderQCConfirm;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -891,9 +885,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetSeparateGoodsWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -908,9 +902,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderSeparateGoods;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -925,9 +919,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The caller's SeparateGoodsArgs are modified in place and queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderSeparateGoods;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -940,9 +934,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetStockGoodsWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -957,9 +951,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderStockGoods;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -975,9 +969,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The caller's StockGoodsArgs are modified in place and queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderStockGoods;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -990,9 +984,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetFQCWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -1007,9 +1001,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderFQC;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -1025,9 +1019,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The caller's FQCArgs are modified in place and queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderFQC;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -1040,9 +1034,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetPackingWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -1057,9 +1051,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderPacking;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -1075,9 +1069,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The caller's PackingArgs are modified in place and queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderPacking;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -1090,9 +1084,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetMachineHaltWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -1107,13 +1101,13 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderMachineHalt;
             // This is the only fetch by work order that sets the operator itself. SendData would
             // set the same values anyway.
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -1130,9 +1124,9 @@ namespace RenriRo.MES.Handheld.Logic
             // The caller's MachineHaltArgs are modified in place and queued. Unlike the other
             // saves, the sub-operation name does not include WorkOrder.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveMachineHalt;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
@@ -1145,9 +1139,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetDeliveryBillWorkOrder;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             SendData(args);
         }
         #endregion
@@ -1162,9 +1156,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             WebService.ArgsBase args = new WebService.ArgsBase();
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaGetWorkOrderDeliveryBill;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.m_sID = sWorkOrderNo;
             SendData(args);
         }
@@ -1179,9 +1173,9 @@ namespace RenriRo.MES.Handheld.Logic
         {
             // The caller's DeliveryBillArgs are modified in place and queued.
             args.Hwnd = Handle.ToInt32();
-            args.MainOperationFunction = WebService.emMainOperationFunction.emPDAMaterialOutWorkOrder;
+            args.MainOperationFunction = WebService.emMainOperationFunction.HandheldManager;
             args.SubOperationFunction = emSubOperationFunction.PdaSaveWorkOrderDeliveryBill;
-            args.CompressType = emCompressType.emNoCompress;
+            args.CompressType = emCompressType.None;
             args.UserID = Manager.m_mySelfStatus.UserID;
             args.UserCardID = Manager.m_mySelfStatus.UserCard;
             SendData(args);
