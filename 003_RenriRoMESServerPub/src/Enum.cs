@@ -899,6 +899,7 @@ namespace RenriRo.MES.Server.Pub
         /// 115
         /// </summary>
         PdaSaveWorkOrderDeliveryBill,
+        VerifyPassword,
     }
 
     /// <summary>

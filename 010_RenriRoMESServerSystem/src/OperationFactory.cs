@@ -24,7 +24,7 @@ namespace RenriRo.MES.Server.System
                 // The general-purpose table handler. Most of the standard UI sub operations in
                 // Execute cast to DataTableBase, so the handlers here have to derive from it if
                 // they are to serve GetData, NewData, UpdateData and the like.
-                case emMainOperationFunction.DataTableBase:  //通用功能表
+                case emMainOperationFunction.SystemFunction:  //通用功能表
                     functionBase = new RenriRo.MES.Server.Pub.DataBase.DataTableBase();
                     break;
 
@@ -120,10 +120,7 @@ namespace RenriRo.MES.Server.System
                     functionBase = new Logic.DataBase.WorkFlow.WorkOrderProcess();
                     break;
 
-                // The enum member is spelled MachineHale while the class is MachineHalt. The names
-                // are kept as they stand, because both are referenced elsewhere under these
-                // spellings.
-                case emMainOperationFunction.MachineHale:
+                case emMainOperationFunction.MachineHalt:
                     functionBase = new Logic.DataBase.BaseData.MachineHalt();
                     break;
 
@@ -173,7 +170,7 @@ namespace RenriRo.MES.Server.System
                         // main code.
                         bResult = ((Pub.DataBase.DataTableBase)funBase).GetSystemTime();
                         break;
-                    case emSubOperationFunction.ShowDataCommandBase:    //查看數據
+                    case emSubOperationFunction.Execute:    //查看數據
                         // This cast targets ShowDataCommandBase and not DataTableBase. It succeeds
                         // only when the handler created for the main code derives from that type,
                         // as the ShowDataCommand handler is expected to.

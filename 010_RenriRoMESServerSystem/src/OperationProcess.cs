@@ -122,7 +122,7 @@ namespace RenriRo.MES.Server.System
             {
                 // An Undefine main code is turned away before any handler is built or any database
                 // connection is opened.
-                if (args.MainOperationFunction == emMainOperationFunction.Undefine)
+                if (args.MainOperationFunction == emMainOperationFunction.None)
                 {
                     return false;
                 }

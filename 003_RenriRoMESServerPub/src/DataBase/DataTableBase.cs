@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using RenriRo.MES.Server.Pub.DataBase;
-using RenriRo.MES.Server.Pub.Facade;
 using RenriRo.MES.Server.Pub.Args;
 
 using Common.DataBase;

@@ -5,7 +5,6 @@ using RenriRo.MES.Server.Pub;
 using RenriRo.MES.Server.Pub.Args;
 using RenriRo.MES.Server.Pub.DataBase;
 using RenriRo.MES.Server.Logic.Args;
-using Common.Function;
 
 namespace RenriRo.MES.Server.Logic.DataBase
 {
@@ -50,7 +49,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
         {
             try
             {
-                SQLStatement = string.Format("select fileid,SystemName,[filename],directory,lastupdate,updatedescription,updateuser,ismain,[status]  from FileInfo where SystemName='{0}' and ",SqlText(((RenriRo.MES.Server.Logic.Args.FileArgs)Args).SystemName), SqlText(((RenriRo.MES.Server.Logic.Args.FileArgs)Args).FileID));
+                SQLStatement = string.Format("select fileid,SystemName,[filename],directory,lastupdate,updatedescription,updateuser,ismain,[status]  from FileInfo where SystemName='{0}' and fileid='{1}'",SqlText(((RenriRo.MES.Server.Logic.Args.FileArgs)Args).SystemName), SqlText(((RenriRo.MES.Server.Logic.Args.FileArgs)Args).FileID));
 
                 return true;
             }
@@ -88,7 +87,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
                 FileArgs filearg = (FileArgs)this.Args;
                 filearg.ValueString = filearg.FileID;
                 filearg.ValueString1 = filearg.SystemName;
-                string strSqlUpd = "UPDATE FileInfo SET SystemName='{1}',[filename]='{2}',directory='{3}',lastupdate='{4}',updatedescription='{5}',updateuser='{6}',ismain={7},[status]='{8}' WHERE fileid='{0}'";
+                string strSqlUpd = "UPDATE FileInfo SET SystemName='{1}',[filename]='{2}',directory='{3}',lastupdate='{4}',updatedescription='{5}',updateuser='{6}',ismain='{7}',[status]='{8}' WHERE fileid='{0}'";
                 sqllist.Add(string.Format(strSqlUpd, SqlText(filearg.FileID), SqlText(filearg.SystemName), SqlText(filearg.FileName), SqlText(filearg.Dir), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(filearg.Dir + "\\" + filearg.FileName), SqlText(filearg.UserID), SqlText(filearg.isMain), SqlText(filearg.Status)));
 
                 return true;

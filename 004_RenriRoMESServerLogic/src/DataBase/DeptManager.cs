@@ -251,14 +251,14 @@ namespace RenriRo.MES.Server.Logic.DataBase
 				//如果是增加时检查时
 				if( IsInsert )
 				{						
-                    if (GetDataTable(ref dataTable, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + SqlText(((DeptArgs)Args).DeptName) + "'") && dataTable != null && dataTable.Rows.Count > 0)					
+                    if (GetDataTable(out dataTable, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + SqlText(((DeptArgs)Args).DeptName) + "'") && dataTable != null && dataTable.Rows.Count > 0)					
 					{
 						bReturnValue = true;						
 					}
 				}
 				else   //修改时检查
 				{
-                    if (GetDataTable(ref dataTable, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + SqlText(((DeptArgs)Args).DeptName) + "' AND DeptID<>'" + SqlText(((DeptArgs)Args).DeptID) + "'") && dataTable != null && dataTable.Rows.Count > 0)					
+                    if (GetDataTable(out dataTable, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + SqlText(((DeptArgs)Args).DeptName) + "' AND DeptID<>'" + SqlText(((DeptArgs)Args).DeptID) + "'") && dataTable != null && dataTable.Rows.Count > 0)					
 					{
 						bReturnValue = true;						
 					}

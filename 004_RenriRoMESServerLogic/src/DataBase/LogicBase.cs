@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using RenriRo.MES.Server.Pub;
 using RenriRo.MES.Server.Pub.Args;
 using RenriRo.MES.Server.Pub.DataBase;
-using Common.Function;
 
 using RenriRo.MES.Server.Logic.Args;
 

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using Common.DataBase;
 using Common.Xml;
-using Common.Pub;
 using RenriRo.MES.Server.Pub.DataBase;
 using RenriRo.MES.Server.Pub.Args;
 using RenriRo.MES.Server.Logic.Args;

@@ -6,7 +6,6 @@ using RenriRo.MES.Server.Logic.Args;
 using RenriRo.MES.Server.Logic.Pub;
 using RenriRo.MES.Server.Pub;
 using RenriRo.MES.Server.Pub.Args;
-using RenriRo.MES.Server.Pub.Const;
 using RenriRo.MES.Server.Pub.DataBase;
 namespace RenriRo.MES.Server.Logic.DataBase
 {

@@ -1031,13 +1031,13 @@ namespace RenriRo.MES.Server.Logic.DataBase
                 {
                     //插入需要檢查存在性
                     //先檢查名稱是否被占用
-                    if (this.GetDataTable(ref dtResult,"SELECT TOP 1 UserID FROM WorkUser WHERE UserName='" + SqlText(((UserArgs)this.Args).UserName) + "'") && dtResult !=null && dtResult.Rows.Count > 0)
+                    if (this.GetDataTable(out dtResult,"SELECT TOP 1 UserID FROM WorkUser WHERE UserName='" + SqlText(((UserArgs)this.Args).UserName) + "'") && dtResult !=null && dtResult.Rows.Count > 0)
                     {
                         bReturn=true;
                     }
 
                     //再次檢查用戶卡號是否被占用
-                    if (!bReturn && this.GetDataTable(ref dtResult, "SELECT TOP 1 UserID FROM WorkUser WHERE UserCardID='" + SqlText(((UserArgs)this.Args).UserCardID) + "'") && dtResult != null && dtResult.Rows.Count > 0)
+                    if (!bReturn && this.GetDataTable(out dtResult, "SELECT TOP 1 UserID FROM WorkUser WHERE UserCardID='" + SqlText(((UserArgs)this.Args).UserCardID) + "'") && dtResult != null && dtResult.Rows.Count > 0)
                     {
                         bReturn=true;
                     }
@@ -1046,13 +1046,13 @@ namespace RenriRo.MES.Server.Logic.DataBase
                 {
                     //修改需要檢查存在性
                     //先檢查名稱是否被占用
-                    if (this.GetDataTable(ref dtResult, "SELECT TOP 1 UserID FROM WorkUser WHERE UserName='" + SqlText(((UserArgs)this.Args).UserName) + "' AND UserID<>'" + SqlText(((UserArgs)this.Args).UserID) + "'") && dtResult != null && dtResult.Rows.Count > 0)
+                    if (this.GetDataTable(out dtResult, "SELECT TOP 1 UserID FROM WorkUser WHERE UserName='" + SqlText(((UserArgs)this.Args).UserName) + "' AND UserID<>'" + SqlText(((UserArgs)this.Args).UserID) + "'") && dtResult != null && dtResult.Rows.Count > 0)
                     {
                         bReturn=true;
                     }
 
                     //再次檢查用戶卡號是否被占用
-                    if (!bReturn && this.GetDataTable(ref dtResult, "SELECT TOP 1 UserID FROM WorkUser WHERE UserCardID='" + SqlText(((UserArgs)this.Args).UserCardID) + "' AND UserID<>'" + SqlText(((UserArgs)this.Args).UserID) + "'") && dtResult != null && dtResult.Rows.Count > 0)
+                    if (!bReturn && this.GetDataTable(out dtResult, "SELECT TOP 1 UserID FROM WorkUser WHERE UserCardID='" + SqlText(((UserArgs)this.Args).UserCardID) + "' AND UserID<>'" + SqlText(((UserArgs)this.Args).UserID) + "'") && dtResult != null && dtResult.Rows.Count > 0)
                     {
                         bReturn=true;
                     }

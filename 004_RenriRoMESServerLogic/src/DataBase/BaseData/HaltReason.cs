@@ -159,7 +159,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
 				        new SqlParameter("@HaltReason",args.m_sHaltReason)
 			        };
 
-                    if (base.GetDataRowsFirst(ref dr, strCheck, dbParameterS) && dr != null)
+                    if (base.GetDataRowsFirst(out dr, strCheck, dbParameterS) && dr != null)
                     {
                         bIsExist = true;
                     }
@@ -175,7 +175,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
 				        new SqlParameter("@ID",args.m_nID)
 			        };
 
-                    if (base.GetDataRowsFirst(ref dr, strCheck, dbParameterS) && dr != null)
+                    if (base.GetDataRowsFirst(out dr, strCheck, dbParameterS) && dr != null)
                     {
                         bIsExist = true;
                     }

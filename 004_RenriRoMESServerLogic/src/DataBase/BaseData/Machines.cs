@@ -193,7 +193,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
 
                     SqlParameter[] sp = { new SqlParameter("@MachineName", myArgs.m_sMachineName) };
                     //需要检查的機臺信息已经存在
-                    if (GetDataRowsFirst(ref dataRow, strSQL, sp))
+                    if (GetDataRowsFirst(out dataRow, strSQL, sp))
                     {
                         if (dataRow != null)
                         {
@@ -207,7 +207,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
                     strSQL = @"SELECT TOP 1 ID FROM Machines WITH(NOLOCK) WHERE MachineName=@MachineName AND ID<>@ID";
                     SqlParameter[] sp = { new SqlParameter("@MachineName", myArgs.m_sMachineName), new SqlParameter("@ID", myArgs.m_nID) };
                     //需要检查的機臺信息已经存在
-                    if (GetDataRowsFirst(ref dataRow, strSQL, sp))
+                    if (GetDataRowsFirst(out dataRow, strSQL, sp))
                     {
                         if (dataRow != null)
                         {

@@ -261,7 +261,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
                     SqlParameter[] parameters = {
                                     new SqlParameter("@MasterFileNo",m_Args.m_sMasterFileNo)					
                                             };
-                    if (GetFirstDataRow(ref dr, SQLStatement, parameters))
+                    if (GetFirstDataRow(out dr, SQLStatement, parameters))
                     {
                         if (dr != null)
                         {
@@ -276,7 +276,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
                                     new SqlParameter("@MasterFileNo",m_Args.m_sMasterFileNo),
                                     new SqlParameter("@ID",m_Args.m_nID)
                                             };
-                    if (GetFirstDataRow(ref dr, SQLStatement, parameters))
+                    if (GetFirstDataRow(out dr, SQLStatement, parameters))
                     {
                         if (dr != null)
                         {

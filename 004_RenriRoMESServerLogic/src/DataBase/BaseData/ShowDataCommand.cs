@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using RenriRo.MES.Server.Pub;
 using RenriRo.MES.Server.Pub.Args;
 using RenriRo.MES.Server.Pub.DataBase;
-using Common.Function;
 using RenriRo.MES.Server.Pub.Args.DataBase;
 
 
@@ -16,7 +15,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
         {
             switch (ShowDataFun)
             {
-                case emShowDataFunction.DeptInfo:
+                case emShowDataFunction.None:
                     Sql = string.Empty;
                     break;
             }

@@ -150,7 +150,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
                 string deptName = (((Logic.Args.DeptArgs)this.Args).DeptName ?? string.Empty).Replace("'", "''");
                 if (IsInsert)
                 {
-                    if (GetDataTable(ref dtTableView, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + deptName + "'"))
+                    if (GetDataTable(out dtTableView, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + deptName + "'"))
                     {
                         if (dtTableView != null && dtTableView.Rows.Count > 0)
                         {
@@ -160,7 +160,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
                 }
                 else
                 {
-                    if (GetDataTable(ref dtTableView, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + deptName + "' AND DeptID<>" + ((Logic.Args.DeptArgs)this.Args).DeptID))
+                    if (GetDataTable(out dtTableView, "SELECT TOP 1 DeptID FROM DeptInfo WHERE DeptName='" + deptName + "' AND DeptID<>" + ((Logic.Args.DeptArgs)this.Args).DeptID))
                     {
                         if (dtTableView != null && dtTableView.Rows.Count > 0)
                         {

@@ -164,7 +164,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
 			        };
 
 
-                    if (base.GetDataRowsFirst(ref dr, strCheck,dbParameterS) && dr != null)
+                    if (base.GetDataRowsFirst(out dr, strCheck,dbParameterS) && dr != null)
                     {
                         bIsExist = true;
                     }
@@ -180,7 +180,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
 				        new SqlParameter("@ID",args.m_nID)
 			        };
 
-                    if (base.GetDataRowsFirst(ref dr, strCheck, dbParameterS) && dr != null)
+                    if (base.GetDataRowsFirst(out dr, strCheck, dbParameterS) && dr != null)
                     {
                         bIsExist = true;
                     }

@@ -3,7 +3,6 @@ using RenriRo.MES.Server.Logic.Args;
 using RenriRo.MES.Server.Pub;
 using RenriRo.MES.Server.Pub.Args;
 using RenriRo.MES.Server.Pub.DataBase;
-using RenriRo.MES.Server.Pub.Message;
 
 namespace RenriRo.MES.Server.Logic.DataBase.ReportManager
 {

@@ -219,7 +219,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
 				DeliveryOrderArgs args = ( DeliveryOrderArgs ) Args ;
                 strSqlRet = string.Format(sqlDelParent,SqlText(args.m_sID));
 				SqlDB.BeginTransaction();
-				if (SqlDB.Execute (strSqlRet,true)&&SqlDB.Execute(strSqlRet,true) && SqlDB.ChangeRows > 0)
+				if (SqlDB.Execute (strSqlRet,true) && SqlDB.ChangeRows > 0)
 					result = true;
 				if(result)
 				{
@@ -284,7 +284,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             DataRow dr = null;
             string Sql = "SELECT TOP 1 DeliveryID FROM DeliveryDetail WHERE DeliveryID='{0}'";
             Sql = string.Format(Sql,SqlText(((DeliveryOrderArgs)Args).m_sID));
-            if (GetFirstDataRow(ref dr,Sql)&&dr!=null)
+            if (GetFirstDataRow(out dr,Sql)&&dr!=null)
             {
                 result = true;
             }

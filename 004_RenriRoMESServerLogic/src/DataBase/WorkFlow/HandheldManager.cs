@@ -296,7 +296,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             DataRow dr = null;
             // A result of true with a null row means no work order has this number, so the "does
             // not exist" message is kept.
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -393,7 +393,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             string sSQlSQL = "SELECT mb.ID 序號,CASE mb.BackType WHEN '1' THEN '加工' when '2' THEN '剩料' END 類型,mb.BackType 類型值,mb.MaterialID 物料,mb.MaterialName 物料名稱,mb.LabelWidth 封度, a.UnitName 封度單位,mb.LabelWidthUnitID 封度單位值,mb.LabelHeight 長度,b.UnitName 長度單位,mb.LabelHeightUnitID 長度單位值,mb.Quantity 數量,c.UnitName 數量單位, mb.QuantityUnitID 數量單位值,wua.UserName 錄入人,mb.OperateTime 錄入時間,mb.ProductRemarks 回料Remarks,wub.UserName QC確認,mb.QCConfirmTime QC確認時間,mb.QCRemarks QCRemarks FROM MaterialBack mb WITH(NOLOCK) LEFT JOIN Units a WITH(NOLOCK) ON a.ID=mb.LabelWidthUnitID LEFT JOIN Units b WITH(NOLOCK) ON b.ID=mb.LabelHeightUnitID LEFT JOIN Units c WITH(NOLOCK) ON c.ID=mb.QuantityUnitID LEFT JOIN WorkUser wua WITH(NOLOCK) ON wua.UserID=mb.OperateUserID LEFT JOIN WorkUser wub WITH(NOLOCK) ON wub.UserID=mb.QCConfirmUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=mb.WorkOrderID WHERE wo.WorkOrderNo='{0}'";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -650,7 +650,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             string sProductionSQL = "SELECT p.ID 序號,p.Serial 生產工序,p.SetupTime 設定時間,p.StartTime 啟動時間, cast(p.SimpleQty AS nvarchar)+ ' ' + a.UnitName 樣品數量,CASE p.Qualified WHEN -1 THEN '未檢驗' WHEN 0 THEN '不合格' WHEN 1 THEN '合格' END 檢驗結果, wua.UserName 首檢人,p.InspectStartTime 首檢開始時間,p.InspectEndTime 首檢結束時間,p.InspectRemarks 首檢Remarks,CASE p.Cutted WHEN 0 THEN '否' WHEN 1 THEN '是' END 隨機分條,CASE p.CountType WHEN 1 THEN 'Kpcs' WHEN 2 THEN 'Meter' WHEN 3 THEN 'Roll' WHEN 4 THEN '車頭' END 計數類型,p.CountType 計數類型值,p.CountQuantity 計數數量,b.UnitName 計數數量單位,p.CountQuantityUnitID 計數數量單位值,p.ProductQuantity 產品數量,c.UnitName 產品數量單位,p.ProductQuantityUnitID 產品數量單位值, p.EndTime 完成時間,wub.UserName 生產人,p.ProductTime 生產錄入時間, CASE p.Finished WHEN 0 THEN '否' WHEN 1 THEN '是' END 生產完成,p.ProductionRemarks 生產Remarks FROM Production p WITH(NOLOCK) LEFT JOIN Units a WITH(NOLOCK) ON a.ID=p.SimpleQtyUnitID LEFT JOIN Units b WITH(NOLOCK) ON b.ID=p.CountQuantityUnitID LEFT JOIN Units c WITH(NOLOCK) ON c.ID=p.ProductQuantityUnitID  LEFT JOIN WorkUser wua WITH(NOLOCK) ON wua.UserID=p.InspectUserID LEFT JOIN WorkUser wub WITH(NOLOCK) ON wub.UserID=p.ProductUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=p.WorkOrderID WHERE wo.WorkOrderNo='{0}' and wo.WorkOrderType=1 AND p.EndTime is NULL";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 // Only work orders with WorkOrderType 1 are treated as production orders. Other
                 // types get the "not a production order" message and a false result.
@@ -666,7 +666,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                     DataTable dt = null;
                     // A table is only added when its query succeeds, so a failed query leaves that
                     // table out of the DataSet.
-                    if (this.GetDataTable(ref dt, sSql))
+                    if (this.GetDataTable(out dt, sSql))
                     {
                         dt.TableName = "Production";
                         this.Args.ReturnData.Tables.Add(dt.Copy());
@@ -678,14 +678,14 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                     // query. Both bind the same work order ID.
                     SqlParameter[] sps = new SqlParameter[] { new SqlParameter("@WorkOrderID", Convert.ToInt32(this.Args.ValueString)) };
                     dt = null;
-                    if (this.GetDataTable(ref dt, sSql, sps))
+                    if (this.GetDataTable(out dt, sSql, sps))
                     {
                         dt.TableName = "Process";
                         this.Args.ReturnData.Tables.Add(dt.Copy());
                     }
                     sSql = "SELECT wo.MouldCavityA,wo.MouldCavityB FROM WorkOrder wo WITH(NOLOCK) WHERE wo.ID=@WorkOrderID";
                     dt = null;
-                    if (this.GetDataTable(ref dt, sSql, sps))
+                    if (this.GetDataTable(out dt, sSql, sps))
                     {
                         dt.TableName = "MouldCavity";
                         this.Args.ReturnData.Tables.Add(dt.Copy());
@@ -722,7 +722,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
 
             string sSql = string.Format(sFinishSQL, nWorkOrderID);
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 sError = "該工單已生產完成，不允許再增加工序！";
                 bIsError = true;
@@ -732,7 +732,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             {
                 dr = null;
                 sSql = string.Format(sHadProduceSQL, nWorkOrderID, nSerial);
-                if(this.GetFirstDataRow(ref dr, sSql) && dr != null)
+                if(this.GetFirstDataRow(out dr, sSql) && dr != null)
                 {
                     sError = "當前工單工序" + nSerial.ToString() + "已生產完成，不允許再增加相同工序！";
                     bIsError = true;
@@ -743,7 +743,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             {
                 dr = null;
                 sSql = string.Format(sUnConfirmSQL, nWorkOrderID, nSerial);
-                if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+                if (this.GetFirstDataRow(out dr, sSql) && dr != null)
                 {
                     sError = "當前工單工序" + nSerial.ToString() + "還未QC，不允許再增加相同工序！";
                     bIsError = true;
@@ -758,12 +758,12 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                 if (nSerial > 1)
                 {
                     sSql = string.Format(sSerialSQL, nWorkOrderID);
-                    if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+                    if (this.GetFirstDataRow(out dr, sSql) && dr != null)
                     {
                         int nMaxSerial = 0;
                         // If MAX(Serial) cannot be read as an integer, for instance when the work
                         // order has no production rows yet, only serial 1 is allowed.
-                        if (this.GetSafeInt32(ref nMaxSerial, dr["Serial"]))
+                        if (this.GetSafeInt32(out nMaxSerial, dr["Serial"]))
                         {
                             // The only serial that may be added next is the current highest serial
                             // plus one. For example, with serials 1 and 2 recorded, only 3 is
@@ -929,7 +929,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             string sProductionSQL = "SELECT p.ID 序號,p.Serial 生產工序,p.SetupTime 設定時間,p.StartTime 啟動時間,p.SimpleQty 樣品數量,a.UnitName 樣品數量單位,p.SimpleQtyUnitID 樣品數量單位值,CASE p.Qualified WHEN -1 THEN '未檢驗' WHEN 0 THEN '不合格' WHEN 1 THEN '合格' END 檢驗結果, wua.UserName 首檢人,p.InspectStartTime 首檢開始時間,p.InspectEndTime 首檢結束時間,p.InspectRemarks 首檢Remarks,CASE p.Cutted WHEN 0 THEN '否' WHEN 1 THEN '是' END 隨機分條,dbo.GetWorkOrderMouldCavity(wo.ID) 模腔數,CASE p.CountType WHEN 1 THEN 'Kpcs' WHEN 2 THEN 'Meter' WHEN 3 THEN 'Roll' WHEN 4 THEN '車頭' END 計數類型,cast(p.CountQuantity AS nvarchar)+ ' ' + b.UnitName 計數數量,cast(p.ProductQuantity AS nvarchar)+ ' ' + c.UnitName 產品數量,p.EndTime 完成時間,wub.UserName 生產人,p.ProductTime 生產錄入時間,CASE p.Finished WHEN 0 THEN '否' WHEN 1 THEN '是' END 生產完成,p.ProductionRemarks 生產Remarks FROM Production p WITH(NOLOCK) LEFT JOIN Units a WITH(NOLOCK) ON a.ID=p.SimpleQtyUnitID LEFT JOIN Units b WITH(NOLOCK) ON b.ID=p.CountQuantityUnitID LEFT JOIN Units c WITH(NOLOCK) ON c.ID=p.ProductQuantityUnitID LEFT JOIN WorkUser wua WITH(NOLOCK) ON wua.UserID=p.InspectUserID LEFT JOIN WorkUser wub WITH(NOLOCK) ON wub.UserID=p.ProductUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=p.WorkOrderID WHERE wo.WorkOrderNo='{0}'";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 if ("1" == dr["WorkOrderType"].ToString())
                 {
@@ -1002,14 +1002,14 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
         /// <returns>成功或失败</returns>
         public bool PdaGetWorkOrderFQC()
         {
-            this.Args.OperatorResult = true;
+            this.Args.OperatorResult = false;
             this.Args.ReturnMsg = "您輸入的工作單號：" + this.Args.m_sID + "不存在！";
             string sSql = "";
             string sWorkOrderSQL = "SELECT wo.ID FROM WorkOrder wo WITH(NOLOCK) WHERE WorkOrderNo='{0}'";
             string sSQlSQL = "SELECT fqc.ID 序號,fqc.StartTime 開始時間, fqc.EndTime 完成時間,fqc.FqcRemainderQty 卷數,a.UnitName 卷數單位,fqc.FqcRemainderQtyUnitID 卷數單位值,fqc.FqcMultipleQty 整數,b.UnitName 整數單位,fqc.FqcMultipleQtyUnitID 整數單位值,CASE fqc.IsOutStock WHEN 0 THEN '無' WHEN 1 THEN '有' END 今次有否出存貨,fqc.OutQty 存貨,c.UnitName 存貨單位,fqc.OutQtyUnitID 存貨單位值,fqc.RemainderQty 余數,d.UnitName 余數單位,fqc.RemainderQtyUnitID 余數單位值,fqc.BackMaterialPosition 回料區位置,CASE fqc.Qualified WHEN -1 THEN '未檢驗' WHEN 0 THEN '不合格' WHEN 1 THEN '合格' END 結果,wu.UserName 錄入人, fqc.OperateTime 錄入時間,fqc.Remarks FROM fqc WITH(NOLOCK) LEFT JOIN Units a WITH(NOLOCK) ON a.ID=fqc.FqcRemainderQtyUnitID LEFT JOIN Units b WITH(NOLOCK) ON b.ID=fqc.FqcMultipleQtyUnitID LEFT JOIN Units c WITH(NOLOCK) ON c.ID=fqc.OutQtyUnitID LEFT JOIN Units d WITH(NOLOCK) ON d.ID=fqc.RemainderQtyUnitID LEFT JOIN WorkUser wu WITH(NOLOCK) ON wu.UserID=fqc.OperateUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=fqc.WorkOrderID WHERE wo.WorkOrderNo='{0}'";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -1126,14 +1126,14 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
         /// <returns>成功或失败</returns>
         public bool PdaGetWorkOrderStockGoods()
         {
-            this.Args.OperatorResult = true;
+            this.Args.OperatorResult = false;
             this.Args.ReturnMsg = "您輸入的工作單號：" + this.Args.m_sID + "不存在！";
             string sSql = "";
             string sWorkOrderSQL = "SELECT wo.ID FROM WorkOrder wo WITH(NOLOCK) WHERE WorkOrderNo='{0}'";
             string sSQlSQL = "SELECT sm.ID 序號,sm.StockQty 余數,u.UnitName 余數單位,sm.StockQtyUnitID 余數單位值,sm.StockPosition 位置,wu.UserName 錄入人,sm.OperateTime 錄入時間,sm.Remarks FROM StockGoods sm WITH(NOLOCK) LEFT JOIN Units u WITH(NOLOCK) ON u.ID=sm.StockQtyUnitID LEFT JOIN WorkUser wu WITH(NOLOCK) ON wu.UserID=sm.OperateUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=sm.WorkOrderID WHERE wo.WorkOrderNo='{0}'";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -1223,14 +1223,14 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
         /// <returns>成功或失败</returns>
         public bool PdaGetWorkOrderPacking()
         {
-            this.Args.OperatorResult = true;
+            this.Args.OperatorResult = false;
             this.Args.ReturnMsg = "您輸入的工作單號：" + this.Args.m_sID + "不存在！";
             string sSql = "";
             string sWorkOrderSQL = "SELECT wo.ID FROM WorkOrder wo WITH(NOLOCK) WHERE WorkOrderNo='{0}'";
             string sSQlSQL = "SELECT p.ID 序號,p.StartTime 開始時間,p.EndTime 完成時間,p.RemainderQty 卷數數量,a.UnitName 卷數數量單位,p.RemainderQtyUnitID 卷數數量單位值,p.MultipleQty 整數數量,b.UnitName 整數數量單位,p.MultipleQtyUnitID 整數數量單位值,wu.UserName 錄入人,p.OperateTime 錄入時間,p.Remarks FROM Packing p WITH(NOLOCK) LEFT JOIN Units a WITH(NOLOCK) ON a.ID=p.RemainderQtyUnitID LEFT JOIN Units b WITH(NOLOCK) ON b.ID=p.MultipleQtyUnitID LEFT JOIN WorkUser wu WITH(NOLOCK) ON wu.UserID=p.OperateUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=p.WorkOrderID WHERE wo.WorkOrderNo='{0}'";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -1345,7 +1345,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             string sSQlSQL = "SELECT mh.ID 序號,mh.MachineID 機臺序號,m.MachineName 機臺,mh.HaltReasonID 停機原因序號,hr.HaltReason 停機原因,wo.ID 工作單序號,wo.WorkOrderNo 工作單號,mh.StartTime 停機時間,mh.EndTime 開機時間,mh.Remarks FROM MachineHalt mh WITH(NOLOCK) LEFT JOIN WorkOrder wo WITH(NOLOCK) ON mh.WorkOrderID=wo.ID LEFT JOIN Machines m WITH(NOLOCK) ON mh.MachineID=m.ID LEFT JOIN HaltReason hr WITH(NOLOCK) ON mh.HaltReasonID=hr.ID WHERE mh.OperateUserID={0} AND (mh.EndTime IS NULL OR mh.StartTime>CONVERT(datetime, '{1}', 120))";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -1446,7 +1446,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
         /// <returns>成功或失败</returns>
         public bool PdaGetWorkOrderDeliveryBill()
         {
-            this.Args.OperatorResult = true;
+            this.Args.OperatorResult = false;
             this.Args.ReturnMsg = "您輸入的工作單號：" + this.Args.m_sID + "不存在！";
             string sSql = "";
             // Width and height come back as text of the number followed by the unit name. A
@@ -1455,7 +1455,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             string sSQlSQL = "SELECT db.ID 序號,db.DeliveryNo 單號,db.DeliveryDate 日期,db.RemainderQty 余數數量,a.UnitName 余數數量單位,db.RemainderQtyUnitID 余數數量單位值,db.MultipleQty 整數數量,b.UnitName 整數數量單位,db.MultipleQtyUnitID 整數數量單位值,db.MultiplePerCarton 整數每箱數量,c.UnitName 整數每箱數量單位,db.MultiplePerCartonUnitID 整數每箱數量單位值,db.MultipleCartons 整數箱數量,d.UnitName 整數箱數量單位,db.MultipleCartonsUnitID 整數箱數量單位值,db.MultipleCartonNo 整數箱紙箱號,db.RemainderPerCarton 尾數每箱數量,e.UnitName 尾數每箱數量單位,db.RemainderPerCartonUnitID 尾數每箱數量單位值,db.RemainderCartons 尾數箱數量,f.UnitName 尾數箱數量單位,db.RemainderCartonsUnitID 尾數箱數量單位值,db.RemainderCartonNo 尾數箱紙箱號,db.Receiver 收貨人,wu.UserName 錄入人,db.OperateTime 錄入時間,db.Remarks FROM DeliveryBill db WITH(NOLOCK) LEFT JOIN Units a WITH(NOLOCK) ON a.ID=db.RemainderQtyUnitID LEFT JOIN Units b WITH(NOLOCK) ON b.ID=db.MultipleQtyUnitID LEFT JOIN Units c WITH(NOLOCK) ON c.ID=db.MultiplePerCartonUnitID LEFT JOIN Units d WITH(NOLOCK) ON d.ID=db.MultipleCartonsUnitID LEFT JOIN Units e WITH(NOLOCK) ON e.ID=db.RemainderPerCartonUnitID LEFT JOIN Units f WITH(NOLOCK) ON f.ID=db.RemainderCartonsUnitID LEFT JOIN WorkUser wu WITH(NOLOCK) ON wu.UserID=db.OperateUserID LEFT JOIN WorkOrder wo WITH(NOLOCK) ON wo.ID=db.WorkOrderID WHERE wo.WorkOrderNo='{0}'";
             sSql = string.Format(sWorkOrderSQL, SqlText(this.Args.m_sID));
             DataRow dr = null;
-            if (this.GetFirstDataRow(ref dr, sSql) && dr != null)
+            if (this.GetFirstDataRow(out dr, sSql) && dr != null)
             {
                 this.Args.OperatorResult = true;
                 this.Args.ReturnMsg = "";
@@ -1493,7 +1493,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             DataRow dr = null;
             // If the lookup itself fails, neither branch runs and an empty delivery number is
             // returned.
-            if (this.GetFirstDataRow(ref dr, sSQL))
+            if (this.GetFirstDataRow(out dr, sSQL))
             {
                 if (dr == null)
                 {

@@ -8,7 +8,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
     using RenriRo.MES.Server.Pub.DataBase;
     using RenriRo.MES.Server.Logic.Args;
     using Common.DataBase;
-    using Pub.Args;
+    using RenriRo.MES.Server.Pub.Args;
     using SelmeVel.PublicClass;
 
     #endregion//uses
@@ -322,14 +322,14 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                 workOrderArgs.DS = new DataSet();
 
                 strSQL = string.Format(strSQLSourceMachines, workOrderArgs.m_nID);
-                if (base.GetDataTable(ref machinesDataTable, strSQL))
+                if (base.GetDataTable(out machinesDataTable, strSQL))
                 {
                     machinesDataTable.TableName = "Machines";
                     workOrderArgs.DS.Tables.Add(machinesDataTable.Copy());
                 }
 
                 strSQL = string.Format(strSQLSourceProcess, workOrderArgs.m_nID);
-                if (base.GetDataTable(ref machinesDataTable, strSQL))
+                if (base.GetDataTable(out machinesDataTable, strSQL))
                 {
                     machinesDataTable.TableName = "Process";
                     workOrderArgs.DS.Tables.Add(machinesDataTable.Copy());
@@ -547,7 +547,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             try
             {
                 //根據ID將WorkOrderProcess等記錄刪除
-                if (base.GetDataRows(ref drs, SQLStatementIsUsing))
+                if (base.GetDataRows(out drs, SQLStatementIsUsing))
                 {
                     if (drs != null && drs.Count > 0)
                     {
@@ -588,7 +588,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                     SqlParameter[] paras ={
                         new SqlParameter("@WorkOrderNo", workOrderArgs.m_sWorkOrderNo)};
 
-                    if (base.GetFirstDataRow(ref dr, strSQL, paras))
+                    if (base.GetFirstDataRow(out dr, strSQL, paras))
                     {
                         if (dr != null)
                         {
@@ -602,7 +602,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                     SqlParameter[] paras2 ={
                         new SqlParameter("@WorkOrderNo", workOrderArgs.m_sWorkOrderNo),
                         new SqlParameter("@ID", workOrderArgs.m_nID)};
-                    if (base.GetFirstDataRow(ref dr, strSQL, paras2))
+                    if (base.GetFirstDataRow(out dr, strSQL, paras2))
                     {
                         if (dr != null)
                         {
@@ -625,7 +625,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             string SQLStatementSourceIsUsing = "SELECT WorkOrderID FROM MaterialOut WHERE StockUserID IS NOT NULL AND WorkOrderID={0}";
             string SQLStatementIsUsing = string.Format(SQLStatementSourceIsUsing, GetArgsWorkOrderID());
             DataRowCollection drs = null;
-            if( base.GetDataRows(ref drs,SQLStatementIsUsing) && drs!=null && drs.Count>0 )
+            if( base.GetDataRows(out drs,SQLStatementIsUsing) && drs!=null && drs.Count>0 )
             {
                bRet = true; 
             }
@@ -728,55 +728,55 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                 base.Args.ReturnData = new DataSet();
                 #region 工作單各生產環節的數據，均按工作單ID查詢
                 strSQL = string.Format(SQLStatementSource, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery, strSQL))
+                if (base.GetDataTable(out dtQuery, strSQL))
                 {
                     dtQuery.TableName = "MaterialPlan";
                     base.Args.ReturnData.Tables.Add(dtQuery.Copy());
                 }
                 strSQL = string.Format(SQLStatementSeparate, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery1, strSQL))
+                if (base.GetDataTable(out dtQuery1, strSQL))
                 {
                     dtQuery1.TableName = "Separate";
                     base.Args.ReturnData.Tables.Add(dtQuery1.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourceMaterialBack, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery2, strSQL))
+                if (base.GetDataTable(out dtQuery2, strSQL))
                 {
                     dtQuery2.TableName = "MaterialBack";
                     base.Args.ReturnData.Tables.Add(dtQuery2.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourceFqc, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery3, strSQL))
+                if (base.GetDataTable(out dtQuery3, strSQL))
                 {
                     dtQuery3.TableName = "FQC";
                     base.Args.ReturnData.Tables.Add(dtQuery3.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourecPacking, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery4, strSQL))
+                if (base.GetDataTable(out dtQuery4, strSQL))
                 {
                     dtQuery4.TableName = "Packing";
                     base.Args.ReturnData.Tables.Add(dtQuery4.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourceStockGoods, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery5, strSQL))
+                if (base.GetDataTable(out dtQuery5, strSQL))
                 {
                     dtQuery5.TableName = "StockGoods";
                     base.Args.ReturnData.Tables.Add(dtQuery5.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourceMaterialOut, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery6, strSQL))
+                if (base.GetDataTable(out dtQuery6, strSQL))
                 {
                     dtQuery6.TableName = "MaterialOut";
                     base.Args.ReturnData.Tables.Add(dtQuery6.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourceMaterialCut, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery7, strSQL))
+                if (base.GetDataTable(out dtQuery7, strSQL))
                 {
                     dtQuery7.TableName = "MaterialCut";
                     base.Args.ReturnData.Tables.Add(dtQuery7.Copy());
                 }
                 strSQL = string.Format(SQLStatementSourceWiprocess, nWorkOrderID);
-                if (base.GetDataTable(ref dtQuery8, strSQL))
+                if (base.GetDataTable(out dtQuery8, strSQL))
                 {
                     dtQuery8.TableName = "WorkProcess";
                     base.Args.ReturnData.Tables.Add(dtQuery8.Copy());

@@ -1,0 +1,34 @@
+// Stand-in for Microsoft SQL Server for this project's tests/runs. Listens on 127.0.0.1, speaks TDS to
+// System.Data.SqlClient and runs the T-SQL it receives on a SQLite file (Microsoft.Data.Sqlite).
+// Usage: dotnet SqlServer.dll [port=1433] [database file=MES.sqlite] [T-SQL files loaded into a new database...]
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace SqlServerStandIn
+{
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            if (args.Length == 2 && args[0] == "--translate") // debugging aid: show the SQLite SQL for a T-SQL text
+            { foreach (var st in Sql.Parse(Sql.Tree(Sql.Tokenize(args[1])))) Console.WriteLine(st.Nodes == null ? "(control flow)" : Sql.Render(Sql.Rewrite(st.Nodes, new Engine(":memory:", new string[0])))); return 0; }
+            int port = args.Length > 0 ? int.Parse(args[0]) : 1433;
+            string file = args.Length > 1 ? args[1] : "MES.sqlite";
+            Engine engine;
+            try { engine = new Engine(file, args.Skip(2)); }
+            catch (Exception e) { Console.Error.WriteLine("cannot open " + file + ": " + e.Message); return 1; }
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + port + ", database " + file);
+            while (true)
+            {
+                var client = listener.AcceptTcpClient();
+                client.NoDelay = true;
+                new Thread(() => new Tds(client.GetStream(), engine).Run()) { IsBackground = true }.Start();
+            }
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Data;
+using RenriRo.MES.Server.Logic.Args;
+using RenriRo.MES.Server.Pub;
+using RenriRo.MES.Server.Pub.Args;
+using RenriRo.MES.Server.System;
+using Xunit;
+
+// Calls the web service class as the ASMX host does, against the database of scripts/server start.
+public class ServiceTests
+{
+    private static ArgsBase Call(ArgsBase args, emMainOperationFunction main, emSubOperationFunction sub, bool expected = true)
+    {
+        args.MainOperationFunction = main;
+        args.SubOperationFunction = sub;
+        Assert.True(new Service().GetData(ref args) == expected, args.ReturnMsg);
+        return args;
+    }
+
+    private static ArgsBase Login(string password)
+    {
+        return Call(new UserArgs { UserCardID = "admin", PassWord = password }, emMainOperationFunction.UserManager, emSubOperationFunction.VerifyPassword);
+    }
+
+    [Fact]
+    public void LoginWithRightPasswordReturnsRights()
+    {
+        ArgsBase args = Login("888888");
+        Assert.True(args.OperatorResult, args.ReturnMsg);
+        Assert.Equal("admin", args.ReturnData.Tables["UserInfo"].Rows[0]["usercardid"].ToString());
+        Assert.NotEmpty(args.ReturnData.Tables["UserPropedomAndInfo"].Rows);
+    }
+
+    [Fact]
+    public void LoginWithWrongPasswordIsRefused()
+    {
+        ArgsBase args = Login("wrong");
+        Assert.False(args.OperatorResult);
+        Assert.Equal("用戶名或密碼不正確!", args.ReturnMsg);
+    }
+
+    [Fact]
+    public void NewDeptIsListed()
+    {
+        string name = "Dept" + DateTime.Now.Ticks;
+        Assert.True(Call(new DeptArgs { DeptName = name }, emMainOperationFunction.DeptManager, emSubOperationFunction.NewData).OperatorResult);
+        ArgsBase list = Call(new DeptArgs(), emMainOperationFunction.DeptManager, emSubOperationFunction.GetData);
+        Assert.Single(list.ReturnData.Tables[0].Select("部門名稱='" + name + "'"));
+        Assert.Contains("已存在", Call(new DeptArgs { DeptName = name }, emMainOperationFunction.DeptManager, emSubOperationFunction.NewData, false).ReturnMsg);
+    }
+
+    [Fact]
+    public void UploadedFileIsListedAndDownloaded()
+    {
+        string system = "Test" + DateTime.Now.Ticks;
+        byte[] content = { 1, 2, 3, 250 };
+        FileArgs file = new FileArgs { SystemName = system, FileName = "a.dll", Dir = "lib", UserID = "1", isMain = "0", Status = "0", Photo = content };
+        Assert.True(Call(file, emMainOperationFunction.AutoUpdateManager, emSubOperationFunction.NewData).OperatorResult, file.ReturnMsg);
+        FileArgs one = new FileArgs { SystemName = system, FileID = file.FileID };
+        Assert.Equal("a.dll", ((FileArgs)Call(one, emMainOperationFunction.AutoUpdateManager, emSubOperationFunction.GetOneData)).FileName);
+
+        Service service = new Service();
+        DataSet ds = null;
+        string error = null;
+        Assert.True(service.GetFileList(system, 0, ref ds, ref error), error);
+        DataRow row = ds.Tables[0].Rows[0];
+        Assert.Equal(new object[] { "a.dll", "lib" }, new[] { row["FileName"], row["Directory"] });
+        int id = Convert.ToInt32(row["FileID"]);
+
+        byte[] fs = null;
+        Assert.True(service.DownloadFile(system, id, ref fs, ref error), error);
+        Assert.Equal(content, fs);
+        Assert.True(service.GetFileDataList(id + ",", ref ds, ref error), error);
+        Assert.Equal(content, (byte[])ds.Tables[0].Rows[0]["Images"]);
+    }
+}
