@@ -51,7 +51,7 @@ namespace SqlServerStandIn
                     var (_, err) = Run(s, batch, null);
                     if (err != null) { db.Close(); File.Delete(file); throw new Exception(path + ": " + err.Message + "\n" + batch.Trim()); }
                 }
-            Console.WriteLine("Created " + file + " from " + string.Join(", ", sqlFiles));
+            if (sqlFiles.Any()) Console.WriteLine("Created " + file + " from " + string.Join(", ", sqlFiles));
         }
 
         static readonly bool trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
@@ -72,13 +72,13 @@ namespace SqlServerStandIn
             }
         }
 
-        // ---- transactions: one SQLite transaction; a second connection's BEGIN waits (up to 10 s, then shares it).
+        // ---- transactions: one SQLite transaction; a second connection's BEGIN waits (up to 5 s, then shares it).
         // Statements of connections without a transaction run inside an open one (as if committed at once). ----
         public long Begin(Session s)
         {
             lock (this)
             {
-                var until = DateTime.UtcNow.AddSeconds(10);
+                var until = DateTime.UtcNow.AddSeconds(5);
                 while (txOwners > 0 && !s.InTran && DateTime.UtcNow < until) System.Threading.Monitor.Wait(this, 100);
                 if (!s.InTran) { if (txOwners++ == 0) Exec("BEGIN"); else Console.WriteLine("warning: two connections share one transaction"); s.InTran = true; s.TranId = nextTranId++; }
                 return s.TranId;
@@ -89,8 +89,9 @@ namespace SqlServerStandIn
             if (!s.InTran) throw new SqlError(3902, "The " + (commit ? "COMMIT" : "ROLLBACK") + " TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             s.InTran = false;
             System.Threading.Monitor.PulseAll(this);
-            if (--txOwners == 0) Exec(commit ? "COMMIT" : "ROLLBACK");
-            else if (!commit) { Exec("ROLLBACK"); Exec("BEGIN"); Console.WriteLine("warning: rollback while another connection had a transaction open; both were rolled back"); }
+            bool open = SQLitePCL.raw.sqlite3_get_autocommit(db.Handle) == 0; // SQLite may have rolled back by itself
+            if (--txOwners == 0) { if (open) Exec(commit ? "COMMIT" : "ROLLBACK"); }
+            else if (!commit) { if (open) Exec("ROLLBACK"); Exec("BEGIN"); Console.WriteLine("warning: rollback while another connection had a transaction open; both were rolled back"); }
             return s.TranId;
         }
 
@@ -137,6 +138,7 @@ namespace SqlServerStandIn
                 return;
             }
             var n = st.Nodes; var h = n[0]; var w1 = n.Count > 1 ? n[1] : null;
+            stmtAliases = Aliases(n);
             string kw = h.Kind == K.Ident && !h.Quoted ? h.Text.ToUpperInvariant() : "";
             switch (kw)
             {
@@ -285,6 +287,9 @@ namespace SqlServerStandIn
                 return Infer(a, aliases);
             }).ToList();
         }
+        // ", scale" of a decimal expression (column, ISNULL(column, ..)) of the statement being rewritten, for tsql_convert.
+        Dictionary<string, string> stmtAliases = new Dictionary<string, string>();
+        public string Scale(List<Node> expr) => Infer(expr, stmtAliases) is SqlType t && t.Kind == TypeKind.Decimal ? ", " + t.Scale : ", NULL";
         Dictionary<string, string> Aliases(List<Node> n)
         {
             var m = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -308,7 +313,7 @@ namespace SqlServerStandIn
             {
                 var x = a[0];
                 if (x.Kind == K.Str) return SqlType.Parse("nvarchar");
-                if (x.Kind == K.Var) return cur.VarTypes.TryGetValue(x.Text, out var vt) ? vt : null;
+                if (x.Kind == K.Var) return cur != null && cur.VarTypes.TryGetValue(x.Text, out var vt) ? vt : null;
                 if (x.IsParen) return Infer(x.Kids, aliases);
                 if (x.Kind == K.Ident && x.Parts.Count == 2 && aliases.TryGetValue(x.Parts[0], out var tb) && schema[tb].TryGetValue(x.Parts[1], out var ct)) return ct;
                 if (x.Kind == K.Ident && x.Parts.Count == 1)

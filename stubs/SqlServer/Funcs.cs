@@ -26,7 +26,7 @@ namespace SqlServerStandIn
         {
             c.CreateFunction("tsql_add", (object a, object b) => Add(a, b, 1));
             c.CreateFunction("tsql_sub", (object a, object b) => Add(a, b, -1));
-            c.CreateFunction("tsql_convert", (string t, object v, object style) => Convert(t, v, style));
+            c.CreateFunction("tsql_convert", (string t, object v, object style, object scale) => Convert(t, v, style, scale));
             c.CreateFunction("tsql_norm", (string t, object v) => v is string ? Convert(t, v, null) : v);
             c.CreateFunction("tsql_len", (object s) => Null(s) ? null : (object)(long)Text(s).TrimEnd(' ').Length);
             c.CreateFunction("tsql_right", (object s, object n) => Null(s) || Null(n) ? null : Text(s).Substring(Math.Max(0, Text(s).Length - (int)ToLong(n))));
@@ -93,7 +93,8 @@ namespace SqlServerStandIn
         static byte[] ToBytes(object o) => o is byte[] b ? b : System.Text.Encoding.UTF8.GetBytes(Text(o));
 
         // CONVERT(type, value, style) and CAST(value AS type).
-        public static object Convert(string type, object v, object style)
+        // scale: the decimal scale of the value's column, so CAST(decimal AS nvarchar) reads '12.5000' as on SQL Server.
+        public static object Convert(string type, object v, object style, object scale = null)
         {
             if (Null(v)) return null;
             var t = SqlType.Parse(type);
@@ -103,7 +104,7 @@ namespace SqlServerStandIn
                     string s;
                     if (!Null(style) && v is string && ParseDate(v) is DateTime d0 && LooksLikeDate(v))
                         s = Styles.TryGetValue((int)ToLong(style), out var f) ? d0.ToString(f, Inv) : DefaultDate(d0);
-                    else s = Text(v);
+                    else s = !Null(scale) && (v is long || v is double) ? ToDouble(v).ToString("F" + ToLong(scale), Inv) : Text(v);
                     int len = t.Max ? int.MaxValue : t.Len > 0 ? t.Len : 30;
                     return s.Length > len ? s.Substring(0, len) : s;
                 case TypeKind.Date:

@@ -250,11 +250,11 @@ namespace SqlServerStandIn
                         if (a.Count > 0 && a[0].Count == 1 && a[0][0].Kind == K.Ident) next.Kids[0] = Node.Str(a[0][0].Text);
                         break;
                     case "CONVERT":
-                        if (a.Count >= 2) { l[i + 1] = Paren(Node.Str(Render(a[0]).Replace(" ", "")), Node.Raw(","), Paren(a[1]), Node.Raw(","), a.Count > 2 ? Paren(a[2]) : Node.Raw("NULL")); x = Ident("tsql_convert", false); }
+                        if (a.Count >= 2) { l[i + 1] = Paren(Node.Str(Render(a[0]).Replace(" ", "")), Node.Raw(","), Paren(a[1]), Node.Raw(","), a.Count > 2 ? Paren(a[2]) : Node.Raw("NULL"), Node.Raw(e.Scale(a[1]))); x = Ident("tsql_convert", false); }
                         break;
                     case "CAST":
                         int asAt = next.Kids.FindLastIndex(k => k.Is("AS"));
-                        if (asAt > 0) { l[i + 1] = Paren(Node.Str(Render(next.Kids.Skip(asAt + 1).ToList()).Replace(" ", "")), Node.Raw(","), Paren(next.Kids.Take(asAt).ToList()), Node.Raw(", NULL")); x = Ident("tsql_convert", false); }
+                        if (asAt > 0) { l[i + 1] = Paren(Node.Str(Render(next.Kids.Skip(asAt + 1).ToList()).Replace(" ", "")), Node.Raw(","), Paren(next.Kids.Take(asAt).ToList()), Node.Raw(", NULL"), Node.Raw(e.Scale(next.Kids.Take(asAt).ToList()))); x = Ident("tsql_convert", false); }
                         break;
                     default:
                         if (e.Function(x.Name) != null) // scalar UDF: evaluated per call by Engine.CallFunction
@@ -266,7 +266,7 @@ namespace SqlServerStandIn
             Arith(l);
             return l;
         }
-        public const string Now = "tsql_convert('datetime', strftime('%Y-%m-%d %H:%M:%f','now','localtime'), NULL)";
+        public const string Now = "tsql_convert('datetime', strftime('%Y-%m-%d %H:%M:%f','now','localtime'), NULL, NULL)";
         static bool IsHintList(List<Node> k) => k.Any(n => n.Kind == K.Ident && Hints.Contains(n.Text)) && k.All(n => n.IsOp(",") || n.Kind == K.Ident && Hints.Contains(n.Text) || n.Is("INDEX") || n.IsParen || n.IsOp("=") || n.Kind == K.Num);
         public static Node Paren(params object[] parts)
         {

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Text;
 
 namespace SqlServerStandIn
@@ -175,13 +174,12 @@ namespace SqlServerStandIn
         static (object, SqlType) ReadValue(byte[] m, ref int p)
         {
             byte t = m[p++]; int at = p;
-            object Fixed(int n, string tn) { var v = Number(m, at, n, tn); return v; }
             switch (t)
             {
-                case 0x30: p += 1; return (Fixed(1, "int"), SqlType.Parse("tinyint"));
-                case 0x34: p += 2; return (Fixed(2, "int"), SqlType.Parse("smallint"));
-                case 0x38: p += 4; return (Fixed(4, "int"), SqlType.Parse("int"));
-                case 0x7F: p += 8; return (Fixed(8, "int"), SqlType.Parse("bigint"));
+                case 0x30: p += 1; return (Number(m, at, 1, "int"), SqlType.Parse("tinyint"));
+                case 0x34: p += 2; return (Number(m, at, 2, "int"), SqlType.Parse("smallint"));
+                case 0x38: p += 4; return (Number(m, at, 4, "int"), SqlType.Parse("int"));
+                case 0x7F: p += 8; return (Number(m, at, 8, "int"), SqlType.Parse("bigint"));
                 case 0x32: p += 1; return ((long)m[at], SqlType.Parse("bit"));
                 case 0x3E: p += 8; return (BitConverter.ToDouble(m, at), SqlType.Parse("float"));
                 case 0x3B: p += 4; return ((double)BitConverter.ToSingle(m, at), SqlType.Parse("real"));
