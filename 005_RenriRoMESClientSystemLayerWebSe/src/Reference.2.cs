@@ -1542,7 +1542,6 @@ System.ComponentModel.DesignerCategoryAttribute("code")]
         }
     }
     /// <remarks/>
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.8827")]

@@ -264,6 +264,7 @@ namespace RenriRo.MES.Client.SystemLayer.WebService
         PdaGetDeliveryBillWorkOrder = 113,
         PdaGetWorkOrderDeliveryBill = 114,
         PdaSaveWorkOrderDeliveryBill = 115,
+        VerifyPassword = 116,
     }
 
 }

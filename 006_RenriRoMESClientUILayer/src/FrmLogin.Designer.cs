@@ -181,6 +181,7 @@ namespace RenriRo.MES.Client.UILayer
             this.ShowHeader = false;
             this.ShowInTaskbar = true;
             this.OnWebServiceTimeOut += new RenriRo.MES.Client.UILayer.Base.Delegate_OnWebServiceTimeOut(this.FrmLogin_OnWebServiceTimeOut);
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmLogin_KeyDown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmLogin_FormClosed);
             this.Load += new System.EventHandler(this.FrmLogin_Load);

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Text;
 
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.Logic.Common;
 
 namespace RenriRo.MES.Client.UILayer
 {
@@ -69,8 +68,8 @@ namespace RenriRo.MES.Client.UILayer
             // Only the login reply addressed to this window's handle is handled; all other replies
             // fall through.
             if (args.Hwnd == this.Handle.ToInt32() &&
-                args.MainOperationFunction == emMainOperationFunction.Login &&
-                args.SubOperationFunction == emSubOperationFunction.DataSetAndVerifyPasswd)
+                args.MainOperationFunction == emMainOperationFunction.UserManager &&
+                args.SubOperationFunction == emSubOperationFunction.VerifyPassword)
             {
                 
                 frmLoginProgress.Hide();
@@ -78,7 +77,7 @@ namespace RenriRo.MES.Client.UILayer
                 {
                     global::User user = new global::User();
                     // The file is opened relative to the current working directory.
-                    FileStream fs = new FileStream("data.bin", FileMode.OpenOrCreate);
+                    FileStream fs = new FileStream("data.bin", FileMode.Create);
                     BinaryFormatter binFormat = new BinaryFormatter();
                     user.LoginID = cmbUserName.Text.Trim();
                     // cbPW is hidden, but DisplayUserInfo checks it whenever a stored password
@@ -134,6 +133,17 @@ namespace RenriRo.MES.Client.UILayer
             // Index 0 selects the first language and the only link item.
             cmbLang.SelectedIndex = 0;
             combLink.SelectedIndex = 0;
+            if (File.Exists("data.bin"))
+            {
+                using (FileStream fs = new FileStream("data.bin", FileMode.Open))
+                {
+                    users = (Dictionary<string, global::User>)new BinaryFormatter().Deserialize(fs);
+                }
+                foreach (string loginID in users.Keys)
+                {
+                    cmbUserName.Items.Add(loginID);
+                }
+            }
             cmbUserName.Focus();
             this.Text = "Fabrikam 生產管理 V2016.10";
         }

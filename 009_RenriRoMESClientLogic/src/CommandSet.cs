@@ -8,7 +8,6 @@ using Common.Xml;
 
 using RenriRo.MES.Client.SystemLayer;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.DataLayer;
 
 namespace RenriRo.MES.Client.Logic
 {
@@ -149,7 +148,7 @@ namespace RenriRo.MES.Client.Logic
             args.SubOperationFunction = emSubOperationFunction.GetData;
             // This is the only generic getter that forces Zip compression, whatever the caller
             // set.
-            args.CompressType = emCompressType.Zip;
+            args.CompressType = emCompressType.SharpZipLib;
 			SendData(args);  
 		}
 
@@ -177,8 +176,8 @@ namespace RenriRo.MES.Client.Logic
 		{
 			ArgsBase args = new SettingInfoArgs();
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.Setting;
-			args.SubOperationFunction = emSubOperationFunction.GetKeyValue;
+			args.MainOperationFunction = emMainOperationFunction.SettingInfoManager;
+			args.SubOperationFunction = emSubOperationFunction.GetSettingInfo;
 			args.CompressType = emCompressType.None;
             ((SettingInfoArgs)args).KeyID = KeyID;
 			SendData(args);
@@ -192,8 +191,8 @@ namespace RenriRo.MES.Client.Logic
         {
             ArgsBase args = new SearchArgs();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.Search;
-            args.SubOperationFunction = emSubOperationFunction.Get_SearchFields;
+            args.MainOperationFunction = emMainOperationFunction.SearchManager;
+            args.SubOperationFunction = emSubOperationFunction.GetSearchFields;
             args.CompressType = emCompressType.None;
             ((SearchArgs)args).SQLItemID = SQLItemID;
             SendData(args);
@@ -207,8 +206,8 @@ namespace RenriRo.MES.Client.Logic
         {
             ArgsBase args = new SearchArgs();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.Search;
-            args.SubOperationFunction = emSubOperationFunction.Get_BaseInfoForSearch;
+            args.MainOperationFunction = emMainOperationFunction.SearchManager;
+            args.SubOperationFunction = emSubOperationFunction.GetBaseInfoForSearch;
             args.CompressType = emCompressType.None;
             ((SearchArgs)args).SearchFieldID = SearchFieldID;
             SendData(args);
@@ -222,8 +221,8 @@ namespace RenriRo.MES.Client.Logic
         {
             ArgsBase args = new SearchArgs();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.Search;
-            args.SubOperationFunction = emSubOperationFunction.Get_DataListForSearch;
+            args.MainOperationFunction = emMainOperationFunction.SearchManager;
+            args.SubOperationFunction = emSubOperationFunction.GetOneFieldListData;
             args.CompressType = emCompressType.None;
             ((SearchArgs)args).SearchFieldID = SearchFieldID;
             SendData(args);
@@ -241,8 +240,8 @@ namespace RenriRo.MES.Client.Logic
         {
             ArgsBase args = new ArgsBase();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.DeptInfo;
-            args.SubOperationFunction = emSubOperationFunction.Get_DeptList;
+            args.MainOperationFunction = emMainOperationFunction.DeptManager;
+            args.SubOperationFunction = emSubOperationFunction.GetDeptList;
             args.ValueString = ValueString;
             args.CompressType = CompressType;
             SendData(args);
@@ -257,10 +256,10 @@ namespace RenriRo.MES.Client.Logic
         {
             args.Hwnd = Handle.ToInt32();
             args.ShowDataFunction = ShowDataFunction;
-            args.MainOperationFunction = emMainOperationFunction.ShowData;
-            args.SubOperationFunction = emSubOperationFunction.ShowData;
+            args.MainOperationFunction = emMainOperationFunction.ShowDataCommand;
+            args.SubOperationFunction = emSubOperationFunction.Execute;
             // Batch report data is always sent with Zip compression.
-            args.CompressType = emCompressType.Zip;
+            args.CompressType = emCompressType.SharpZipLib;
             SendData(args);
         }
 
@@ -278,8 +277,8 @@ namespace RenriRo.MES.Client.Logic
 		{
 			ArgsBase args = new ArgsBase();
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.Identity;
-			args.SubOperationFunction = emSubOperationFunction.Get_Identity;
+			args.MainOperationFunction = emMainOperationFunction.IdentityManager;
+			args.SubOperationFunction = emSubOperationFunction.GetIdentityList;
             args.ValueString = ValueString;
 			args.CompressType = CompressType;
 			SendData(args);
@@ -301,7 +300,7 @@ namespace RenriRo.MES.Client.Logic
             args.Hwnd = FormHandle.ToInt32();
             args.UserCardID = UserCardID;
             args.PassWord = Pwd;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.CheckUserPwd;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -319,7 +318,7 @@ namespace RenriRo.MES.Client.Logic
             args.Hwnd = FormHandle.ToInt32();
             args.UserCardID = UserCardID;
             args.ValueString = CheckIdentity;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.IsUserExisted;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -335,7 +334,7 @@ namespace RenriRo.MES.Client.Logic
             UserArgs args = new UserArgs();
             args.Hwnd = FormHandle.ToInt32();
             args.UserID = UserID;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.ResetPassword;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -353,7 +352,7 @@ namespace RenriRo.MES.Client.Logic
             args.Hwnd = FormHandle.ToInt32();
             args.DeptID = DeptID;
             args.UserIDList = UserIDList;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.UserMoveTo;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -369,7 +368,7 @@ namespace RenriRo.MES.Client.Logic
             UserArgs args = new UserArgs();
             args.Hwnd = FormHandle.ToInt32();
             args.UserCardID = UserCardID;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.GetUserInfoByUserCardIDNoVerified;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -384,7 +383,7 @@ namespace RenriRo.MES.Client.Logic
 			UserArgs args = new UserArgs();
 			args.Hwnd = FormHandle.ToInt32();
 			args.DsExcel = dsExcel;
-			args.MainOperationFunction = emMainOperationFunction.Login;
+			args.MainOperationFunction = emMainOperationFunction.UserManager;
 			args.SubOperationFunction = emSubOperationFunction.ImportUserPhoto;
 			args.CompressType = emCompressType.None;
 			SendData(args);
@@ -399,7 +398,7 @@ namespace RenriRo.MES.Client.Logic
         {
             UserArgs args = new UserArgs();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.GetWorkUserByDeptID; //在职的用户
             args.CompressType = emCompressType.None;
             args.DeptID  = DeptID;
@@ -416,7 +415,7 @@ namespace RenriRo.MES.Client.Logic
         {
             UserArgs args = new UserArgs();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.SaveUserIdentity;
             args.CompressType = emCompressType.None;
             args.DS = ds;
@@ -435,7 +434,7 @@ namespace RenriRo.MES.Client.Logic
         {
             ArgsBase args = new DeptArgs();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.DeptInfo;
+            args.MainOperationFunction = emMainOperationFunction.DeptManager;
             args.SubOperationFunction = emSubOperationFunction.CheckDeptIsUser;
             args.CompressType = emCompressType.None;
             ((DeptArgs)args).DeptID = DeptID;
@@ -561,7 +560,7 @@ namespace RenriRo.MES.Client.Logic
             args.Page = CurrPage;
             args.ShowRecord = PageRecord;
             args.MainOperationFunction = FunctionKind;
-            args.SubOperationFunction = emSubOperationFunction.GetBodyata_HB;
+            args.SubOperationFunction = emSubOperationFunction.GetBodyData_HB;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -572,7 +571,7 @@ namespace RenriRo.MES.Client.Logic
             args.Page = 0;
             args.ShowRecord = 0;
             args.MainOperationFunction = FunctionKind;
-            args.SubOperationFunction = emSubOperationFunction.GetBodyata_HB;
+            args.SubOperationFunction = emSubOperationFunction.GetBodyData_HB;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -587,7 +586,7 @@ namespace RenriRo.MES.Client.Logic
 			args.MainOperationFunction = FunctionKind;
 			// The sub operation is the numbered custom code Cust15_SubOP1, not GetOneData. The
 			// server dispatches this call by that code.
-			args.SubOperationFunction = emSubOperationFunction.Cust15_SubOP1;
+			args.SubOperationFunction = emSubOperationFunction.GetOneData_HB;
 			args.CompressType = emCompressType.None;
 			SendData(args);
 		}
@@ -722,7 +721,7 @@ namespace RenriRo.MES.Client.Logic
             ArgsBase args = new ArgsBase();
             args.Hwnd = FormHandle.ToInt32();
             args.MainOperationFunction = FunctionKind;
-            args.SubOperationFunction = emSubOperationFunction.GetCommandData;
+            args.SubOperationFunction = emSubOperationFunction.GetAdvTree;
             args.CompressType  = emCompressType.None;
             SendData(args);
         }        
@@ -740,7 +739,7 @@ namespace RenriRo.MES.Client.Logic
 		{
 			ArgsBase args = new IdentityArgs();
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.Identity;
+			args.MainOperationFunction = emMainOperationFunction.IdentityManager;
 			args.SubOperationFunction = emSubOperationFunction.GetUserInfoByIdentityID;
 			args.CompressType = emCompressType.None;
 			((IdentityArgs)args).IdentityID = Convert.ToInt32(IdentityID);
@@ -777,7 +776,7 @@ namespace RenriRo.MES.Client.Logic
             args.DS = ds;
             // The list is copied at call time, and a null list throws before sending.
             args.UserIdentityList = list.ToArray();
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.SaveUserSetRight;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -808,7 +807,7 @@ namespace RenriRo.MES.Client.Logic
             UserArgs args = new UserArgs();
             args.Hwnd = FormHandle.ToInt32();
             args.UserCardID = UserCardID;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.ValidationForUserCardID;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -829,8 +828,8 @@ namespace RenriRo.MES.Client.Logic
 			ArgsBase args = new FileArgs();
 			((FileArgs)args).SystemName= SystemName;
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.Update;
-			args.SubOperationFunction = emSubOperationFunction.BeginStartUpdate;
+			args.MainOperationFunction = emMainOperationFunction.AutoUpdateManager;
+			args.SubOperationFunction = emSubOperationFunction.BeginUploadFile;
 			args.CompressType = emCompressType.None;
 			SendData(args);
 		}
@@ -845,8 +844,8 @@ namespace RenriRo.MES.Client.Logic
 			ArgsBase args = new FileArgs();
             args.Hwnd = FormHandle.ToInt32();
             ((FileArgs)args).SystemName = SystemName;
-			args.MainOperationFunction = emMainOperationFunction.Update;
-			args.SubOperationFunction = emSubOperationFunction.BeginEndUpdate;
+			args.MainOperationFunction = emMainOperationFunction.AutoUpdateManager;
+			args.SubOperationFunction = emSubOperationFunction.EndUploadFile;
 			args.CompressType = emCompressType.None;
 			SendData(args);
 		}
@@ -911,8 +910,8 @@ namespace RenriRo.MES.Client.Logic
             MasterFileProcessArgs args = new MasterFileProcessArgs();
             args.m_nMasterFileID = nMasterFileID;
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.MaterFileProcess;
-            args.SubOperationFunction = emSubOperationFunction.GetMaxSerial;
+            args.MainOperationFunction = emMainOperationFunction.MasterFileProcess;
+            args.SubOperationFunction = emSubOperationFunction.GetMasterFileMaxSerial;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -927,8 +926,8 @@ namespace RenriRo.MES.Client.Logic
             MasterFileArgs args = new MasterFileArgs();
             args.m_nID = nMasterFileID;
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.MaterFile;
-            args.SubOperationFunction = emSubOperationFunction.GetMasterFileRoute;
+            args.MainOperationFunction = emMainOperationFunction.MasterFile;
+            args.SubOperationFunction = emSubOperationFunction.GetMasterFileProcess;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -945,10 +944,10 @@ namespace RenriRo.MES.Client.Logic
             args.m_nMasterFileID = nMasterFileID;
             args.m_nProcessSerial = nSerial;
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.MaterFileProcess;
+            args.MainOperationFunction = emMainOperationFunction.MasterFileProcess;
             // Deleting a process step uses the numbered custom code Cust9_SubOP_C, and both the
             // part ID and the step serial must be set.
-            args.SubOperationFunction = emSubOperationFunction.Cust9_SubOP_C;
+            args.SubOperationFunction = emSubOperationFunction.DeleteMasterFileProcess;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -968,7 +967,7 @@ namespace RenriRo.MES.Client.Logic
             args.MainOperationFunction = emMainOperationFunction.WorkOrderProcess;
             // Deleting a work-order step uses Cust25_SubOP_C, with both the work-order ID and the
             // serial set.
-            args.SubOperationFunction = emSubOperationFunction.Cust25_SubOP_C;
+            args.SubOperationFunction = emSubOperationFunction.DeleteWorkOrderProcess;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -984,8 +983,8 @@ namespace RenriRo.MES.Client.Logic
 		{
 			DeliveryOrderArgs args = new DeliveryOrderArgs();
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-			args.SubOperationFunction = emSubOperationFunction.GetSignage;
+			args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+			args.SubOperationFunction = emSubOperationFunction.PcGetSignage;
 			args.CompressType = emCompressType.None;
 			SendData(args);  
 		}
@@ -1000,8 +999,8 @@ namespace RenriRo.MES.Client.Logic
             DeliveryOrderArgs args = new DeliveryOrderArgs();
             args.m_sID = sWorkOrderID;
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-            args.SubOperationFunction = emSubOperationFunction.Cust24_SubOP1;
+            args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+            args.SubOperationFunction = emSubOperationFunction.PcGetWorkOrderProduction;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -1018,8 +1017,8 @@ namespace RenriRo.MES.Client.Logic
 			// reads it from that string field.
 			args.m_sID = nWorkOrderID.ToString();
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-			args.SubOperationFunction = emSubOperationFunction.Cust24_SubOP3;
+			args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+			args.SubOperationFunction = emSubOperationFunction.PcGetWorkOrderMaterialCut;
 			args.CompressType = emCompressType.None;
 			SendData(args);
         }
@@ -1032,8 +1031,8 @@ namespace RenriRo.MES.Client.Logic
         public void Web_PcSaveWorkOrderMaterialCut(IntPtr FormHandle, MaterialCutArgs Args)
         {
             Args.Hwnd = FormHandle.ToInt32();
-            Args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-            Args.SubOperationFunction = emSubOperationFunction.WorkOrderMaterialCutSave;
+            Args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+            Args.SubOperationFunction = emSubOperationFunction.PcSaveWorkOrderMaterialCut;
             Args.CompressType = emCompressType.None;
             SendData(Args);
         }
@@ -1046,8 +1045,8 @@ namespace RenriRo.MES.Client.Logic
         public void Web_PcSaveWorkOrderMaterialOut(IntPtr FormHandle, MaterialOutArgs Args)
         {
             Args.Hwnd = FormHandle.ToInt32();
-            Args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-            Args.SubOperationFunction = emSubOperationFunction.WorkOrderMaterialOutSave;
+            Args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+            Args.SubOperationFunction = emSubOperationFunction.PcSaveWorkOrderMaterialOut;
             Args.CompressType = emCompressType.None;
             SendData(Args);
         }
@@ -1062,8 +1061,8 @@ namespace RenriRo.MES.Client.Logic
             ArgsBase args = new ArgsBase();
             args.m_sID = nWorkOrderID.ToString();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-            args.SubOperationFunction = emSubOperationFunction.Cust24_SubOP4;
+            args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+            args.SubOperationFunction = emSubOperationFunction.PcGetWorkOrderMaterialOut;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -1076,8 +1075,8 @@ namespace RenriRo.MES.Client.Logic
         public void Web_PcSaveWorkOrderMaterialPlan(IntPtr FormHandle, MaterialPlanArgs Args)
         {
             Args.Hwnd = FormHandle.ToInt32();
-            Args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-            Args.SubOperationFunction = emSubOperationFunction.WorkOrderMaterialPlanSave;
+            Args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+            Args.SubOperationFunction = emSubOperationFunction.PcSaveWorkOrderMaterialPlan;
             Args.CompressType = emCompressType.None;
             SendData(Args);
         }
@@ -1092,8 +1091,8 @@ namespace RenriRo.MES.Client.Logic
             ArgsBase args = new ArgsBase();
             args.m_sID = nWorkOrderID.ToString();
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-            args.SubOperationFunction = emSubOperationFunction.Cust24_SubOP2;
+            args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+            args.SubOperationFunction = emSubOperationFunction.PcGetWorkOrderMaterialPlan;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -1108,8 +1107,8 @@ namespace RenriRo.MES.Client.Logic
 			ArgsBase args = new ArgsBase();
 			args.m_sID = nWorkOrderID.ToString();
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.DeliveryOrder;
-			args.SubOperationFunction = emSubOperationFunction.Cust24_SubOP5;
+			args.MainOperationFunction = emMainOperationFunction.WorkOrderManager;
+			args.SubOperationFunction = emSubOperationFunction.GetWorkOrderProcess;
 			args.CompressType = emCompressType.None;
 			SendData(args);
 		}
@@ -1125,7 +1124,7 @@ namespace RenriRo.MES.Client.Logic
             args.m_nWorkOrderID = nWorkOrderID;
             args.Hwnd = FormHandle.ToInt32();
             args.MainOperationFunction = emMainOperationFunction.WorkOrderProcess;
-            args.SubOperationFunction = emSubOperationFunction.Cust25_SubOP1;
+            args.SubOperationFunction = emSubOperationFunction.GetWorkOrderMaxSerial;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -1140,8 +1139,8 @@ namespace RenriRo.MES.Client.Logic
 			DeliveryOrderArgs args = new DeliveryOrderArgs();
 			args.m_sID = sDeliveryID;
 			args.Hwnd = FormHandle.ToInt32();
-			args.MainOperationFunction = emMainOperationFunction.Delivery;
-			args.SubOperationFunction = emSubOperationFunction.Cust26_SubOP1;
+			args.MainOperationFunction = emMainOperationFunction.DeliveryOrderManager;
+			args.SubOperationFunction = emSubOperationFunction.PcGetDeliveryDetails;
 			args.CompressType = emCompressType.None;
 			SendData(args);
 		}
@@ -1156,8 +1155,8 @@ namespace RenriRo.MES.Client.Logic
             DeliveryBillArgs args = new DeliveryBillArgs();
             args.m_sID = sDeliveryBillID;
             args.Hwnd = FormHandle.ToInt32();
-            args.MainOperationFunction = emMainOperationFunction.Delivery;
-            args.SubOperationFunction = emSubOperationFunction.Cust26_SubOP2;
+            args.MainOperationFunction = emMainOperationFunction.DeliveryOrderManager;
+            args.SubOperationFunction = emSubOperationFunction.PcGetDeliveryReport;
             args.CompressType = emCompressType.None;
             SendData(args);
         }
@@ -1177,8 +1176,8 @@ namespace RenriRo.MES.Client.Logic
             args.Hwnd = FormHandle.ToInt32();
             args.UserCardID = UserCardID;
             args.PassWord = Password;
-            args.MainOperationFunction = emMainOperationFunction.Login;
-            args.SubOperationFunction = emSubOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
+            args.SubOperationFunction = emSubOperationFunction.VerifyPassword;
             args.CompressType = emCompressType.None;
             // The extra SQL values travel in ValueString together with the login request. Because
             // this is a login request, SendData leaves the caller's card ID unchanged.
@@ -1199,7 +1198,7 @@ namespace RenriRo.MES.Client.Logic
             args.UserCardID = UserCardID;
             args.PassWord = Password;
             args.NewPassWord = NewPassword;
-            args.MainOperationFunction = emMainOperationFunction.Login;
+            args.MainOperationFunction = emMainOperationFunction.UserManager;
             args.SubOperationFunction = emSubOperationFunction.ChangePassword;
             args.CompressType = emCompressType.None;
             SendData(args);
@@ -1227,8 +1226,8 @@ namespace RenriRo.MES.Client.Logic
 			// the main or the sub operation, keep their own values because no user status exists
 			// yet. A caller can also set IsNeedGetUserID to true to send its own user fields
 			// unchanged.
-			if (args.SubOperationFunction != emSubOperationFunction.Login 
-                && args.MainOperationFunction != emMainOperationFunction.Login
+			if (args.SubOperationFunction != emSubOperationFunction.VerifyPassword 
+                && args.MainOperationFunction != emMainOperationFunction.UserManager
                 && args.IsNeedGetUserID == false)
 			{
                 // This line must not be skipped, because the server relies on UserID to identify

@@ -1,7 +1,6 @@
 using System;
 using Common.Data;
 using Common.File;
-using RenriRo.MES.Client.System;
 namespace RenriRo.MES.Client.Logic
 {
     public class ConfigManager
@@ -9,7 +8,7 @@ namespace RenriRo.MES.Client.Logic
         /// <summary>
         /// Built once, when ConfigManager is first used.
         /// </summary>
-        public static Common.File.IniFile m_iniFile = new IniFile(Pub.GetConfigPath());
+        public static Common.File.IniFile m_iniFile = new IniFile(Common.File.Pub.GetConfigPath());
 
         public static structWebserviceInfo GetWebServiceConfig()
         {

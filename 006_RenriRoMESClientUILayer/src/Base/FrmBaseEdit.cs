@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using RenriRo.MES.Client.Logic;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using CmdSet = RenriRo.MES.Client.Logic.Manager.CmdSet;
+using static RenriRo.MES.Client.Logic.Manager;
 
 namespace RenriRo.MES.Client.UILayer.Base
 {

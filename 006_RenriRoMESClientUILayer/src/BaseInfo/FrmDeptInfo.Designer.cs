@@ -72,7 +72,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(606, 411);
             this.EnableSearch = false;
-            this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo;
+            this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager;
             this.FunctionTitle = "部門信息管理";
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyField = "部門編號";
@@ -81,7 +81,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.Load += new System.EventHandler(this.FrmDeptInfo_Load);
             this.BeforeViewDetail += new RenriRo.MES.Client.UILayer.Base.Delegate_BeforeViewDetail(this.FrmDeptInfo_BeforeViewDetail);
             this.BeforeDelete += new RenriRo.MES.Client.UILayer.Base.Delegate_BeforeDelete(this.FrmDeptInfo_BeforeDelete);
-            this.OnThreadWebResult += new RenriRo.MES.Client.SystemLayer.WebService.ThreadWebResult(this.FrmDeptInfo_OnThreadWebResult);
+            this.OnThreadWebResult += new RenriRo.MES.Client.ThreadWebResult(this.FrmDeptInfo_OnThreadWebResult);
             this.panel1.ResumeLayout(false);
             this.gpbDept.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -16,7 +16,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         /// <returns></returns>
         Base.FrmBaseEdit FrmDeptInfo_BeforeViewDetail()
         {
+#if ISSUE6
             return new FrmDeptEdit();
+#else
+            return null; // issue 6: FrmDeptEdit is not written yet
+#endif
         }
 
         /// <summary>
@@ -50,8 +54,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 // UserInfo, GetDeptInfo_All, and at least one row. Any other result leaves the
                 // existing tree untouched, including an empty one.
                 if ((args.Hwnd == this.Handle.ToInt32())
-                    && (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo)
-                    && (args.SubOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emSubOperationFunction.UserInfo_GetDeptInfo_All)
+                    && (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager)
+                    && (args.SubOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emSubOperationFunction.GetAdvTree)
                     && args.ReturnData != null
                     && args.ReturnData.Tables.Count > 0
                     && args.ReturnData.Tables[0].Rows.Count > 0)
@@ -108,7 +112,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
             // Runs even if the layout step failed. The tree is filled later, when the result comes
             // back through OnThreadWebResult.
-            Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo);
+            Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager);
         }
 
         /// <summary>
@@ -136,8 +140,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                         csql = csql + "di.DeptID in(" + str + ")";
                     }
 
-                    Client.Logic.Manager.CmdSet.Web_GetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo,
-                        Client.SystemLayer.WebService.emCompressType.NotCompress,
+                    Client.Logic.Manager.CmdSet.Web_GetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager,
+                        Client.SystemLayer.WebService.emCompressType.None,
                         csql,
                         "");
                 }
@@ -180,7 +184,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             try
             {
                 base.OnNewButoonClick();
-                Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo);
+                Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager);
             }
             catch (System.Exception e)
             {
@@ -193,7 +197,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             try
             {
                 base.OnEditButoonClick();
-                Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo);
+                Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager);
             }
             catch (System.Exception e)
             {
@@ -206,7 +210,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             try
             {
                 base.OnDeleteButtonClick(IsConfirm);
-                Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserInfo);
+                Client.Logic.Manager.CmdSet.Web_ComMandGetData(this.Handle, RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager);
             }
             catch (System.Exception e)
             {

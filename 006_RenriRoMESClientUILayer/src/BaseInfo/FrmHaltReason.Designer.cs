@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RenriRo.MES.Client.SystemLayer;
+using WebService = RenriRo.MES.Client.SystemLayer.WebService;
 using RenriRo.MES.Client.UILayer.BaseInfo;
 using base2 = RenriRo.MES.Client.UILayer.Base;
 

@@ -83,7 +83,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(458, 156);
-            this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.TypeMaintenance;
+            this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.HaltReason;
             this.FunctionTitle = "停機原因";
             this.HaveEditRight = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -180,8 +180,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             {
                 // Both requests are asynchronous. FrmIdentityEdit_OnThreadWebResult picks up the
                 // replies by operation and fills the trees.
-                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.Hand_Query_FunInfo, emCompressType.CompressClientToServer_Diary, "", "");
-                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.Hand_Query_Dept, emCompressType.CompressClientToServer_Diary, "", "");
+                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.FunManager, emCompressType.None, "", "");
+                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.IdentityDeptManager, emCompressType.None, "", "");
                 IsBusy = true;
             }
             catch (Exception ee)
@@ -225,8 +225,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             try
             {
-                if (args.MainOperationFunction == emMainOperationFunction.Hand_Query_FunInfo && args.SubOperationFunction ==
-                    emSubOperationFunction.Hgj_SubFunction_Read)
+                if (args.MainOperationFunction == emMainOperationFunction.FunManager && args.SubOperationFunction ==
+                    emSubOperationFunction.GetData)
                 {
                     // The tree is cleared first because NewData requests the same data again, and
                     // appending would duplicate nodes. Modified is reset afterwards because
@@ -235,8 +235,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                     this.LoadFunInfo(args);
                     this.Modified = false;
                 }
-                if (args.MainOperationFunction == emMainOperationFunction.Hand_Query_Dept && args.SubOperationFunction ==
-                    emSubOperationFunction.Hgj_SubFunction_Read)
+                if (args.MainOperationFunction == emMainOperationFunction.IdentityDeptManager && args.SubOperationFunction ==
+                    emSubOperationFunction.GetData)
                 {
                     this.advTDept.Nodes.Clear();
                     this.LoadDeptInfo(args);
@@ -446,8 +446,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 // checked.
                 FunList = null;
                 DeptList = null;
-                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.Hand_Query_FunInfo, emCompressType.CompressClientToServer_Diary, "", "");
-                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.Hand_Query_Dept, emCompressType.CompressClientToServer_Diary, "", "");
+                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.FunManager, emCompressType.None, "", "");
+                Manager.CmdSet.Web_GetData(this.Handle, emMainOperationFunction.IdentityDeptManager, emCompressType.None, "", "");
                 IsBusy = true;
             }
             catch (Exception e)
@@ -692,7 +692,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(712, 591);
-            this.FunctionKind = emMainOperationFunction.Hand_Query_Identity;
+            this.FunctionKind = emMainOperationFunction.IdentityManager;
             this.FunctionTitle = "身份配置詳細";
             this.HaveEditRight = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -1,5 +1,6 @@
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer;
+using WebService = RenriRo.MES.Client.SystemLayer.WebService;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using System;
 using System.Drawing;

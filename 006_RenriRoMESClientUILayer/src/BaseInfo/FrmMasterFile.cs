@@ -1,7 +1,7 @@
 namespace RenriRo.MES.Client.UILayer.BaseInfo
 {
     using RenriRo.MES.Client.Logic;
-    using RenriRo.MES.Client.Logic.Manager;
+    using static RenriRo.MES.Client.Logic.Manager;
     using RenriRo.MES.Client.SystemLayer;
     using RenriRo.MES.Client.SystemLayer.WebService;
     using RenriRo.MES.Client.UILayer.Base;
@@ -74,7 +74,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private FrmBaseEdit FrmMasterFile_BeforeViewDetail()
         {
+#if ISSUE6
             return new FrmMasterFileEdit();
+#else
+            return null; // issue 6: FrmMasterFileEdit is not written yet
+#endif
         }
 
         private void FrmMasterFile_Load(object sender, EventArgs e)
@@ -256,7 +260,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
             this.panel3.SuspendLayout();
-            this.dataGridView2.BeginInit();
+            ((ISupportInitialize) this.dataGridView2).BeginInit();
             this.panel2.SuspendLayout();
             base.SuspendLayout();
             base.panel1.Controls.Add(this.splitContainer1);
@@ -345,7 +349,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             base.EnableDelete = true;
             base.EnableEdit = true;
             base.EnableNew = true;
-            this.FunctionKind = emMainOperationFunction._MasterFile;
+            this.FunctionKind = emMainOperationFunction.MasterFile;
             this.FunctionTitle = "MasterFile信息管理";
             this.Icon = (Icon) resources.GetObject("$this.Icon");
             base.KeyField = "序號";
@@ -362,7 +366,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.splitContainer1.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
-            this.dataGridView2.EndInit();
+            ((ISupportInitialize) this.dataGridView2).EndInit();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             base.ResumeLayout(false);
@@ -372,11 +376,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         protected override void ThreadWebResultProcess(ArgsBase args)
         {
             DataTable table = null;
-            if (args.MainOperationFunction == emMainOperationFunction._MasterFile)
+            if (args.MainOperationFunction == emMainOperationFunction.MasterFile)
             {
                 // Only Browse replies with at least one table fill the step grid. Other
                 // sub-operations for this function are ignored.
-                if ((emSubOperationFunction.Browse == args.SubOperationFunction) && ((args.ReturnData != null) && (args.ReturnData.Tables.Count > 0)))
+                if ((emSubOperationFunction.GetMasterFileProcess == args.SubOperationFunction) && ((args.ReturnData != null) && (args.ReturnData.Tables.Count > 0)))
                 {
                     table = args.ReturnData.Tables[0];
                     if (table != null)
@@ -420,7 +424,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                     }
                 }
             }
-            else if ((args.MainOperationFunction == emMainOperationFunction._MasterFileProcess) && (emSubOperationFunction.Delete == args.SubOperationFunction))
+            else if ((args.MainOperationFunction == emMainOperationFunction.MasterFileProcess) && (emSubOperationFunction.DeleteMasterFileProcess == args.SubOperationFunction))
             {
                 // On a successful delete, the steps of the master named in the reply are reloaded.
                 // On failure, the service message is shown.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 
 namespace RenriRo.MES.Client.UILayer.BaseInfo
 {
@@ -20,8 +20,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
             // Replies to these two requests are handled in ThreadWebResultProcess, which fills
             // clbProcess and clbMachines from them.
-            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.ProcessInfo, emCompressType.none, string.Empty, "");
-            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.MachineInfo, emCompressType.none, string.Empty, "");
+            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.WorkProcess, emCompressType.None, string.Empty, "");
+            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.Machines, emCompressType.None, string.Empty, "");
             InitializeComponent();
             BtnClose.Visible = false;
 
@@ -59,9 +59,9 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         /// </summary>
         protected override void ThreadWebResultProcess(RenriRo.MES.Client.SystemLayer.WebService.ArgsBase args)
         {
-            if (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.ProcessInfo)
+            if (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.WorkProcess)
             {
-                if (RenriRo.MES.Client.SystemLayer.WebService.emSubOperationFunction.Search == args.SubOperationFunction)
+                if (RenriRo.MES.Client.SystemLayer.WebService.emSubOperationFunction.GetData == args.SubOperationFunction)
                 {
                     if (args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                     {
@@ -81,9 +81,9 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                     }
                 }
             }
-            else if (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.MachineInfo)
+            else if (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.Machines)
             {
-                if (RenriRo.MES.Client.SystemLayer.WebService.emSubOperationFunction.Search == args.SubOperationFunction)
+                if (RenriRo.MES.Client.SystemLayer.WebService.emSubOperationFunction.GetData == args.SubOperationFunction)
                 {
                     if (args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                     {
@@ -101,7 +101,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             }
             else if (args.MainOperationFunction == emMainOperationFunction.MasterFileProcess)
             {
-                if (emSubOperationFunction.GetMasterFileProcessMaxSerial == args.SubOperationFunction)
+                if (emSubOperationFunction.GetMasterFileMaxSerial == args.SubOperationFunction)
                 {
                     // The same 0 to 100 range applies as in SetInitData.
                     this.nudProcessSerial.Value = (args as MasterFileProcessArgs).m_nProcessSerial;

@@ -35,7 +35,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.EnableDelete = true;
             this.EnableEdit = true;
             this.EnableNew = true;
-            this.FunctionKind = emMainOperationFunction.Process;
+            this.FunctionKind = emMainOperationFunction.WorkProcess;
             this.FunctionTitle = "工藝信息管理";
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyField = "序號";

@@ -1,5 +1,5 @@
 using System;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using RenriRo.MES.Client.UILayer.Base;
@@ -25,7 +25,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private FrmBaseEdit FrmProcess_BeforeViewDetail()
         {
+#if ISSUE6
             return new FrmProcessEdit();
+#else
+            return null; // issue 6: FrmProcessEdit is not written yet
+#endif
         }
     }
 }

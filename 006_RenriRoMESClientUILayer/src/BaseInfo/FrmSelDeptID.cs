@@ -4,7 +4,7 @@ using System.Data;
 
 
 using RenriRo.UILayer.UIBase;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer.WebService;
 
 namespace RenriRo.MES.Client.UILayer.BaseInfo
@@ -124,7 +124,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 ArgsBase _ArgsBase = new ArgsBase();
                 // The tree is filled only when the PrepareData reply for MaintainBasicInformation
                 // is handled in FrmSelDeptID_OnThreadWebResult.
-                CmdSet.Web_GetData(Handle, (emMainOperationFunction.MaintainBasicInformation),_ArgsBase);
+                CmdSet.Web_GetData(Handle, (emMainOperationFunction.DeptManager),_ArgsBase);
             }
             catch (Exception _e)
             {
@@ -170,12 +170,12 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             try
             {
                 // Replies for other operations are ignored.
-                if (args.MainOperationFunction == emMainOperationFunction.MaintainBasicInformation &&
-                    args.SubOperationFunction == emSubOperationFunction.PrepareData)
+                if (args.MainOperationFunction == emMainOperationFunction.DeptManager &&
+                    args.SubOperationFunction == emSubOperationFunction.GetData)
                 {
                     // The tree is built from the first table of the reply. ExpandAll shows every
                     // department without further clicks.
-                    AdvTreeMaterial.AddAdvTree(advTDeptInfo, "", null, args.ReturnData.Tables[0]);
+                    SetAdvTree.AddAdvTree(advTDeptInfo, "", null, args.ReturnData.Tables[0], false);
                     advTDeptInfo.ExpandAll();
                 }
                 else

@@ -1,4 +1,4 @@
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer;
 using System.Windows.Forms;
 using RenriRo.MES.Client.UILayer.BaseInfo;

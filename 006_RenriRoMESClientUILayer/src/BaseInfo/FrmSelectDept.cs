@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using RenriRo_UIBase;
+using RenriRo.UILayer.UIBase;
 using RenriRo.MES.Client.UILayer.Base;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 
 
 namespace RenriRo.MES.Client.UILayer.BaseInfo
@@ -142,7 +142,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 ArgsBase args = new ArgsBase();
                 // The tree is filled when the reply reaches FrmSelectDept_OnThreadWebResult, not
                 // here.
-                CmdSet.Web_GetData(this.Handle, emMainOperationFunction.BaseData, args);
+                CmdSet.Web_GetData(this.Handle, emMainOperationFunction.DeptManager, args);
             }
             catch (Exception ex)
             {
@@ -181,7 +181,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             {
                 // Only replies for the base-data read fill the tree; all other replies are
                 // ignored.
-                if (args.MainOperationFunction == emMainOperationFunction.BaseData && args.SubOperationFunction == emSubOperationFunction.GetData)
+                if (args.MainOperationFunction == emMainOperationFunction.DeptManager && args.SubOperationFunction == emSubOperationFunction.GetData)
                 {
                     // "0" is passed as the root parent id. Expanding afterwards shows the whole
                     // loaded tree.

@@ -37,7 +37,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(606, 411);
             this.EnableSearch = false;
-            this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.人员;
+            this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.UserManager;
             this.FunctionTitle = "人員信息管理 ";
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyField = "用戶編號";

@@ -79,7 +79,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private FrmBaseEdit FrmUserInfo_BeforeViewDetail()
         {
+#if ISSUE6
             return new FrmUserInfoEdit();
+#else
+            return null; // issue 6: FrmUserInfoEdit is not written yet
+#endif
         }
 
         private ArgsBase FrmUserInfo_BeforeDelete()
@@ -148,10 +152,10 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
                     switch (args.MainOperationFunction)
                     {
-                        case emMainOperationFunction.身份:
+                        case emMainOperationFunction.IdentityManager:
                            switch(args.SubOperationFunction)
                            {
-                               case emSubOperationFunction.查询:
+                               case emSubOperationFunction.GetUserIdentityData:
                                    if (args.ReturnData != null && args.ReturnData.Tables.Count > 0 && args.ReturnData.Tables[0].Rows.Count > 0)
                                    {
                                        IdentityDs = args.ReturnData.Copy();
@@ -176,7 +180,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             if (dataGridView1.DataSource != null && dataGridView1.CurrentRow != null)
             {
-              Logic.Manager.CmdSet.Web_GetUserIdentityData(this.Handle, emMainOperationFunction.身份,dataGridView1.CurrentRow.Cells["用戶編號"].Value.ToString(), Logic.Manager.m_mySelfStatus.PopedomDataSet.Tables["UserInfo"].Rows[0]["username"].ToString());
+              Logic.Manager.CmdSet.Web_GetUserIdentityData(this.Handle, emMainOperationFunction.IdentityManager,dataGridView1.CurrentRow.Cells["用戶編號"].Value.ToString(), Logic.Manager.m_mySelfStatus.PopedomDataSet.Tables["UserInfo"].Rows[0]["username"].ToString());
             }
         }
 

@@ -54,8 +54,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             // Both requests carry this form's handle; their replies come back through
             // FrmUserSetRight_OnThreadWebResult, which tells them apart by SubOperationFunction.
             Manager.CmdSet.Web_ComMandGetData(this.Handle,
-                emMainOperationFunction.Popedom);
-            Manager.CmdSet.Web_UserPropedomGetData(this.Handle, emMainOperationFunction.Popedom);
+                emMainOperationFunction.UserManager);
+            Manager.CmdSet.Web_UserPropedomGetData(this.Handle, emMainOperationFunction.UserManager);
         }
         /// <summary>
         /// Handles replies from the background web calls. The three blocks are independent ifs; any
@@ -69,8 +69,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 if (args.Hwnd == this.Handle.ToInt32())
                 {
                     // 獲取部門員工數據結果
-                    if (args.MainOperationFunction == emMainOperationFunction.Popedom &&
-                    args.SubOperationFunction == emSubOperationFunction.GetUserPropedomData &&
+                    if (args.MainOperationFunction == emMainOperationFunction.UserManager &&
+                    args.SubOperationFunction == emSubOperationFunction.GetAdvTree &&
                     args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                     {
                         // With no rows the tree stays empty, and Nodes[0] is never touched.
@@ -83,7 +83,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
                     }
                     //保存數據結果
-                    if (args.MainOperationFunction == emMainOperationFunction.Popedom &&
+                    if (args.MainOperationFunction == emMainOperationFunction.UserManager &&
                         args.SubOperationFunction == emSubOperationFunction.SaveUserSetRight &&
                         args.OperatorResult)
                     {
@@ -91,8 +91,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                            MessageBoxIcon.Information);
                     }
                     //查詢授權信息結果
-                    if (args.MainOperationFunction == emMainOperationFunction.Popedom &&
-                        args.SubOperationFunction == emSubOperationFunction.GetUserSetRightData &&
+                    if (args.MainOperationFunction == emMainOperationFunction.UserManager &&
+                        args.SubOperationFunction == emSubOperationFunction.UserPropedomGetData &&
                         args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                     {
                         // The reply is expected to hold tables named like the three list controls.

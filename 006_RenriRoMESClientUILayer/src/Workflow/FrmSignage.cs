@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using RenriRo.MES.Client.UILayer.Base;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 
 namespace RenriRo.MES.Client.UILayer.Workflow
 {
@@ -49,8 +49,8 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             if (this.IsDisposed) return;
             // This handler receives results for every request. Only this window's signage reply
             // with at least one table is bound.
-            if (args.Hwnd == this.Handle.ToInt32() && args.MainOperationFunction == emMainOperationFunction.WorkProcess &&
-                args.SubOperationFunction == emSubOperationFunction.GetWorkreport && args.ReturnData != null && args.ReturnData.Tables.Count > 0)
+            if (args.Hwnd == this.Handle.ToInt32() && args.MainOperationFunction == emMainOperationFunction.WorkOrderManager &&
+                args.SubOperationFunction == emSubOperationFunction.PcGetSignage && args.ReturnData != null && args.ReturnData.Tables.Count > 0)
             {
                 dgvSignage.DataSource = args.ReturnData.Tables["Signage"];
                 // Widths are set by position, so the server table must keep at least eight columns

@@ -3,11 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using RenriRo.MES.Client.UILayer.Base;
 using RenriRo.MES.Client.UILayer.Workflow;
-using RenriRo.UI;
 
 namespace RenriRo.MES.Client.UILayer.Workflow
 {
@@ -542,7 +541,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             EnableEdit = true;
             EnableNew = true;
             EnableSearch = false;
-            FunctionKind = emMainOperationFunction.WorkOrder;
+            FunctionKind = emMainOperationFunction.WorkOrderManager;
             FunctionTitle = "工作單";
             Icon = (Icon)resources.GetObject("$this.Icon");
             KeyField = "序號";
@@ -712,7 +711,11 @@ namespace RenriRo.MES.Client.UILayer.Workflow
         /// <returns></returns>
         private FrmBaseEdit FrmWorkOrder_BeforeViewDetail()
         {
+#if ISSUE7
             return new FrmWorkOrderEdit();
+#else
+            return null; // issue 7: FrmWorkOrderEdit is not written yet
+#endif
         }
 
         /// <summary>
@@ -838,8 +841,8 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 // reply for this window's handle is used, and only when it carries at least one
                 // table.
                 if (args.Hwnd == Handle.ToInt32() &&
-                    args.MainOperationFunction == emMainOperationFunction.WorkOrder &&
-                    args.SubOperationFunction == emSubOperationFunction.WorkOrder_Production &&
+                    args.MainOperationFunction == emMainOperationFunction.WorkOrderManager &&
+                    args.SubOperationFunction == emSubOperationFunction.PcGetWorkOrderProduction &&
                     args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                 {
                     //分切

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.SystemLayer.DataProcess;
-using RenriRo.MES.Client.SystemLayer.UI.Win32;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.UILayer.Base;
 
 namespace RenriRo.MES.Client.UILayer.Workflow

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using RenriRo.Base.UILayer.Controls;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.SystemLayer.AdditionalData;
 using RenriRo.MES.Client.UILayer.Base;
 
 namespace RenriRo.MES.Client.UILayer.Workflow

@@ -4,8 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using RenriRo.MES.Client.UILayer.Base;
 using RenriRo.MES.Client.SystemLayer.WebService;
-using RenriRo.MES.Client.Logic.Manager;
-using RenriRo.MES.Client.Common;
+using static RenriRo.MES.Client.Logic.Manager;
 
 namespace RenriRo.MES.Client.UILayer.Workflow
 {

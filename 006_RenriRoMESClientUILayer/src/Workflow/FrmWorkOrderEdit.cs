@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
 using RenriRo.MES.Client.Logic;
-using RenriRo.MES.Common.Entity;
 
-using RenriRo_UIBase.GridEx;
 
 namespace RenriRo.MES.Client.UILayer.Workflow
 {

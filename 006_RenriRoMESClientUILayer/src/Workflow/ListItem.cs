@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using RenriRo.MES.Client.Logic.Manager;
+using static RenriRo.MES.Client.Logic.Manager;
 using RenriRo.MES.Client.SystemLayer.WebService;
 
 namespace RenriRo.MES.Client.UILayer.Workflow

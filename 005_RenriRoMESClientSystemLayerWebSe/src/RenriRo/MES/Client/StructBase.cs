@@ -55,4 +55,9 @@ namespace RenriRo.MES.Client
     /// <param name="InvokeResult"></param>
     public delegate void ThreadWebResult(bool InvokeResult, ArgsBase args);
 
+    /// <summary>
+    /// 发送请求
+    /// </summary>
+    public delegate void Delegate_OnSendRequest(ArgsBase args);
+
 }

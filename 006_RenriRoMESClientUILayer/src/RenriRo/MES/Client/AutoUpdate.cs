@@ -307,3 +307,11 @@ namespace RenriRo.MES.Client
         }
     }
 }
+
+namespace RenriRo.MES.Client
+{
+    public delegate void OnNewUpdateDelegate(string Msg);
+    public delegate void OnDownloadFileDelegate(string filename);
+    public delegate void OnErrorDelegate(string Msg);
+    public delegate void AfterNewFileDownloadedDelegate();
+}

@@ -426,6 +426,8 @@ namespace RenriRo.MES.Client
 
             //構建菜單
             BuildFuncMenu(Manager.m_mySelfStatus.PopedomDataSet.Tables[1], this.taskPanel, this.MenuMain, new EventHandler(m_OnClickEvent));
+            // The background panel fills the MDI area, so it gives way while a child window is open.
+            this.MdiChildActivate += delegate { ShowBaseInfo(this.ActiveMdiChild == null); };
         }
 
         /// <summary>
@@ -517,10 +519,13 @@ namespace RenriRo.MES.Client
                 taskPanel.Controls.Clear();
                 taskPanel.Dispose();
 
-                // Ends the application's message loops whatever DialogResult the form closed with.
+                // Ends the application's message loops unless the form closed for a re-login.
                 // Exceptions raised during this teardown are only traced.
-                System.Windows.Forms.Application.ExitThread();
-                System.Windows.Forms.Application.Exit();
+                if (DialogResult != DialogResult.Retry)
+                {
+                    System.Windows.Forms.Application.ExitThread();
+                    System.Windows.Forms.Application.Exit();
+                }
             }
             catch (Exception ex)
             {
@@ -594,11 +599,13 @@ namespace RenriRo.MES.Client
             if ("admin" == m_sCurrentUser.ToLower())
             {
                 RenriRo.MES.Client.UILayer.Base.FrmBase fFrm = null;
+#if ISSUE7 // issue 7: FrmUpdateInfo is not written yet
                 fFrm = new Client.UILayer.BaseInfo.FrmUpdateInfo();
                 fFrm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                 fFrm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                 fFrm.Tag = "FileUpdate";
                 fFrm.ShowMDIChild(this);
+#endif
             }
             else
             {
@@ -865,12 +872,14 @@ namespace RenriRo.MES.Client
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "001004";
                     break;
+#if ISSUE6 // issue 6: the screen is not written yet
                 case "001005":  // 機器設置
                     fForm = new UILayer.BaseInfo.FrmMachines();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "001005";
                     break;
+#endif
                 case "001006"://主檔信息維護
                     fForm = new UILayer.BaseInfo.FrmMasterFile();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
@@ -889,12 +898,14 @@ namespace RenriRo.MES.Client
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "002001";
                     break;
+#if ISSUE7 // issue 7: the screen is not written yet
                 case "002002":
                     fForm = new UILayer.Workflow.FrmMachineHalt();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "002002";
                     break;
+#endif
                 case "002003":
                     // 002003 is not created as an MDI child. It is kept in the field and shown
                     // maximized and modal after the switch, while fForm stays null.
@@ -903,12 +914,14 @@ namespace RenriRo.MES.Client
                     m_frmSignage.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     m_frmSignage.Tag = "002003";
                     break;
+#if ISSUE7 // issue 7: the screen is not written yet
                 case "003001":
                     fForm = new UILayer.Workflow.FrmDeliveryOrder();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "003001";
                     break;
+#endif
                 default:
                     MessageBox.Show("此功能暫不提供!");
                     break;
