@@ -13,18 +13,19 @@ namespace SqlServerStandIn
 
     class Session
     {
-        public bool InTran, NoCount; public long TranId;
+        public bool InTran, NoCount; public long TranId; public int TranChanges;
         public Dictionary<string, object> Vars = new Dictionary<string, object>();
         public Dictionary<string, SqlType> VarTypes = new Dictionary<string, SqlType>();
     }
 
+    // One Engine per client connection, each with its own SQLite connection to the database file; functions and schema are shared.
     class Engine
     {
-        readonly SqliteConnection db;
-        readonly Dictionary<string, TsqlFunction> functions = new Dictionary<string, TsqlFunction>(StringComparer.OrdinalIgnoreCase);
+        SqliteConnection db;
+        static readonly Dictionary<string, TsqlFunction> functions = new Dictionary<string, TsqlFunction>(StringComparer.OrdinalIgnoreCase);
         // table -> column -> SQL Server type (from the declared types kept in SQLite)
-        Dictionary<string, Dictionary<string, SqlType>> schema;
-        int txOwners; long nextTranId = 1;
+        static Dictionary<string, Dictionary<string, SqlType>> schema;
+        long nextTranId = 1;
         Session cur; List<Result> results;
         public long LastCount;
         public int TranCount => cur != null && cur.InTran ? 1 : 0;
@@ -34,11 +35,8 @@ namespace SqlServerStandIn
         public Engine(string file, IEnumerable<string> sqlFiles)
         {
             bool fresh = !File.Exists(file);
-            db = new SqliteConnection("Data Source=" + file);
-            db.Open();
-            Funcs.Register(db);
-            db.CreateFunction("tsql_udf", (object[] a) => CallFunction(a));
-            Exec("PRAGMA journal_mode=WAL; PRAGMA synchronous=NORMAL; CREATE TABLE IF NOT EXISTS tsql_functions(name TEXT PRIMARY KEY, body TEXT)");
+            Open(file);
+            Exec("PRAGMA journal_mode=WAL; CREATE TABLE IF NOT EXISTS tsql_functions(name TEXT PRIMARY KEY, body TEXT)");
             using (var c = Cmd("SELECT body FROM tsql_functions")) using (var r = c.ExecuteReader())
                 while (r.Read()) { var f = TsqlFunction.Parse(r.GetString(0)); functions[f.Name] = f; }
             LoadSchema();
@@ -52,6 +50,16 @@ namespace SqlServerStandIn
                     if (err != null) { db.Close(); File.Delete(file); throw new Exception(path + ": " + err.Message + "\n" + batch.Trim()); }
                 }
             if (sqlFiles.Any()) Console.WriteLine("Created " + file + " from " + string.Join(", ", sqlFiles));
+        }
+        public Engine(string file) { Open(file); } // for one more client connection, after the first Engine has set up the database
+        public void Close() => db.Dispose();
+        void Open(string file)
+        {
+            db = new SqliteConnection("Data Source=" + file + ";Default Timeout=10"); // waits up to 10 s for another connection's write lock
+            db.Open();
+            Funcs.Register(db);
+            db.CreateFunction("tsql_udf", (object[] a) => CallFunction(a));
+            Exec("PRAGMA synchronous=NORMAL");
         }
 
         static readonly bool trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
@@ -72,49 +80,43 @@ namespace SqlServerStandIn
             }
         }
 
-        // ---- transactions: one SQLite transaction; a second connection's BEGIN waits (up to 5 s, then shares it).
-        // Statements of connections without a transaction run inside an open one (as if committed at once). ----
+        // ---- transactions: BEGIN DEFERRED on this connection's SQLite connection; it takes the write lock at its first write ----
         public long Begin(Session s)
         {
-            lock (this)
-            {
-                var until = DateTime.UtcNow.AddSeconds(5);
-                while (txOwners > 0 && !s.InTran && DateTime.UtcNow < until) System.Threading.Monitor.Wait(this, 100);
-                if (!s.InTran) { if (txOwners++ == 0) Exec("BEGIN"); else Console.WriteLine("warning: two connections share one transaction"); s.InTran = true; s.TranId = nextTranId++; }
-                return s.TranId;
-            }
+            if (!s.InTran) { Exec("BEGIN"); s.InTran = true; s.TranId = nextTranId++; s.TranChanges = SQLitePCL.raw.sqlite3_total_changes(db.Handle); }
+            return s.TranId;
         }
         public long End(Session s, bool commit)
         {
             if (!s.InTran) throw new SqlError(3902, "The " + (commit ? "COMMIT" : "ROLLBACK") + " TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             s.InTran = false;
-            System.Threading.Monitor.PulseAll(this);
-            bool open = SQLitePCL.raw.sqlite3_get_autocommit(db.Handle) == 0; // SQLite may have rolled back by itself
-            if (--txOwners == 0) { if (open) Exec(commit ? "COMMIT" : "ROLLBACK"); }
-            else if (!commit) { if (open) Exec("ROLLBACK"); Exec("BEGIN"); Console.WriteLine("warning: rollback while another connection had a transaction open; both were rolled back"); }
+            if (SQLitePCL.raw.sqlite3_get_autocommit(db.Handle) == 0) Exec(commit ? "COMMIT" : "ROLLBACK"); // SQLite may have rolled back by itself
             return s.TranId;
+        }
+        // A transaction that has written nothing yet starts again before each statement: it reads what other connections
+        // committed meanwhile (read committed) and SQLite lets it write (an older snapshot could not take the write lock).
+        void Fresh(Session s)
+        {
+            if (s.InTran && SQLitePCL.raw.sqlite3_total_changes(db.Handle) == s.TranChanges) Exec(SQLitePCL.raw.sqlite3_get_autocommit(db.Handle) == 0 ? "ROLLBACK; BEGIN" : "BEGIN");
         }
 
         // ---- batches ----
         public (List<Result>, SqlError) Run(Session s, string sql, Dictionary<string, (object, SqlType)> prms)
         {
-            lock (this)
+            cur = s; results = new List<Result>(); LastCount = 0;
+            var saved = new Dictionary<string, object>(s.Vars);
+            if (prms != null) foreach (var p in prms) { s.Vars[p.Key] = p.Value.Item1; s.VarTypes[p.Key] = p.Value.Item2; }
+            try
             {
-                cur = s; results = new List<Result>(); LastCount = 0;
-                var saved = new Dictionary<string, object>(s.Vars);
-                if (prms != null) foreach (var p in prms) { s.Vars[p.Key] = p.Value.Item1; s.VarTypes[p.Key] = p.Value.Item2; }
-                try
-                {
-                    foreach (var st in Sql.Parse(Sql.Tree(Sql.Tokenize(sql)))) Exec(st);
-                    return (results, null);
-                }
-                catch (ReturnSignal) { return (results, null); }
-                catch (SqlError e) { return (results, e); }
-                catch (SqliteException e) { return (results, Map(e.Message)); }
-                catch (InvalidOperationException e) when (e.Message.Contains("Must add values")) { return (results, new SqlError(137, "Must declare the scalar variable. " + e.Message)); }
-                catch (Exception e) { return (results, new SqlError(102, "Incorrect syntax or a construct this stand-in does not support (" + e.GetType().Name + ": " + e.Message + ").", 15)); }
-                finally { s.Vars = saved; cur = null; }
+                foreach (var st in Sql.Parse(Sql.Tree(Sql.Tokenize(sql)))) { Fresh(s); Exec(st); }
+                return (results, null);
             }
+            catch (ReturnSignal) { return (results, null); }
+            catch (SqlError e) { return (results, e); }
+            catch (SqliteException e) { return (results, Map(e.Message)); }
+            catch (InvalidOperationException e) when (e.Message.Contains("Must add values")) { return (results, new SqlError(137, "Must declare the scalar variable. " + e.Message)); }
+            catch (Exception e) { return (results, new SqlError(102, "Incorrect syntax or a construct this stand-in does not support (" + e.GetType().Name + ": " + e.Message + ").", 15)); }
+            finally { s.Vars = saved; cur = null; }
         }
         static SqlError Map(string m)
         {

@@ -19,8 +19,7 @@ namespace SqlServerStandIn
             if (args.Length > 0 && !int.TryParse(args[0], out port))
             { Console.Error.WriteLine("usage: dotnet SqlServer.dll [port=1433] [database file=MES.sqlite] [schema/seed .sql files, run when the file is new]"); return 2; }
             string file = args.Length > 1 ? args[1] : "MES.sqlite";
-            Engine engine;
-            try { engine = new Engine(file, args.Skip(2)); }
+            try { new Engine(file, args.Skip(2)); }
             catch (Exception e) { Console.Error.WriteLine("cannot open " + file + ": " + e.Message); return 1; }
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -29,7 +28,7 @@ namespace SqlServerStandIn
             {
                 var client = listener.AcceptTcpClient();
                 client.NoDelay = true;
-                new Thread(() => new Tds(client.GetStream(), engine).Run()) { IsBackground = true }.Start();
+                new Thread(() => new Tds(client.GetStream(), new Engine(file)).Run()) { IsBackground = true }.Start();
             }
         }
     }

@@ -39,7 +39,7 @@ namespace SqlServerStandIn
             }
             catch (IOException) { }
             catch (Exception x) { Console.WriteLine("connection error: " + x); }
-            finally { Reset(); s.Dispose(); }
+            finally { Reset(); s.Dispose(); e.Close(); }
         }
 
         void Dispatch(byte type, byte[] msg)
@@ -58,7 +58,7 @@ namespace SqlServerStandIn
 
         void Reset()
         {
-            lock (e) if (ses.InTran) e.End(ses, false);
+            if (ses.InTran) e.End(ses, false);
             ses = new Session();
         }
 
@@ -155,17 +155,14 @@ namespace SqlServerStandIn
             int p = Headers(m); ushort kind = BitConverter.ToUInt16(m, p); p += 2;
             try
             {
-                lock (e)
+                if (kind == 5) EnvBytes(8, BitConverter.GetBytes(e.Begin(ses)), new byte[0]);
+                else if (kind == 7 || kind == 8)
                 {
-                    if (kind == 5) EnvBytes(8, BitConverter.GetBytes(e.Begin(ses)), new byte[0]);
-                    else if (kind == 7 || kind == 8)
-                    {
-                        EnvBytes((byte)(kind == 7 ? 9 : 10), new byte[0], BitConverter.GetBytes(e.End(ses, kind == 7)));
-                        p += 1 + m[p] * 2;
-                        if (p < m.Length && (m[p] & 1) != 0) EnvBytes(8, BitConverter.GetBytes(e.Begin(ses)), new byte[0]);
-                    }
-                    else if (kind != 9) throw new SqlError(50000, "Unsupported transaction manager request " + kind);
+                    EnvBytes((byte)(kind == 7 ? 9 : 10), new byte[0], BitConverter.GetBytes(e.End(ses, kind == 7)));
+                    p += 1 + m[p] * 2;
+                    if (p < m.Length && (m[p] & 1) != 0) EnvBytes(8, BitConverter.GetBytes(e.Begin(ses)), new byte[0]);
                 }
+                else if (kind != 9) throw new SqlError(50000, "Unsupported transaction manager request " + kind);
                 Done(0xFD, 0, 0, 0);
             }
             catch (SqlError x) { Error(x); Done(0xFD, 2, 0, 0); }
