@@ -124,7 +124,7 @@ namespace RenriRo.MES.Handheld
         /// <returns></returns>
         public static string GetTempPath()
         {
-            return GetProcessPath() + "Temp\\";
+            return GetProcessPath() + "Temp" + Path.DirectorySeparatorChar;
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace RenriRo.MES.Handheld
                 }
                 if (al.Count > 0)
                 {
-                    string logFile = string.Format("{0}\\log.txt", TempPath);
+                    string logFile = Path.Combine(TempPath, "log.txt");
                     if (File.Exists(logFile))
                     {
                         File.Delete(logFile);

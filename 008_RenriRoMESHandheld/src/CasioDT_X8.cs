@@ -17,8 +17,8 @@ namespace RenriRo.MES.Handheld
     {
         public IntPtr HWND;
         private Thread thread;
-        [DllImport("coredll.dll")]
-        public static extern IntPtr GetForegroundWindow();
+        // coredll's GetForegroundWindow (Windows CE only): the active form of this program.
+        public static IntPtr GetForegroundWindow() { return System.Windows.Forms.Form.ActiveForm == null ? IntPtr.Zero : System.Windows.Forms.Form.ActiveForm.Handle; }
         public event delegate_OnScand OnScanData = null;
         public event delegate_OnError OnError = null;
 

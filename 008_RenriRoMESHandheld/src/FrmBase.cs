@@ -86,6 +86,24 @@ namespace RenriRo.MES.Handheld
 
         private void FrmBase_Load(object sender, System.EventArgs e)
         {
+            FitButtonText(this);
+            StartRead();
+        }
+
+        /// <summary>
+        /// Mono draws no text on a button lower than its font's line (the 20-pixel buttons of these
+        /// screens): such buttons get a font that fits.
+        /// </summary>
+        private static void FitButtonText(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button && c.Height < 24 && c.Font.Size > 7F)
+                {
+                    c.Font = new Font(c.Font.FontFamily, 7F);
+                }
+                FitButtonText(c);
+            }
         }
 
         protected void BeepHint( bool bError )
@@ -99,6 +117,7 @@ namespace RenriRo.MES.Handheld
         {
             try
             {
+                TermReader();
                 GC.Collect();
 
             }
@@ -106,17 +125,36 @@ namespace RenriRo.MES.Handheld
 
         }
 
+        private CasioDT_X8 m_reader = null;
+
         private void StopRead()
         {
+            if (m_reader != null)
+            {
+                m_reader.StopRead();
+                m_reader = null;
+            }
         }
 
+        /// <summary>
+        /// Opens the scanner for this screen; each scan reaches ProcessScanData on the UI thread.
+        /// </summary>
         private void StartRead()
         {
+            if (m_reader == null)
+            {
+                m_reader = new CasioDT_X8();
+                m_reader.OnScanData += delegate(string sData) { BeginInvoke(new delegate_OnScand(delegate(string s) { HandleData(new ReaderData(s)); }), sData); };
+                m_reader.StartRead();
+                // The reader takes the foreground window at start; a screen still loading is not
+                // the active form yet, so it is named here.
+                m_reader.HWND = this.Handle;
+            }
         }
 
         private void HandleData( ReaderData TheReaderData )
         {
-           // nop
+            ProcessScanData(TheReaderData.Text);
         }
 
         /// <summary>
@@ -129,7 +167,7 @@ namespace RenriRo.MES.Handheld
 
         private void TermReader()
         {
-
+            StopRead();
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)

@@ -867,8 +867,8 @@ namespace RenriRo.MES.Handheld
 			else
 			{
 				this.ShowError("請先選擇一條記錄以進行修改！");
-				// Moves the user to another tab so a row can be chosen.
-				tcDeliveryBillList.SelectedIndex = 2;
+				// Moves the user to the list tab so a row can be chosen.
+				tcDeliveryBillList.SelectedIndex = 3;
 			}
 		}
 

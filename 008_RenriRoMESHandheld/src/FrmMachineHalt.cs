@@ -307,8 +307,8 @@ namespace RenriRo.MES.Handheld
                 m_nWorkOrderID = Convert.ToInt32(dr["工作單序號"].ToString());
                 // Combo selection is by value, so these IDs must match the ValueMember ("序號") of
                 // the bound machine and reason tables.
-                this.cbMachine.SelectedValue = dr["機臺序號"].ToString();
-                this.cbHaltReasonID.SelectedValue = dr["停機原因序號"].ToString();
+                this.cbMachine.SelectedValue = dr["機臺序號"];
+                this.cbHaltReasonID.SelectedValue = dr["停機原因序號"];
                 DateTime dtTemp;
                 if (!IsDBNull(dr["停機時間"]))
                 {

@@ -372,6 +372,7 @@ namespace RenriRo.MES.Handheld
 				{
 					string sValue = "";
 					PackingArgs argsSave = new PackingArgs();
+					argsSave.m_bIsFqcIDNull = true;
 					// Flag 1 adds a record; update sends 2 and delete sends 3.
 					argsSave.m_nFlag = 1;
 					argsSave.m_nWorkOrderID = m_nWorkOrderID;
@@ -385,6 +386,7 @@ namespace RenriRo.MES.Handheld
 					if (string.IsNullOrEmpty(sValue))
 					{
 						argsSave.m_bIsMultipleQtyNull = true;
+						argsSave.m_bIsMultipleQtyUnitIDNull = true;
 					}
 					else
 					{
@@ -397,6 +399,7 @@ namespace RenriRo.MES.Handheld
 					if (string.IsNullOrEmpty(sValue))
 					{
 						argsSave.m_bIsRemainderQtyNull = true;
+						argsSave.m_bIsRemainderQtyUnitIDNull = true;
 					}
 					else
 					{
@@ -602,6 +605,7 @@ namespace RenriRo.MES.Handheld
 				if (ValidUserEnter())
 				{
 					PackingArgs argsSave = new PackingArgs();
+					argsSave.m_bIsFqcIDNull = true;
 					string sValue = "";
 
 					argsSave.m_nFlag = 2;
@@ -614,6 +618,7 @@ namespace RenriRo.MES.Handheld
 					if (string.IsNullOrEmpty(sValue))
 					{
 						argsSave.m_bIsMultipleQtyNull = true;
+						argsSave.m_bIsMultipleQtyUnitIDNull = true;
 					}
 					else
 					{
@@ -626,6 +631,7 @@ namespace RenriRo.MES.Handheld
 					if (string.IsNullOrEmpty(sValue))
 					{
 						argsSave.m_bIsRemainderQtyNull = true;
+						argsSave.m_bIsRemainderQtyUnitIDNull = true;
 					}
 					else
 					{

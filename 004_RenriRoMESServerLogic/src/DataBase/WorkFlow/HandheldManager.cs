@@ -896,6 +896,13 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             {
                 this.Args.ReturnMsg = ex.Message;
             }
+            finally
+            {
+                if (this.Args.OperatorResult)
+                    this.SqlDB.CommitTransaction();
+                else
+                    this.SqlDB.RollBackTransaction();
+            }
             return this.Args.OperatorResult;
         }
         #endregion 生产管理
