@@ -638,6 +638,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
 				UserArgs userArgs=(UserArgs)Args;
 				int WorkUserID=GetTableMaxID("UserID","WorkUser");
 				string maxUserID=WorkUserID.ToString();
+				userArgs.UserID=maxUserID; // the new user's id: its photo is stored under it, and the reply carries it
 				sqllist.Add(string.Format("INSERT INTO WorkUser(UserID,Usercardid,Username,Password,DeptID,Tel,Email,forbid) VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}')",
 					maxUserID,SqlText(userArgs.UserCardID),SqlText(userArgs.UserName),Common.Data.Encrypt.MD5.MD5EncryptString("888888"),SqlText(userArgs.DeptID),SqlText(userArgs.Tel),SqlText(userArgs.Email),SqlText(userArgs.IsLock)));
 				Args.OperatorResult=true;

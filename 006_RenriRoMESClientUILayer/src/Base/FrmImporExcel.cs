@@ -185,6 +185,7 @@ namespace RenriRo.MES.Client.UILayer.Base
                 // item changes the value sent.
                 wargs.ValueString = cbb_ParamKind.Text;
                 IsBusy = true;
+                Logic.Manager.CmdSet.Web_CustomFunc(Handle, emMainOperationFunction.WorkOrderManager, wargs);
             }
             finally
             {

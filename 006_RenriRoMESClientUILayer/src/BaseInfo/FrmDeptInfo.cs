@@ -16,11 +16,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         /// <returns></returns>
         Base.FrmBaseEdit FrmDeptInfo_BeforeViewDetail()
         {
-#if ISSUE6
             return new FrmDeptEdit();
-#else
-            return null; // issue 6: FrmDeptEdit is not written yet
-#endif
         }
 
         /// <summary>

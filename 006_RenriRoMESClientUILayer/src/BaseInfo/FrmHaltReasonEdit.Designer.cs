@@ -82,7 +82,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(458, 156);
+            this.ClientSize = new System.Drawing.Size(458, 213); // 57 more for FrmBase's header
             this.FunctionKind = RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.HaltReason;
             this.FunctionTitle = "停機原因";
             this.HaveEditRight = true;

@@ -6,8 +6,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
     public partial class FrmHaltReasonEdit : Client.UILayer.Base.FrmBaseEdit
     {
         /// <summary>
-        /// Stays -1 until AfterDataLoaded copies the loaded record's ID. BeforeSaveData sends m_nID
-        /// as it is, so a form that never loaded a record saves with -1.
+        /// Stays -1 until AfterDataLoaded copies the loaded record's ID, or AfterSaveData the new one's.
         /// </summary>
         public int m_nID;
         public FrmHaltReasonEdit()
@@ -15,6 +14,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             m_nID = -1;
             InitializeComponent();
             this.BtnClose.Visible = false;
+            this.AfterSaveData += delegate(Client.SystemLayer.WebService.ArgsBase a) { m_nID = ((Client.SystemLayer.WebService.HaltReasonArgs)a).m_nID; };
         }
 
         void FrmHaltReasonEdit_AfterDataLoaded(Client.SystemLayer.WebService.ArgsBase Args)

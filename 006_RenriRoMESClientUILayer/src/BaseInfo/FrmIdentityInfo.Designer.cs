@@ -293,6 +293,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 				panelEx5.Dock = DockStyle.Bottom;
 				splitter3.Parent = panelEx5;
 				splitter3.Dock = DockStyle.Bottom;
+				splitter2.Height = splitter3.Height = 3; // Mono's Splitter keeps its designer height (535) when docked Bottom
 				tabControl1.SelectedIndex = 0;
 				panel1.Controls.SetChildIndex(dataGridView1, 0);
 				panel1.Controls.SetChildIndex(splitter1, 99);

@@ -74,11 +74,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private FrmBaseEdit FrmMasterFile_BeforeViewDetail()
         {
-#if ISSUE6
             return new FrmMasterFileEdit();
-#else
-            return null; // issue 6: FrmMasterFileEdit is not written yet
-#endif
         }
 
         private void FrmMasterFile_Load(object sender, EventArgs e)
@@ -92,6 +88,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             // back to front, so the Top panel is placed first and the Fill grid at index 0 takes
             // the space left below it.
             this.splitContainer1.Panel1.Controls.SetChildIndex(this.panel3, 0x63);
+            // Mono's font scaling shrinks the step buttons below their caption's height, which it then leaves out.
+            this.btnAppend.Height = this.btnUpdate.Height = this.btnDelete.Height = 0x17;
         }
 
         private void btnAppend_Click(object sender, EventArgs e)
@@ -230,7 +228,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             SolidBrush brush = new SolidBrush(Color.Black);
             // Draws the 1-based row number in the row header. Row index 0 shows "1".
-            e.Graphics.DrawString(Convert.ToString((int) (e.RowIndex + 1), CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, brush, (float) (e.RowBounds.Location.X + 12), (float) (e.RowBounds.Location.Y + 5));
+            e.Graphics.DrawString(Convert.ToString((int) (e.RowIndex + 1), CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? ((DataGridView) sender).Font, brush, (float) (e.RowBounds.Location.X + 12), (float) (e.RowBounds.Location.Y + 5));
         }
 
         protected override void Dispose(bool disposing)

@@ -25,11 +25,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private FrmBaseEdit FrmProcess_BeforeViewDetail()
         {
-#if ISSUE6
             return new FrmProcessEdit();
-#else
-            return null; // issue 6: FrmProcessEdit is not written yet
-#endif
         }
     }
 }

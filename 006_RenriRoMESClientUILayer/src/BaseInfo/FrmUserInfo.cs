@@ -79,11 +79,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private FrmBaseEdit FrmUserInfo_BeforeViewDetail()
         {
-#if ISSUE6
             return new FrmUserInfoEdit();
-#else
-            return null; // issue 6: FrmUserInfoEdit is not written yet
-#endif
         }
 
         private ArgsBase FrmUserInfo_BeforeDelete()

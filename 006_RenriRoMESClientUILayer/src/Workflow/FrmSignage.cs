@@ -31,6 +31,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 WrapMode = DataGridViewTriState.False
             };
             dgvSignage.RowTemplate.Height = 40;
+            dgvSignage.ColumnHeadersHeight = 40;
             Text = "電子看板";
             // The request carries this window's handle so its reply can be told apart from replies
             // meant for other windows.

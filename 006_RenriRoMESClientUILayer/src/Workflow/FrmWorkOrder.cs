@@ -711,11 +711,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
         /// <returns></returns>
         private FrmBaseEdit FrmWorkOrder_BeforeViewDetail()
         {
-#if ISSUE7
             return new FrmWorkOrderEdit();
-#else
-            return null; // issue 7: FrmWorkOrderEdit is not written yet
-#endif
         }
 
         /// <summary>

@@ -30,10 +30,10 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             dgvMaterialPlan.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(GridViewDataBindingComplete);
 
             // Replies to these two requests come back through ThreadWebResultProcess.
-            // e_WorkOrder/e_Get fills every unit combo, and e_MasterFile/e_Get fills
+            // UnitsManager/GetData fills every unit combo, and MasterFile/GetData fills
             // cbMasterFileNo.
-            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.e_WorkOrder, emCompressType.e_None, "", "003001");
-            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.e_MasterFile, emCompressType.e_None, "", "003001");
+            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.UnitsManager, emCompressType.None, "", "002001");
+            CmdSet.Web_GetData(this.Handle, emMainOperationFunction.MasterFile, emCompressType.None, "", "002001");
             // The process table's columns must exist before any process reply fills it. Those
             // requests are only sent later, from BeforeDataLoaded or after master file actions.
             CreateTempTable();
@@ -107,7 +107,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                         this.rbC.Checked = true;
                         break;
                 }
-                this.dtWorkOrderDate.Text = args.m_dtWorkOrderDate.ToString();
+                this.dtWorkOrderDate.Value = args.m_dtWorkOrderDate;
                 
                 cbMasterFileNo.SelectedValue = args.m_nMasterFileID;
                 this.tbCustomerNo.Text = args.m_sCustomerNo.ToString();
@@ -120,7 +120,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 }
                 if (!args.m_bIsWidthUnitIDNull)
                 {
-                    cbWidthUnitID.SelectedValue = args.m_nWidthUnitID.ToString();
+                    cbWidthUnitID.SelectedValue = args.m_nWidthUnitID;
                 }
 
                 if (!args.m_bIsLabelHeightNull)
@@ -129,7 +129,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 }
                 if (!args.m_bIsHeightUnitIDNull)
                 {
-                    cbHeightUnitID.SelectedValue = args.m_nHeightUnitID.ToString();
+                    cbHeightUnitID.SelectedValue = args.m_nHeightUnitID;
                 }
                 this.tbMaterialID.Text = args.m_sMaterialID;
                 if (!args.m_bIsSpotInventoryNull)
@@ -138,7 +138,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 }
                 if (!args.m_bIsSpotInventoryUnitIDNull)
                 {
-                    cbSpotInventoryUnitID.SelectedValue = args.m_nSpotInventoryUnitID.ToString();
+                    cbSpotInventoryUnitID.SelectedValue = args.m_nSpotInventoryUnitID;
                 }
                 this.tbSpotPosition.Text = args.m_sSpotPosition.ToString();
 
@@ -148,7 +148,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 }
                 if (!args.m_bIsQuantityUnitIDNull)
                 {
-                    cbQuantityUnitID.SelectedValue = args.m_nQuantityUnitID.ToString();
+                    cbQuantityUnitID.SelectedValue = args.m_nQuantityUnitID;
                 }
                 if (!args.m_bIsMachineQuantityNull)
                 {
@@ -156,7 +156,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 }
                 if (!args.m_bIsMachineQuantityUnitIDNull)
                 {
-                    cbMachineQuantityUnitID.SelectedValue = args.m_nMachineQuantityUnitID.ToString();
+                    cbMachineQuantityUnitID.SelectedValue = args.m_nMachineQuantityUnitID;
                 }
                 if (!args.m_bIsMouldCavityANull)
                 {
@@ -188,7 +188,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
         /// Builds the argument for loading. For a new record the fields are cleared and no ID is
         /// set. For an existing record, KeyValue must convert to an int, or Convert throws. The
         /// four detail lists are then requested by that ID, and their replies arrive as
-        /// e_WorkOrderProcess in ThreadWebResultProcess.
+        /// WorkOrderManager in ThreadWebResultProcess.
         /// </summary>
         private ArgsBase FrmWorkOrderEdit_BeforeDataLoaded()
         {
@@ -219,9 +219,9 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             {
                 if (string.IsNullOrEmpty(args.ReturnMsg))
                 {
-                    if (emMainOperationFunction.e_WorkOrder == args.MainOperationFunction)
+                    if (emMainOperationFunction.UnitsManager == args.MainOperationFunction)
                     {
-                        if (emSubOperationFunction.e_Get == args.SubOperationFunction)
+                        if (emSubOperationFunction.GetData == args.SubOperationFunction)
                         { 
                             if (args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                             {
@@ -302,9 +302,9 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                             }   
                         }
                     }
-                    else if (args.MainOperationFunction == emMainOperationFunction.e_WorkOrderProcess)
+                    else if (args.MainOperationFunction == emMainOperationFunction.WorkOrderManager)
                     {
-                        if (args.SubOperationFunction == emSubOperationFunction.e_PcMaterialCut)
+                        if (args.SubOperationFunction == emSubOperationFunction.PcGetWorkOrderMaterialCut)
                         {                                
                             if (args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                             {
@@ -318,7 +318,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                                 }
                             }                                
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.e_PcMaterialOut)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PcGetWorkOrderMaterialOut)
                         {
                             if (args.ReturnData != null&& args.ReturnData.Tables.Count>0)
                             {
@@ -332,7 +332,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                                 }
                             }
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.e_PcMaterialPlan)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PcGetWorkOrderMaterialPlan)
                         {
                             if (args.ReturnData != null && args.ReturnData.Tables.Count > 0)
                             {
@@ -346,7 +346,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                                 }
                             }
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.e_SavePcMaterialCut)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PcSaveWorkOrderMaterialCut)
                         {
                             // After a save the list is fetched again by m_nKeyID, so the key must
                             // already be set by AfterDataLoaded or AfterNewData. The entry fields
@@ -354,17 +354,17 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                             CmdSet.Web_PcGetWorkOrderMaterialCut(this.Handle, m_nKeyID);
                             this.ClearMaterialCut();
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.e_SavePcMaterialOut)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PcSaveWorkOrderMaterialOut)
                         {
                             CmdSet.Web_PcGetWorkOrderMaterialOut(this.Handle, m_nKeyID); 
                             this.ClearMaterialOut(); 
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.e_SavePcMaterialPlan)
+                        else if (args.SubOperationFunction == emSubOperationFunction.PcSaveWorkOrderMaterialPlan)
                         {
                             CmdSet.Web_PcGetWorkOrderMaterialPlan(this.Handle, m_nKeyID);
                             this.ClearMaterialPlan();
                         }
-                        else if (args.SubOperationFunction == emSubOperationFunction.e_GetWorkOrderProcess)
+                        else if (args.SubOperationFunction == emSubOperationFunction.GetWorkOrderProcess)
                         {
                             // The table is cleared first, so a reply without tables leaves the
                             // grid empty rather than stale.
@@ -418,9 +418,9 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                             }
                         }
                     }
-                    else if (emMainOperationFunction.e_MasterFile == args.MainOperationFunction)
+                    else if (emMainOperationFunction.MasterFile == args.MainOperationFunction)
                     {
-                        if (emSubOperationFunction.e_Get == args.SubOperationFunction)
+                        if (emSubOperationFunction.GetData == args.SubOperationFunction)
                         {
                             if (args.ReturnData != null)
                             {
@@ -435,7 +435,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                                 m_bInternalBind = false;
                             }
                         }
-                        else if (emSubOperationFunction.e_GetRow == args.SubOperationFunction)
+                        else if (emSubOperationFunction.GetOneData == args.SubOperationFunction)
                         {
                             // Only the two cavity counts are taken from the master file row. A
                             // null flag blanks the box instead of keeping the old value.
@@ -457,7 +457,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                                 tbMouldCavityB.Text = reArg.m_nMouldCarvityB.ToString();
                             }
                         }
-                        else if (emSubOperationFunction.e_GetProcess == args.SubOperationFunction)
+                        else if (emSubOperationFunction.GetMasterFileProcess == args.SubOperationFunction)
                         {
                             if (args.ReturnData != null)
                             {
@@ -503,11 +503,11 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                             }
                         }
                     }
-                    else if (emMainOperationFunction.e_MasterFileProcess == args.MainOperationFunction)
+                    else if (emMainOperationFunction.WorkOrderProcess == args.MainOperationFunction)
                     {
-                        if (emSubOperationFunction.e_Save == args.SubOperationFunction)
+                        if (emSubOperationFunction.DeleteWorkOrderProcess == args.SubOperationFunction)
                         {
-                            // Saving the master file process triggers a reload of this order's
+                            // Deleting a process step triggers a reload of this order's
                             // process list by m_nKeyID.
                             CmdSet.Web_GetWorkOrderProcess(this.Handle, m_nKeyID);
                         }

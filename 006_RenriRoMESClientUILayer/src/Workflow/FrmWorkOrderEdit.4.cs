@@ -512,7 +512,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                 //模板信息
                 MasterFileArgs Args = new MasterFileArgs();
                 Args.m_nID = nID;
-                CmdSet.Web_GetOneData(this.Handle, emMainOperationFunction.GetDialogOneData_MasterFile, Args);
+                CmdSet.Web_GetOneData(this.Handle, emMainOperationFunction.MasterFile, Args);
             }
         }
         #endregion

@@ -1221,8 +1221,8 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             dc.ColumnName = "Master";
             dc.AutoIncrement = false;
             dc.ReadOnly = true;
-            dc.Unique = true;
-            dc.AllowDBNull = false;
+            dc.Unique = false;
+            dc.AllowDBNull = true;
             dt.Columns.Add(dc);
 
             dc = new DataColumn();

@@ -234,7 +234,7 @@ namespace RenriRo.MES.Client
             }
             if (arrList.Count > 0)
             {
-                string logFie = string.Format("{0}\\log.txt",FTempPath);
+                string logFie = string.Format("{0}log.txt",FTempPath);
                 if (File.Exists(logFie)) File.Delete(logFie);
                 using (FileStream fs = new FileStream(logFie, FileMode.CreateNew))
                 {
@@ -286,7 +286,7 @@ namespace RenriRo.MES.Client
         public string GetAppPath()
         {
             string FAppPath = Application.StartupPath;
-            if (!FAppPath.EndsWith("\\")) FAppPath += "\\";
+            if (!FAppPath.EndsWith(Path.DirectorySeparatorChar.ToString())) FAppPath += Path.DirectorySeparatorChar;
             return FAppPath;
         }
 

@@ -467,7 +467,7 @@ namespace RenriRo.MES.Client
             {
                 System.IO.Directory.CreateDirectory(sTmpPath);
             }
-            au.TempPath = string.Format(@"{0}\", sTmpPath);
+            au.TempPath = sTmpPath + System.IO.Path.DirectorySeparatorChar;
             au.Starter = Common.Application.Pub.GetAppPath() + "Executor.exe";
             au.MainFileName = "RenriRo.MES.Client.exe";
             // The handlers are attached before Start so early events are not missed. FormClosed
@@ -599,13 +599,11 @@ namespace RenriRo.MES.Client
             if ("admin" == m_sCurrentUser.ToLower())
             {
                 RenriRo.MES.Client.UILayer.Base.FrmBase fFrm = null;
-#if ISSUE7 // issue 7: FrmUpdateInfo is not written yet
                 fFrm = new Client.UILayer.BaseInfo.FrmUpdateInfo();
                 fFrm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                 fFrm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                 fFrm.Tag = "FileUpdate";
                 fFrm.ShowMDIChild(this);
-#endif
             }
             else
             {
@@ -872,14 +870,12 @@ namespace RenriRo.MES.Client
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "001004";
                     break;
-#if ISSUE6 // issue 6: the screen is not written yet
                 case "001005":  // 機器設置
                     fForm = new UILayer.BaseInfo.FrmMachines();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "001005";
                     break;
-#endif
                 case "001006"://主檔信息維護
                     fForm = new UILayer.BaseInfo.FrmMasterFile();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
@@ -898,14 +894,12 @@ namespace RenriRo.MES.Client
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "002001";
                     break;
-#if ISSUE7 // issue 7: the screen is not written yet
                 case "002002":
                     fForm = new UILayer.Workflow.FrmMachineHalt();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "002002";
                     break;
-#endif
                 case "002003":
                     // 002003 is not created as an MDI child. It is kept in the field and shown
                     // maximized and modal after the switch, while fForm stays null.
@@ -914,14 +908,12 @@ namespace RenriRo.MES.Client
                     m_frmSignage.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     m_frmSignage.Tag = "002003";
                     break;
-#if ISSUE7 // issue 7: the screen is not written yet
                 case "003001":
                     fForm = new UILayer.Workflow.FrmDeliveryOrder();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
                     fForm.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     fForm.Tag = "003001";
                     break;
-#endif
                 default:
                     MessageBox.Show("此功能暫不提供!");
                     break;

@@ -22,7 +22,9 @@ namespace RenriRo.MES.Client.UILayer
             }
             foreach (DataRow row in dt.Rows)
             {
-                if (row[parentCol].ToString().Trim() != parentID)
+                // a top-level row's parent may come back empty (NULL) where the caller asks for "0"
+                string rowParent = row[parentCol].ToString().Trim();
+                if (rowParent != parentID && !(rowParent == "" && parentID == "0"))
                 {
                     continue;
                 }
