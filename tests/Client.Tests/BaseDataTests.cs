@@ -104,6 +104,30 @@ public class BaseDataTests
     }
 
     [Fact]
+    public void MasterFileRouting_AddChangeDeleteStep()
+    {
+        // FrmMasterFileProcessEdit's steps on a new master file, with two processes of the list
+        int id = ((MasterFileArgs)Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.MasterFile, new MasterFileArgs { m_sMasterFileNo = "r" + Tag }))).m_nID;
+        for (int i = 0; i < 2; i++)
+            Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.WorkProcess, new WorkProcessArgs { m_sProcessName = "r" + i + Tag }));
+        DataRow[] procs = List(emMainOperationFunction.WorkProcess, "p.ProcessName LIKE 'r_" + Tag + "'").Select("", "名稱");
+        int serial = ((MasterFileProcessArgs)Send(c => c.Web_GetMasterFileMaxSerial(Hwnd, id))).m_nProcessSerial;
+        Assert.Equal(1, serial);
+        MasterFileProcessArgs step = new MasterFileProcessArgs { m_nMasterFileID = id, m_nProcessSerial = serial, ValueString1 = procs[0]["序號"] + ",", ValueString2 = "" };
+        Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.MasterFileProcess, step));
+        step.ValueString1 = procs[1]["序號"] + ",";
+        Send(c => c.Web_UpdateData(Hwnd, emMainOperationFunction.MasterFileProcess, step));
+        DataTable route = Send(c => c.Web_GetMasterFileProcess(Hwnd, id)).ReturnData.Tables[0];
+        Assert.Equal("r1" + Tag, Assert.Single(route.Select())["ProcessName"]);
+
+        Send(c => c.Web_DeleteMasterFileProcess(Hwnd, id, serial));
+        Assert.Empty(Send(c => c.Web_GetMasterFileProcess(Hwnd, id)).ReturnData.Tables[0].Rows);
+        Send(c => c.Web_DeleteData(Hwnd, emMainOperationFunction.MasterFile, new MasterFileArgs { m_nID = id }));
+        foreach (DataRow p in procs)
+            Send(c => c.Web_DeleteData(Hwnd, emMainOperationFunction.WorkProcess, new WorkProcessArgs { m_nID = Convert.ToInt32(p["序號"]) }));
+    }
+
+    [Fact]
     public void Departments_TreeAndAddEditDelete()
     {
         Assert.NotEmpty(Send(c => c.Web_ComMandGetData(Hwnd, emMainOperationFunction.DeptManager)).ReturnData.Tables[0].Select("部門名稱='管理部'"));
