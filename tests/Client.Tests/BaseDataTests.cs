@@ -1,47 +1,20 @@
 using System;
-using System.Configuration;
 using System.Data;
-using System.Reflection;
-using System.Threading;
 using RenriRo.MES.Client.Logic;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using Xunit;
+using static ClientTest;
 
 // Base-data screens 001001-001007 through 009 CommandSet, sent as the browse and edit forms send
 // them (FrmBaseBrowse list/delete, FrmBaseEdit get-one/new/update), against the running server.
 public class BaseDataTests
 {
-    private static readonly IntPtr Hwnd = new IntPtr(43);
     private static readonly string Tag = (DateTime.Now.Ticks % 100000000).ToString();
-
-    static BaseDataTests()
-    {
-        // the config workaround of LoginTests, then admin signs in as FrmLogin does
-        FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-        object own = configSystem.GetValue(null);
-        new Service().Dispose();
-        configSystem.SetValue(null, own);
-        Manager.m_mySelfStatus = new MySelfStatus();
-        Manager.m_mySelfStatus.PopedomDataSet = Login("admin", "888888").ReturnData;
-    }
 
     private static ArgsBase Send(Action<CommandSet> send, bool? ok = true)
     {
-        CommandSet cmdSet = new CommandSet();
-        ArgsBase reply = null;
-        bool result = false;
-        ManualResetEvent done = new ManualResetEvent(false);
-        cmdSet.dgWebServiceResult += delegate(bool res, ArgsBase args) { result = res; reply = args; done.Set(); };
-        try
-        {
-            Assert.True(cmdSet.OpenWebService());
-            send(cmdSet);
-            Assert.True(done.WaitOne(60000));
-        }
-        finally
-        {
-            cmdSet.Dispose();
-        }
+        bool result;
+        ArgsBase reply = ClientTest.Send(send, out result);
         if (ok != null) Assert.True(ok == (result && reply.OperatorResult), reply.ReturnMsg);
         return reply;
     }

@@ -6,47 +6,16 @@ using RenriRo.MES.Client;
 using RenriRo.MES.Client.Logic;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using Xunit;
+using static ClientTest;
+
+// one test at a time: the server numbers some new rows MAX(ID)+1 (MasterFile), so two classes adding
+// at once collide
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Login and password change through 009 CommandSet (the client's appSettings) against the running
 // server (scripts/server), as FrmLogin and FrmChangePass send them.
 public class LoginTests
 {
-    private static readonly IntPtr Hwnd = new IntPtr(42);
-
-    static LoginTests()
-    {
-        // Mono's System.Web puts its own configuration system in place when the first proxy is
-        // built; in the test host that one no longer reads this test's .dll.config (the client
-        // exe reads its exe.config either way), so the test host's own system is put back.
-        FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-        object own = configSystem.GetValue(null);
-        new Service().Dispose();
-        configSystem.SetValue(null, own);
-    }
-
-    private static ArgsBase Send(Action<CommandSet> send, out bool invokeResult)
-    {
-        CommandSet cmdSet = new CommandSet();
-        ArgsBase reply = null;
-        bool result = false;
-        ManualResetEvent done = new ManualResetEvent(false);
-        cmdSet.dgWebServiceResult += delegate(bool res, ArgsBase args) { result = res; reply = args; done.Set(); };
-        try
-        {
-            Assert.True(cmdSet.OpenWebService());
-            send(cmdSet);
-            Assert.True(done.WaitOne(60000));
-        }
-        finally
-        {
-            cmdSet.Dispose();
-        }
-        Assert.Equal(0, reply.ErrCodeID);
-        Assert.Equal(42, reply.Hwnd);
-        invokeResult = result;
-        return reply;
-    }
-
     private static ArgsBase Login(string card, string password)
     {
         bool res;
@@ -84,7 +53,8 @@ public class LoginTests
         string card = "pw" + DateTime.Now.Ticks % 100000000;
         bool res;
         UserArgs user = new UserArgs { UserCardID = card, UserName = card, DeptID = "1", IsLock = "0", IdentityIDInfoList = new object[0] };
-        Assert.True(Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.UserManager, user), out res).OperatorResult);
+        ArgsBase made = Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.UserManager, user), out res);
+        Assert.True(made.OperatorResult);
 
         ArgsBase reply = Send(c => c.Web_ChangePassword(Hwnd, card, "wrong", "123456"), out res);
         Assert.False(res);
@@ -97,5 +67,51 @@ public class LoginTests
 
         Assert.True(Send(c => c.Web_ChangePassword(Hwnd, card, "123456", "888888"), out res).OperatorResult);
         Assert.True(Login(card, "888888").OperatorResult);
+        Assert.True(Send(c => c.Web_DeleteData(Hwnd, emMainOperationFunction.UserManager, new UserArgs { UserID = made.UserID, UserName = card, WorkLogUserID = "1" }), out res).OperatorResult);
+    }
+}
+
+// What the client test classes share (using static ClientTest): the configuration workaround, admin
+// signed in as FrmLogin does (the CommandSet calls read Manager.m_mySelfStatus), and one request
+// through 009 CommandSet awaited on its reply event.
+public static class ClientTest
+{
+    public static readonly IntPtr Hwnd = new IntPtr(42);
+
+    static ClientTest()
+    {
+        // Mono's System.Web puts its own configuration system in place when the first proxy is
+        // built; in the test host that one no longer reads this test's .dll.config (the client
+        // exe reads its exe.config either way), so the test host's own system is put back.
+        FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+        object own = configSystem.GetValue(null);
+        new Service().Dispose();
+        configSystem.SetValue(null, own);
+        bool res;
+        Manager.m_mySelfStatus = new MySelfStatus();
+        Manager.m_mySelfStatus.PopedomDataSet = Send(c => c.Web_Login(Hwnd, "admin", "888888", ""), out res).ReturnData;
+    }
+
+    public static ArgsBase Send(Action<CommandSet> send, out bool invokeResult)
+    {
+        CommandSet cmdSet = new CommandSet();
+        ArgsBase reply = null;
+        bool result = false;
+        ManualResetEvent done = new ManualResetEvent(false);
+        cmdSet.dgWebServiceResult += delegate(bool res, ArgsBase args) { result = res; reply = args; done.Set(); };
+        try
+        {
+            Assert.True(cmdSet.OpenWebService());
+            send(cmdSet);
+            Assert.True(done.WaitOne(60000));
+        }
+        finally
+        {
+            cmdSet.Dispose();
+        }
+        Assert.Equal(0, reply.ErrCodeID);
+        Assert.Equal(42, reply.Hwnd);
+        invokeResult = result;
+        return reply;
     }
 }

@@ -2,48 +2,21 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using System.Reflection;
-using System.Threading;
-using RenriRo.MES.Client;
 using RenriRo.MES.Client.Logic;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using Xunit;
+using static ClientTest;
 
 // The workflow screens' requests (002 work orders, halts, signage; 003 delivery orders; program
 // updates) through 009 CommandSet against the running server (scripts/server), as the forms send them.
 public class WorkflowTests
 {
-    private static readonly IntPtr Hwnd = new IntPtr(43);
     private static readonly string Stamp = (DateTime.Now.Ticks % 100000000).ToString();
-
-    static WorkflowTests()
-    {
-        // Same configuration workaround as LoginTests: keep the test host's own config system.
-        FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-        object own = configSystem.GetValue(null);
-        new Service().Dispose();
-        configSystem.SetValue(null, own);
-        Manager.m_mySelfStatus = new MySelfStatus();
-        Manager.m_mySelfStatus.PopedomDataSet = Send(c => c.Web_Login(Hwnd, "admin", "888888", "")).ReturnData;
-    }
 
     private static ArgsBase Send(Action<CommandSet> send)
     {
-        CommandSet cmdSet = new CommandSet();
-        ArgsBase reply = null;
-        bool result = false;
-        ManualResetEvent done = new ManualResetEvent(false);
-        cmdSet.dgWebServiceResult += delegate(bool res, ArgsBase args) { result = res; reply = args; done.Set(); };
-        try
-        {
-            Assert.True(cmdSet.OpenWebService());
-            send(cmdSet);
-            Assert.True(done.WaitOne(60000));
-        }
-        finally
-        {
-            cmdSet.Dispose();
-        }
+        bool result;
+        ArgsBase reply = ClientTest.Send(send, out result);
         // the custom calls (Pc*, uploads) report through the call's result only, as the forms read it
         Assert.True(result, reply.MainOperationFunction + "/" + reply.SubOperationFunction + ": " + reply.ReturnMsg);
         return reply;
@@ -123,15 +96,20 @@ public class WorkflowTests
         Assert.True(Rows(c => c.Web_GetDeliveryDetails(Hwnd, "0")).Columns.Contains("收貨人"));
         Assert.True(Rows(c => c.Web_PcGetDeliveryReport(Hwnd, "0")).Columns.Contains("DeliveryYear"));
 
-        DeliveryOrderArgs delivery = new DeliveryOrderArgs { m_sDeliveryNo = "D" + Stamp, m_sWorkNo = "W", m_sOrderNo = "O", m_sMaterialID = "M", m_sMasterNo = "MF", m_sRemarks = "" };
-        Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.DeliveryOrderManager, delivery));
-        // the insert does not return its identity: read it where the server stored it
+        // a delivery of a work order as the handheld records it, deleted as FrmDeliveryOrder deletes its selected details row
+        string id;
         using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1,1433;Initial Catalog=MES;User ID=sa;Password=RenriRo.MES"))
         {
             connection.Open();
-            delivery.m_sID = new SqlCommand("SELECT MAX(ID) FROM DeliveryList", connection).ExecuteScalar().ToString();
+            SqlCommand insert = new SqlCommand("INSERT INTO DeliveryBill(WorkOrderID,DeliveryNo,Receiver) VALUES(@wo,@no,'Lee')", connection);
+            insert.Parameters.AddWithValue("@wo", Convert.ToInt32(Stamp));
+            insert.Parameters.AddWithValue("@no", "D" + Stamp);
+            insert.ExecuteNonQuery();
+            id = new SqlCommand("SELECT MAX(ID) FROM DeliveryBill", connection).ExecuteScalar().ToString();
         }
-        Send(c => c.Web_DeleteData(Hwnd, emMainOperationFunction.DeliveryOrderManager, new DeliveryOrderArgs { m_sID = delivery.m_sID }));
+        Assert.Single(Rows(c => c.Web_GetDeliveryDetails(Hwnd, Stamp)).Select("序號=" + id));
+        Send(c => c.Web_DeleteData(Hwnd, emMainOperationFunction.DeliveryOrderManager, new DeliveryOrderArgs { m_sID = id }));
+        Assert.Empty(Rows(c => c.Web_GetDeliveryDetails(Hwnd, Stamp)).Rows);
     }
 
     [Fact]

@@ -15,7 +15,9 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         private string m_sDeptID = "";
         private string m_sLastDeptID = "";
         private TextBox tbDeptName = new TextBox();
-        private ComboBox cbLastDept = new ComboBox();
+        private TextBox tbLastDept = new TextBox();
+        private Button btnLastDept = new Button();
+        private DataTable m_dtDept;
 
         public FrmDeptEdit()
         {
@@ -26,9 +28,18 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             Label lb2 = new Label();
             lb2.Text = "上級部門";
             lb2.SetBounds(30, 64, 68, 18);
-            cbLastDept.SetBounds(100, 60, 322, 21);
-            cbLastDept.DropDownStyle = ComboBoxStyle.DropDownList;
-            groupBox1.Controls.AddRange(new Control[] { lb, tbDeptName, lb2, cbLastDept });
+            tbLastDept.SetBounds(100, 60, 290, 21);
+            tbLastDept.ReadOnly = true;
+            btnLastDept.Text = "...";
+            btnLastDept.SetBounds(394, 59, 28, 23);
+            btnLastDept.Click += delegate
+            {
+                object id = null, name = null;
+                if (new FrmSelectDept().ShowDialog(ref id, ref name) != DialogResult.OK || id.ToString() == m_sDeptID) return;
+                m_sLastDeptID = id.ToString();
+                tbLastDept.Text = name.ToString();
+            };
+            groupBox1.Controls.AddRange(new Control[] { lb, tbDeptName, lb2, tbLastDept, btnLastDept });
             ClientSize = new System.Drawing.Size(458, 230);
             BtnClose.Visible = false;
             FunctionKind = emMainOperationFunction.DeptManager;
@@ -46,8 +57,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             };
             BeforeSaveData += delegate
             {
-                DataRowView row = cbLastDept.SelectedItem as DataRowView;
-                return new DeptArgs { DeptID = m_sDeptID, DeptName = tbDeptName.Text.Trim(), LastDeptID = row == null ? "" : row[0].ToString() };
+                return new DeptArgs { DeptID = m_sDeptID, DeptName = tbDeptName.Text.Trim(), LastDeptID = m_sLastDeptID };
             };
             AfterSaveData += delegate { if (IsInsert) Close(); };
             OnCheckInput += delegate
@@ -60,32 +70,22 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         }
 
         /// <summary>
-        /// 部門列表（GetData）填入上級部門下拉框，首項空白即頂層部門；本部門不可作為自己的上級。
+        /// 部門列表（GetData）用來顯示上級部門的名稱；上級部門由 FrmSelectDept 選擇，不選即頂層部門。
         /// </summary>
         protected override void ThreadWebResultProcess(ArgsBase args)
         {
             if (args.MainOperationFunction != emMainOperationFunction.DeptManager || args.SubOperationFunction != emSubOperationFunction.GetData
                 || args.ReturnData == null || args.ReturnData.Tables.Count == 0) return;
-            DataTable dt = args.ReturnData.Tables[0].Copy();
-            DataRow top = dt.NewRow();
-            top[1] = "";
-            dt.Rows.InsertAt(top, 0);
-            if (KeyValue != null)
-            {
-                foreach (DataRow dr in dt.Select(string.Format("部門編號='{0}'", KeyValue.ToString().Replace("'", "''")))) dt.Rows.Remove(dr);
-            }
-            cbLastDept.DisplayMember = dt.Columns[1].ColumnName;
-            cbLastDept.DataSource = dt;
+            m_dtDept = args.ReturnData.Tables[0];
             SelectLastDept();
         }
 
         private void SelectLastDept()
         {
-            if (!(cbLastDept.DataSource is DataTable)) return;
-            DataTable dt = (DataTable)cbLastDept.DataSource;
-            for (int i = 0; i < dt.Rows.Count; i++)
+            if (m_dtDept == null) return;
+            foreach (DataRow dr in m_dtDept.Rows)
             {
-                if (dt.Rows[i][0].ToString() == m_sLastDeptID) cbLastDept.SelectedIndex = i;
+                if (dr[0].ToString() == m_sLastDeptID) tbLastDept.Text = dr[1].ToString();
             }
         }
     }

@@ -80,6 +80,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.btnCancel.TabIndex = 15;
             this.btnCancel.Text = "取消";
             this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnOk
             // 
@@ -89,6 +90,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.btnOk.TabIndex = 16;
             this.btnOk.Text = "確定";
             this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // treeView1
             // 
@@ -109,6 +111,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FrmSelDeptID";
             this.Text = "FrmSelDeptID";
+            this.Load += new System.EventHandler(this.FrmSelDeptID_Load);
+            this.OnThreadWebResult += new RenriRo.MES.Client.ThreadWebResult(this.FrmSelDeptID_OnThreadWebResult);
             this.Controls.SetChildIndex(this.groupBox1, 0);
             this.Controls.SetChildIndex(this.btnOk, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);

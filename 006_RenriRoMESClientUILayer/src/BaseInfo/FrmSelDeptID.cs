@@ -175,7 +175,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 {
                     // The tree is built from the first table of the reply. ExpandAll shows every
                     // department without further clicks.
-                    SetAdvTree.AddAdvTree(advTDeptInfo, "", null, args.ReturnData.Tables[0], false);
+                    SetAdvTree.AddAdvTree(advTDeptInfo, "0", null, args.ReturnData.Tables[0], false);
                     advTDeptInfo.ExpandAll();
                 }
                 else
@@ -199,6 +199,9 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         /// <param name="e"></param>
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // kept before closing: Mono clears the tree's SelectedNode when the modal form closes
+            FDeptID = DeptID;
+            FDeptName = DeptName;
             // Assigning DialogResult closes the modal form and ends ShowDialog.
             this.DialogResult = DialogResult.OK;
         }

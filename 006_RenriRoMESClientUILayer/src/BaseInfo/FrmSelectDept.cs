@@ -198,6 +198,9 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // kept before closing: Mono clears the tree's SelectedNode when the modal form closes
+            FDeptID = DeptID;
+            FDeptName = DeptName;
             // Setting DialogResult closes the modal dialog.
             this.DialogResult = DialogResult.OK;
         }

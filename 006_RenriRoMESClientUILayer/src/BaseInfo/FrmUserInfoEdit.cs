@@ -19,7 +19,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         private List<string> m_Identities = new List<string>();
         private TextBox tbUserCardID = new TextBox();
         private TextBox tbUserName = new TextBox();
-        private ComboBox cbDept = new ComboBox();
+        private TextBox tbDept = new TextBox();
+        private Button btnDept = new Button();
         private TextBox tbTel = new TextBox();
         private TextBox tbEmail = new TextBox();
         private CheckBox chkForbid = new CheckBox();
@@ -29,7 +30,18 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             AddField("工卡號", tbUserCardID, 25);
             AddField("姓名", tbUserName, 55);
-            AddField("部門", cbDept, 85);
+            AddField("部門", tbDept, 85);
+            tbDept.Width = 290;
+            tbDept.ReadOnly = true;
+            btnDept.Text = "...";
+            btnDept.SetBounds(394, 84, 28, 23);
+            btnDept.Click += delegate
+            {
+                object id = null, name = null;
+                if (new FrmSelDeptID().ShowDialog(ref id, ref name) != DialogResult.OK) return;
+                m_sDeptID = id.ToString();
+                tbDept.Text = name.ToString();
+            };
             AddField("電話", tbTel, 115);
             AddField("Email", tbEmail, 145);
             chkForbid.Text = "禁用";
@@ -37,19 +49,15 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             AddField("身份", clbIdentity, 200);
             clbIdentity.Height = 110;
             clbIdentity.CheckOnClick = true;
-            cbDept.DropDownStyle = ComboBoxStyle.DropDownList;
             groupBox1.Controls.Add(chkForbid);
+            groupBox1.Controls.Add(btnDept);
             ClientSize = new System.Drawing.Size(458, 440);
             BtnClose.Visible = false;
             FunctionKind = emMainOperationFunction.UserManager;
             FunctionTitle = Text = "用戶信息";
             HaveEditRight = true;
             Name = "FrmUserInfoEdit";
-            Load += delegate
-            {
-                CmdSet.Web_GetData(Handle, emMainOperationFunction.DeptManager, emCompressType.None, "", "");
-                CmdSet.Web_GetData(Handle, emMainOperationFunction.IdentityManager, emCompressType.None, "", "001002");
-            };
+            Load += delegate { CmdSet.Web_GetData(Handle, emMainOperationFunction.IdentityManager, emCompressType.None, "", "001002"); };
             BeforeDataLoaded += delegate { return new UserArgs { UserID = KeyValue.ToString() }; };
             AfterDataLoaded += delegate(ArgsBase args)
             {
@@ -61,6 +69,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 tbEmail.Text = a.Email;
                 chkForbid.Checked = a.IsLock == "1";
                 m_sDeptID = a.DeptID;
+                tbDept.Text = a.DeptName;
                 m_Identities.Clear();
                 if (a.IdentityIDInfoList != null) foreach (object o in a.IdentityIDInfoList) m_Identities.Add(o.ToString());
                 ShowSelection();
@@ -69,11 +78,10 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             {
                 List<object> ids = new List<object>();
                 foreach (DataRowView row in clbIdentity.CheckedItems) ids.Add(row[0].ToString());
-                DataRowView dept = cbDept.SelectedItem as DataRowView;
                 return new UserArgs
                 {
                     UserID = m_sUserID, UserCardID = tbUserCardID.Text.Trim(), UserName = tbUserName.Text.Trim(),
-                    DeptID = dept == null ? "" : dept[0].ToString(), Tel = tbTel.Text.Trim(), Email = tbEmail.Text.Trim(),
+                    DeptID = m_sDeptID, Tel = tbTel.Text.Trim(), Email = tbEmail.Text.Trim(),
                     IsLock = chkForbid.Checked ? "1" : "0", IdentityIDInfoList = ids.ToArray(),
                     WorkLogUserID = m_mySelfStatus.UserID
                 };
@@ -82,7 +90,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             OnCheckInput += delegate
             {
                 string msg = tbUserCardID.Text.Trim() == "" ? "請輸入工卡號！" : tbUserName.Text.Trim() == "" ? "請輸入姓名！"
-                    : cbDept.SelectedItem == null ? "請選擇部門！" : null;
+                    : m_sDeptID == "" ? "請選擇部門！" : null;
                 if (msg == null) return true;
                 MessageBox.Show(msg, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -100,31 +108,19 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         }
 
         /// <summary>
-        /// 部門列表和身份列表（GetData）分別填入下拉框和身份勾選框。
+        /// 身份列表（GetData）填入身份勾選框；部門由 FrmSelDeptID 選擇。
         /// </summary>
         protected override void ThreadWebResultProcess(ArgsBase args)
         {
-            if (args.SubOperationFunction != emSubOperationFunction.GetData || args.ReturnData == null || args.ReturnData.Tables.Count == 0) return;
-            DataTable dt = args.ReturnData.Tables[0];
-            if (args.MainOperationFunction == emMainOperationFunction.DeptManager)
-            {
-                cbDept.DisplayMember = dt.Columns[1].ColumnName;
-                cbDept.DataSource = dt;
-            }
-            else if (args.MainOperationFunction == emMainOperationFunction.IdentityManager)
-            {
-                clbIdentity.DisplayMember = dt.Columns[1].ColumnName;
-                clbIdentity.DataSource = dt;
-            }
+            if (args.MainOperationFunction != emMainOperationFunction.IdentityManager || args.SubOperationFunction != emSubOperationFunction.GetData
+                || args.ReturnData == null || args.ReturnData.Tables.Count == 0) return;
+            clbIdentity.DisplayMember = args.ReturnData.Tables[0].Columns[1].ColumnName;
+            clbIdentity.DataSource = args.ReturnData.Tables[0];
             ShowSelection();
         }
 
         private void ShowSelection()
         {
-            for (int i = 0; i < cbDept.Items.Count; i++)
-            {
-                if (((DataRowView)cbDept.Items[i])[0].ToString() == m_sDeptID) cbDept.SelectedIndex = i;
-            }
             for (int i = 0; i < clbIdentity.Items.Count; i++)
             {
                 clbIdentity.SetItemChecked(i, m_Identities.Contains(((DataRowView)clbIdentity.Items[i])[0].ToString()));

@@ -8,7 +8,7 @@ using static RenriRo.MES.Client.Logic.Manager;
 namespace RenriRo.MES.Client.UILayer.Workflow
 {
     /// <summary>
-    /// 送貨單：上方工作單列表（DeliveryOrderManager），選中後下方顯示其送貨明細；選中一條明細顯示送貨報告。
+    /// 送貨單：上方工作單列表（DeliveryOrderManager），選中後下方顯示其送貨明細；選中一條明細顯示送貨報告，刪除即刪這條明細。
     /// </summary>
     public class FrmDeliveryOrder : FrmBaseBrowse
     {
@@ -79,8 +79,9 @@ namespace RenriRo.MES.Client.UILayer.Workflow
 
         private ArgsBase FrmDeliveryOrder_BeforeDelete()
         {
+            if (dgvDetails.CurrentRow == null) return null;
             DeliveryOrderArgs args = new DeliveryOrderArgs();
-            args.m_sID = Convert.ToString(ToDeleteKeyValue);
+            args.m_sID = Convert.ToString(dgvDetails.CurrentRow.Cells["序號"].Value);
             return args;
         }
     }

@@ -212,7 +212,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
 		protected override bool BeforeDeleteData( ref ArrayList sqllist )
 		{	
 			bool result = false;
-            string sqlDelParent = "DELETE FROM DeliveryList WHERE ID='{0}'";
+            string sqlDelParent = "DELETE FROM DeliveryBill WHERE ID='{0}'";
             string strSqlRet = "";
 			try
 			{
