@@ -363,7 +363,7 @@ namespace Common.Office
 				CloseAll();
 			}
 			
-			//kill excel process (an in-process stand-in has no window: nothing to kill)
+			//kill excel process (no Excel window, Hwnd 0: nothing to kill)
 			if (excel.Hwnd == 0) return;
 			IntPtr intptr = new IntPtr(excel.Hwnd);
 			int processid = 0;
