@@ -20,7 +20,6 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         private TextBox tbDir = new TextBox();
         private ListBox lbFiles = new ListBox();
         private DataGridView dgvFiles = new DataGridView();
-        private int m_nPending;
 
         public FrmUpdateInfo()
         {
@@ -98,7 +97,6 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         private void SendFiles()
         {
             DataTable dt = dgvFiles.DataSource as DataTable;
-            m_nPending = lbFiles.Items.Count;
             foreach (string path in lbFiles.Items)
             {
                 FileArgs args = new FileArgs();
@@ -119,6 +117,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                     CmdSet.Web_NewData(Handle, emMainOperationFunction.AutoUpdateManager, args);
                 }
             }
+            // the worker sends in order: the files, then the end of the upload (also after a failed file)
+            CmdSet.Web_BeginEndUpdate(Handle, SystemName);
         }
 
         private void FrmUpdateInfo_OnThreadWebResult(bool InvokeResult, ArgsBase args)
@@ -140,7 +140,6 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 case emSubOperationFunction.NewData:
                 case emSubOperationFunction.UpdateData:
                     IsBusy = true;
-                    if (--m_nPending == 0) CmdSet.Web_BeginEndUpdate(Handle, SystemName);
                     break;
                 case emSubOperationFunction.EndUploadFile:
                     lbFiles.Items.Clear();
