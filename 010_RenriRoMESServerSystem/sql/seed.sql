@@ -39,6 +39,7 @@ INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsIn
 INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsInterface, Remark, MenuSeq, ErpFunID, FunENName) VALUES (N'002001', N'工作單管理', N'', N'1', N'002', N'1', N'', 1, N'', N'');
 INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsInterface, Remark, MenuSeq, ErpFunID, FunENName) VALUES (N'002002', N'機臺停機', N'', N'1', N'002', N'1', N'', 2, N'', N'');
 INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsInterface, Remark, MenuSeq, ErpFunID, FunENName) VALUES (N'002003', N'電子看板', N'', N'1', N'002', N'1', N'', 3, N'', N'');
+INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsInterface, Remark, MenuSeq, ErpFunID, FunENName) VALUES (N'002004', N'生產訂單導入', N'', N'1', N'002', N'1', N'', 4, N'', N'');
 INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsInterface, Remark, MenuSeq, ErpFunID, FunENName) VALUES (N'003', N'送貨管理', N'', N'1', N'', N'1', N'', 3, N'', N'');
 INSERT INTO BaseFunInfo (FunID, FunName, MneMonic, FunKind, LastFunctionID, IsInterface, Remark, MenuSeq, ErpFunID, FunENName) VALUES (N'003001', N'送貨單管理', N'', N'1', N'003', N'1', N'', 1, N'', N'');
 GO

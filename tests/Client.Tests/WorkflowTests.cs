@@ -113,6 +113,19 @@ public class WorkflowTests
     }
 
     [Fact]
+    public void WorkOrderImport_SheetRowsAccepted()
+    {
+        // as FrmImporExcel (menu 002004) sends the rows it read: one table, the label template in ValueString
+        DataTable rows = new DataTable();
+        rows.Columns.Add("workorderid");
+        rows.Rows.Add("IMP" + Stamp);
+        DataSet ds = new DataSet();
+        ds.Tables.Add(rows);
+        ArgsBase reply = Send(c => c.Web_CustomFunc(Hwnd, emMainOperationFunction.WorkOrderManager, new WorkOrderArgs { DS = ds, ValueString = "線圈標簽模板" }));
+        Assert.True(reply.OperatorResult, reply.ReturnMsg);
+    }
+
+    [Fact]
     public void UpdateFile_PublishedIsListedAndDownloads()
     {
         string system = "test" + Stamp;

@@ -908,6 +908,14 @@ namespace RenriRo.MES.Client
                     m_frmSignage.OnSetRowCnt += new RenriRo.MES.Client.UILayer.Base.Delegate_SetRowCnt(this.OnSetStatusRowCnt);
                     m_frmSignage.Tag = "002003";
                     break;
+                case "002004":
+                    // FrmImporExcel is a dialog (its OK button sets DialogResult), shown modally.
+                    using (UILayer.Base.FrmImporExcel frmImport = new UILayer.Base.FrmImporExcel())
+                    {
+                        frmImport.ImportKind = UILayer.Base.emImportKind.ikWorkOrder;
+                        frmImport.ShowDialog();
+                    }
+                    break;
                 case "003001":
                     fForm = new UILayer.Workflow.FrmDeliveryOrder();
                     fForm.OnBusy += new RenriRo.MES.Client.UILayer.Base.Delegate_OnBusy(this.OnBusy);
