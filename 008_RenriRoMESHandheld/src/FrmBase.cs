@@ -144,7 +144,7 @@ namespace RenriRo.MES.Handheld
             if (m_reader == null)
             {
                 m_reader = new CasioDT_X8();
-                m_reader.OnScanData += delegate(string sData) { BeginInvoke(new delegate_OnScand(delegate(string s) { HandleData(new ReaderData(s)); }), sData); };
+                m_reader.OnScanData += delegate(string sData) { BeginInvoke((MethodInvoker)delegate { HandleData(new ReaderData(sData)); }); };
                 m_reader.StartRead();
                 // The reader takes the foreground window at start; a screen still loading is not
                 // the active form yet, so it is named here.

@@ -468,8 +468,8 @@ namespace RenriRo.MES.Handheld
 		#region 窗體事件
 		private void FrmMaterialBack_Load(object sender, System.EventArgs e)
 		{
-			// Two requests go out: the work order candidates (Layer28/BSLayer_82) and the unit
-			// list (Layer4/BSLayer_1). Replies come in through FrmMaterialBack_OnThreadWebResult
+			// Two requests go out: the work order candidates (HandheldManager/PdaGetMaterialBackWorkOrder) and the unit
+			// list (UnitsManager/GetData). Replies come in through FrmMaterialBack_OnThreadWebResult
 			// in any order.
 			Logic.Manager.CmdSet.Web_PdaGetMaterialBackWorkOrder(this.Handle);
 			Logic.Manager.CmdSet.Web_GetData(this.Handle,emMainOperationFunction.UnitsManager,emCompressType.None,"");
@@ -587,7 +587,7 @@ namespace RenriRo.MES.Handheld
 							case emSubOperationFunction.PdaSaveWorkOrderMaterialBack:
 								ShowPrompt(args.ReturnMsg);
 								// GetWorkOrder clears m_sWorkOrderNo through ClearControl before
-								// the request, and the BSLayer_83 reply sets it again.
+								// the request, and the PdaGetWorkOrderMaterialBack reply sets it again.
 								GetWorkOrder(m_sWorkOrderNo);
 								tcMaterialBackList.SelectedIndex=0;
 								break;
@@ -739,7 +739,7 @@ namespace RenriRo.MES.Handheld
 		private void btnAppend_Click(object sender, System.EventArgs e)
 		{
 			// Adding needs a work order loaded by a successful query; m_nWorkOrderID is 0 until
-			// the BSLayer_83 reply sets it.
+			// the PdaGetWorkOrderMaterialBack reply sets it.
 			if(m_nWorkOrderID>0)
 			{
 				if(ValidUserEnter())

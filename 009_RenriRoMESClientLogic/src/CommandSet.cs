@@ -584,8 +584,6 @@ namespace RenriRo.MES.Client.Logic
 		{
 			args.Hwnd = Handle.ToInt32();
 			args.MainOperationFunction = FunctionKind;
-			// The sub operation is the numbered custom code Cust15_SubOP1, not GetOneData. The
-			// server dispatches this call by that code.
 			args.SubOperationFunction = emSubOperationFunction.GetOneData_HB;
 			args.CompressType = emCompressType.None;
 			SendData(args);
@@ -945,7 +943,7 @@ namespace RenriRo.MES.Client.Logic
             args.m_nProcessSerial = nSerial;
             args.Hwnd = FormHandle.ToInt32();
             args.MainOperationFunction = emMainOperationFunction.MasterFileProcess;
-            // Deleting a process step uses the numbered custom code Cust9_SubOP_C, and both the
+            // Deleting a process step uses DeleteMasterFileProcess, and both the
             // part ID and the step serial must be set.
             args.SubOperationFunction = emSubOperationFunction.DeleteMasterFileProcess;
             args.CompressType = emCompressType.None;
@@ -965,7 +963,7 @@ namespace RenriRo.MES.Client.Logic
             args.m_nProcessSerial = nSerial;
             args.Hwnd = FormHandle.ToInt32();
             args.MainOperationFunction = emMainOperationFunction.WorkOrderProcess;
-            // Deleting a work-order step uses Cust25_SubOP_C, with both the work-order ID and the
+            // Deleting a work-order step uses DeleteWorkOrderProcess, with both the work-order ID and the
             // serial set.
             args.SubOperationFunction = emSubOperationFunction.DeleteWorkOrderProcess;
             args.CompressType = emCompressType.None;

@@ -13,7 +13,7 @@ namespace RenriRo.MES.Server.System
     {
         /// <summary>
         /// Builds a fresh handler for each call, so handlers keep no state between requests. Any
-        /// main code without a case here, Undefine included, gives back null, and the caller has to
+        /// main code without a case here, None included, gives back null, and the caller has to
         /// check for that before using the result.
         /// </summary>
         public static FunctionBase Create(emMainOperationFunction mainOperationFunction)

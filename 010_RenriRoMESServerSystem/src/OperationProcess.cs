@@ -120,7 +120,7 @@ namespace RenriRo.MES.Server.System
         {
             try
             {
-                // An Undefine main code is turned away before any handler is built or any database
+                // A None main code is turned away before any handler is built or any database
                 // connection is opened.
                 if (args.MainOperationFunction == emMainOperationFunction.None)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.Services;
@@ -52,10 +53,8 @@ namespace RenriRo.MES.Server.System
         [WebMethod]
         public bool GetFileList(string SystemName, int FileID, ref DataSet ds, ref string ErrorMsg)
         {
-            SqlCommand command = new SqlCommand("SELECT fileid AS FileID, [filename] AS FileName, directory AS Directory, lastupdate AS LastUpdate, updatedescription AS UpdateDescription, updateuser AS UpdateUser, ismain AS IsMain FROM FileInfo WHERE SystemName=@SystemName AND [status]=0 AND (@FileID=0 OR fileid=@FileID)");
-            command.Parameters.AddWithValue("@SystemName", SystemName ?? string.Empty);
-            command.Parameters.AddWithValue("@FileID", FileID);
-            return Fill(command, ref ds, ref ErrorMsg);
+            return new Pub.DataBase.DataTableBase().GetDataSet(out ds, "SELECT fileid AS FileID, [filename] AS FileName, directory AS Directory, lastupdate AS LastUpdate, updatedescription AS UpdateDescription, updateuser AS UpdateUser, ismain AS IsMain FROM FileInfo WHERE SystemName=@SystemName AND [status]=0 AND (@FileID=0 OR fileid=@FileID)",
+                new SqlParameter[] { new SqlParameter("@SystemName", SystemName ?? string.Empty), new SqlParameter("@FileID", (object)FileID) });
         }
 
         /// <summary>
@@ -64,21 +63,20 @@ namespace RenriRo.MES.Server.System
         [WebMethod]
         public bool GetFileDataList(string sFileID, ref DataSet ds, ref string ErrorMsg)
         {
-            SqlCommand command = new SqlCommand();
+            List<SqlParameter> parameters = new List<SqlParameter>();
             string list = string.Empty;
             foreach (string id in (sFileID ?? string.Empty).Split(','))
             {
                 if (id.Trim() == string.Empty) continue;
-                string name = "@ID" + command.Parameters.Count;
-                command.Parameters.AddWithValue(name, int.Parse(id.Trim()));
+                string name = "@ID" + parameters.Count;
+                parameters.Add(new SqlParameter(name, (object)int.Parse(id.Trim())));
                 list += (list == string.Empty ? "" : ",") + name;
             }
             if (list == string.Empty)
             {
                 list = "NULL";
             }
-            command.CommandText = "SELECT f.fileid AS FileID, f.[filename] AS FileName, f.directory AS Directory, r.images AS Images FROM FileInfo f INNER JOIN rimages r ON r.imageid=f.fileid AND r.typename=f.SystemName WHERE f.fileid IN (" + list + ")";
-            return Fill(command, ref ds, ref ErrorMsg);
+            return new Pub.DataBase.DataTableBase().GetDataSet(out ds, "SELECT f.fileid AS FileID, f.[filename] AS FileName, f.directory AS Directory, r.images AS Images FROM FileInfo f INNER JOIN rimages r ON r.imageid=f.fileid AND r.typename=f.SystemName WHERE f.fileid IN (" + list + ")", parameters.ToArray());
         }
 
         /// <summary>
@@ -87,11 +85,9 @@ namespace RenriRo.MES.Server.System
         [WebMethod]
         public bool DownloadFile(string SystemName, int FileID, [XmlElement(DataType = "base64Binary")] ref byte[] fs, ref string ErrorMsg)
         {
-            SqlCommand command = new SqlCommand("SELECT images FROM rimages WHERE imageid=@FileID AND typename=@SystemName");
-            command.Parameters.AddWithValue("@FileID", FileID.ToString());
-            command.Parameters.AddWithValue("@SystemName", SystemName ?? string.Empty);
-            DataSet ds = null;
-            if (!Fill(command, ref ds, ref ErrorMsg))
+            DataSet ds;
+            if (!new Pub.DataBase.DataTableBase().GetDataSet(out ds, "SELECT images FROM rimages WHERE imageid=@FileID AND typename=@SystemName",
+                new SqlParameter[] { new SqlParameter("@FileID", FileID.ToString()), new SqlParameter("@SystemName", SystemName ?? string.Empty) }))
             {
                 return false;
             }
@@ -102,25 +98,6 @@ namespace RenriRo.MES.Server.System
             }
             fs = (byte[])ds.Tables[0].Rows[0][0];
             return true;
-        }
-
-        private static bool Fill(SqlCommand command, ref DataSet ds, ref string ErrorMsg)
-        {
-            try
-            {
-                using (SqlConnection connection = new SqlConnection(ConnectionString))
-                {
-                    command.Connection = connection;
-                    ds = new DataSet();
-                    new SqlDataAdapter(command).Fill(ds);
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                ErrorMsg = ex.Message;
-                return false;
-            }
         }
     }
 }

@@ -458,7 +458,7 @@ namespace RenriRo.MES.Handheld.Logic
         #region 原料出货
         #region 获取原料出货工单网络请求
         /// <summary>
-        /// All work-order requests below share the main function emPDAMaterialOutWorkOrder. The
+        /// All work-order requests below share the main function HandheldManager. The
         /// sub-operation alone selects the step on the server, so adding a step means adding a
         /// sub-operation, not a main function.
         /// </summary>

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server for this project's tests/runs: runs T-SQL batches on one SQLite database
-// (statements, IF/ELSE, variables, CREATE TABLE/FUNCTION, transactions) and types the results from the schema.
+// (statements, IF/ELSE, CREATE TABLE/FUNCTION, transactions) and types the results from the schema.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +13,7 @@ namespace SqlServerStandIn
 
     class Session
     {
-        public bool InTran, NoCount; public long TranId; public int TranChanges;
+        public bool InTran; public long TranId; public int TranChanges;
         public Dictionary<string, object> Vars = new Dictionary<string, object>();
         public Dictionary<string, SqlType> VarTypes = new Dictionary<string, SqlType>();
     }
@@ -28,9 +28,7 @@ namespace SqlServerStandIn
         long nextTranId = 1;
         Session cur; List<Result> results;
         public long LastCount;
-        public int TranCount => cur != null && cur.InTran ? 1 : 0;
         public TsqlFunction Function(string name) => functions.TryGetValue(name, out var f) ? f : null;
-        class ReturnSignal : Exception { }
 
         public Engine(string file, IEnumerable<string> sqlFiles)
         {
@@ -62,8 +60,7 @@ namespace SqlServerStandIn
             Exec("PRAGMA synchronous=NORMAL");
         }
 
-        static readonly bool trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
-        SqliteCommand Cmd(string sql) { if (trace) Console.WriteLine("sqlite> " + sql); var c = db.CreateCommand(); c.CommandText = sql; return c; }
+        SqliteCommand Cmd(string sql) { var c = db.CreateCommand(); c.CommandText = sql; return c; }
         void Exec(string sql) { using (var c = Cmd(sql)) c.ExecuteNonQuery(); }
 
         void LoadSchema(string only = null)
@@ -71,7 +68,7 @@ namespace SqlServerStandIn
             if (only == null) schema = new Dictionary<string, Dictionary<string, SqlType>>(StringComparer.OrdinalIgnoreCase);
             var tables = new List<string>();
             if (only != null) tables.Add(only);
-            else using (var c = Cmd("SELECT name FROM sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite_%'")) using (var r = c.ExecuteReader())
+            else using (var c = Cmd("SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite_%'")) using (var r = c.ExecuteReader())
                 while (r.Read()) tables.Add(r.GetString(0));
             foreach (var t in tables)
             {
@@ -111,7 +108,6 @@ namespace SqlServerStandIn
                 foreach (var st in Sql.Parse(Sql.Tree(Sql.Tokenize(sql)))) { Fresh(s); Exec(st); }
                 return (results, null);
             }
-            catch (ReturnSignal) { return (results, null); }
             catch (SqlError e) { return (results, e); }
             catch (SqliteException e) { return (results, Map(e.Message)); }
             catch (InvalidOperationException e) when (e.Message.Contains("Must add values")) { return (results, new SqlError(137, "Must declare the scalar variable. " + e.Message)); }
@@ -144,42 +140,14 @@ namespace SqlServerStandIn
             string kw = h.Kind == K.Ident && !h.Quoted ? h.Text.ToUpperInvariant() : "";
             switch (kw)
             {
-                case "SELECT":
-                    if (w1 != null && w1.Kind == K.Var && n.Count > 2 && n[2].IsOp("=")) { AssignSelect(n); return; }
-                    Query(n); return;
+                case "SELECT": Query(n); return;
                 case "INSERT": Dml(n, 0xC3); return;
                 case "UPDATE": Dml(n, 0xC5); return;
                 case "DELETE":
                     if (w1 != null && !w1.Is("FROM")) { n = new List<Node>(n); n.Insert(1, Node.Raw("FROM")); }
                     Dml(n, 0xC4); return;
-                case "TRUNCATE": Dml(new List<Node> { Node.Raw("DELETE FROM"), n[2] }, 0xC4); return;
-                case "SET":
-                    if (w1 != null && w1.Kind == K.Var) { Assign(w1.Text, n.Skip(3).ToList()); return; }
-                    if (w1 != null && w1.Is("NOCOUNT")) cur.NoCount = n[2].Is("ON");
-                    return; // IDENTITY_INSERT (SQLite takes explicit keys anyway), ANSI options, isolation level: nothing to do
-                case "DECLARE":
-                    foreach (var a in Sql.Args(n.Skip(1).ToList()))
-                    {
-                        int eq = a.FindIndex(x => x.IsOp("="));
-                        cur.VarTypes[a[0].Text] = SqlType.Parse(Sql.Render(a.Skip(a.Count > 1 && a[1].Is("AS") ? 2 : 1).Take((eq < 0 ? a.Count : eq) - 1).ToList()));
-                        cur.Vars[a[0].Text] = null;
-                        if (eq > 0) Assign(a[0].Text, a.Skip(eq + 1).ToList());
-                    }
-                    return;
-                case "BEGIN": Begin(cur); return;
-                case "COMMIT": End(cur, true); return;
-                case "ROLLBACK": End(cur, false); return;
-                case "PRINT": case "USE": return;
-                case "RETURN": throw new ReturnSignal();
-                case "EXEC": case "EXECUTE": throw new SqlError(2812, "Could not find stored procedure '" + w1 + "'.");
+                case "SET": return; // IDENTITY_INSERT: SQLite takes explicit keys anyway
                 case "CREATE": Create(n); return;
-                case "DROP":
-                    if (w1.Is("FUNCTION")) { var name = n[n.Count - 1].Name; functions.Remove(name); Exec("DELETE FROM tsql_functions WHERE name='" + name.Replace("'", "''") + "'"); return; }
-                    Exec(Sql.Render(n)); LoadSchema(); return;
-                case "ALTER":
-                    if (w1.Is("TABLE") && n.Count > 4 && n[3].Is("ADD") && !n[4].Is("CONSTRAINT"))
-                    { foreach (var a in Sql.Args(n.Skip(4).ToList())) Exec("ALTER TABLE " + n[2] + " ADD COLUMN " + ColumnDef(a, out _, out _)); LoadSchema(); return; }
-                    Console.WriteLine("ignored: " + Sql.Render(n)); return;
                 default: Query(n); return;
             }
         }
@@ -202,29 +170,13 @@ namespace SqlServerStandIn
             foreach (var v in cur.Vars) c.Parameters.AddWithValue(v.Key, v.Value ?? DBNull.Value);
             return c;
         }
-        void Assign(string name, List<Node> expr)
-        {
-            if (!cur.Vars.ContainsKey(name)) throw new SqlError(137, "Must declare the scalar variable \"" + name + "\".");
-            var v = Scalar("SELECT " + Sql.Render(Sql.Rewrite(expr, this)));
-            cur.Vars[name] = v is DBNull ? null : v;
-        }
-        void AssignSelect(List<Node> n)
-        {
-            int from = n.FindIndex(x => x.Is("FROM")); if (from < 0) from = n.Count;
-            var items = Sql.Args(n.Skip(1).Take(from - 1).ToList());
-            var q = new List<Node> { n[0] };
-            foreach (var a in items) { if (q.Count > 1) q.Add(Node.Raw(",")); q.Add(Sql.Paren(a.Skip(2).ToList())); }
-            q.AddRange(n.Skip(from));
-            using (var c = Bind(Cmd(Sql.Render(Sql.Rewrite(q, this))))) using (var r = c.ExecuteReader())
-                while (r.Read()) for (int i = 0; i < items.Count; i++) cur.Vars[items[i][0].Text] = r.IsDBNull(i) ? null : r.GetValue(i);
-        }
 
         void Dml(List<Node> n, ushort cmd)
         {
             using (var c = Bind(Cmd(Sql.Render(Sql.Rewrite(n, this)))))
             {
                 LastCount = c.ExecuteNonQuery();
-                results.Add(new Result { Count = cur.NoCount ? -1 : LastCount, Cmd = cmd });
+                results.Add(new Result { Count = LastCount, Cmd = cmd });
             }
         }
 
@@ -320,19 +272,18 @@ namespace SqlServerStandIn
                 if (x.Kind == K.Ident && x.Parts.Count == 2 && aliases.TryGetValue(x.Parts[0], out var tb) && schema[tb].TryGetValue(x.Parts[1], out var ct)) return ct;
                 if (x.Kind == K.Ident && x.Parts.Count == 1)
                     foreach (var t in aliases.Values) if (schema[t].TryGetValue(x.Text, out var ct2)) return ct2;
-                if (x.Is("CURRENT_TIMESTAMP")) return SqlType.Parse("datetime");
                 return null;
             }
             if (a.Count != 2 || a[0].Kind != K.Ident || !a[1].IsParen) return null;
             var args = Sql.Args(a[1].Kids);
             switch (a[0].Name.ToUpperInvariant())
             {
-                case "ISNULL": case "IFNULL": case "COALESCE": case "MAX": case "MIN": case "SUM": case "AVG":
+                case "ISNULL": case "MAX": case "MIN": case "SUM":
                     return args.Count > 0 ? Infer(args[0].Where(x => !x.Is("DISTINCT")).ToList(), aliases) : null;
-                case "COUNT": case "YEAR": case "MONTH": case "DAY": case "DATEDIFF": case "DATEPART": case "LEN": case "CHARINDEX": case "DATALENGTH":
+                case "COUNT": case "YEAR": case "MONTH": case "DAY": case "DATEDIFF": case "CHARINDEX":
                     return SqlType.Parse("int");
-                case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": case "DATEADD": return SqlType.Parse("datetime");
-                case "SUBSTRING": case "LEFT": case "RIGHT": case "LTRIM": case "RTRIM": case "UPPER": case "LOWER": case "REPLACE": case "STR": case "DATENAME":
+                case "GETDATE": return SqlType.Parse("datetime");
+                case "LTRIM": case "RTRIM": case "REPLACE": case "STR":
                     return SqlType.Parse("nvarchar");
                 case "CONVERT": return args.Count > 0 ? SqlType.Parse(Sql.Render(args[0])) : null;
                 case "CAST":
@@ -353,46 +304,27 @@ namespace SqlServerStandIn
                 return;
             }
             if (w.Is("TABLE")) { CreateTable(n); return; }
-            if (w.Is("PROCEDURE") || w.Is("PROC") || w.Is("TRIGGER")) throw new SqlError(50000, "CREATE " + w.Text + " is not supported by this stand-in.");
-            // indexes and views
-            var l = n.Where(x => !x.Is("CLUSTERED") && !x.Is("NONCLUSTERED")).ToList();
-            if (l.Any(x => x.Is("INDEX")))
-            {
-                int g = l.FindIndex(x => x.IsParen); l = l.Take(g + 1).ToList();
-                l[g] = Sql.Paren(l[g].Kids.Where(x => !x.Is("ASC") && !x.Is("DESC")).ToList());
-            }
-            Exec(Sql.Render(Sql.Rewrite(l, this))); LoadSchema();
+            throw new SqlError(50000, "CREATE " + w.Text + " is not supported by this stand-in.");
         }
         void CreateTable(List<Node> n)
         {
             var table = n[2]; var defs = Sql.Args(n[3].Kids);
-            var cols = new List<string>(); var extra = new List<string>(); var pk = new List<string>(); string identity = null; long seed = 1;
-            foreach (var d0 in defs)
+            var cols = new List<string>(); var extra = new List<string>(); var pk = new List<string>(); string identity = null;
+            foreach (var d in defs)
             {
-                var d = d0;
-                if (d[0].Is("CONSTRAINT")) d = d.Skip(2).ToList();
-                if (d[0].Is("PRIMARY") || d[0].Is("UNIQUE"))
-                {
-                    var g = d.First(x => x.IsParen);
-                    var names = Sql.Args(g.Kids).Select(a => a[0].Name).ToList();
-                    if (d[0].Is("PRIMARY")) pk.AddRange(names); else extra.Add("UNIQUE(" + string.Join(",", names.Select(Q)) + ")");
-                    continue;
-                }
-                if (d[0].Is("FOREIGN") || d[0].Is("CHECK") || d[0].Is("INDEX")) continue;
-                cols.Add(ColumnDef(d, out bool isPk, out long? idSeed));
+                if (d[0].Is("PRIMARY")) { pk.AddRange(Sql.Args(d.First(x => x.IsParen).Kids).Select(a => a[0].Name)); continue; }
+                cols.Add(ColumnDef(d, out bool isPk, out bool isIdentity));
                 if (isPk) pk.Add(d[0].Name);
-                if (idSeed != null) { identity = d[0].Name; seed = idSeed.Value; }
+                if (isIdentity) identity = d[0].Name;
             }
             if (identity != null)
             {
                 int at = cols.FindIndex(c => c.StartsWith(Q(identity) + " "));
-                cols[at] = Q(identity) + " INTEGER PRIMARY KEY AUTOINCREMENT";
-                if (pk.Count > 0 && !(pk.Count == 1 && pk[0].Equals(identity, StringComparison.OrdinalIgnoreCase))) extra.Add("UNIQUE(" + string.Join(",", pk.Select(Q)) + ")");
+                cols[at] = Q(identity) + " INTEGER PRIMARY KEY AUTOINCREMENT"; // IDENTITY(1,1), the only seed the schema uses
             }
             else if (pk.Count > 0) extra.Add("PRIMARY KEY(" + string.Join(",", pk.Select(Q)) + ")");
             var name = table.Name;
             Exec("CREATE TABLE " + Q(name) + " (" + string.Join(", ", cols.Concat(extra)) + ")");
-            if (identity != null && seed != 1) Exec("INSERT INTO sqlite_sequence(name, seq) VALUES('" + name.Replace("'", "''") + "', " + (seed - 1) + ")");
             LoadSchema(name);
             // SQL Server stores dates, bits and numbers whatever text form they are written in: normalise on write
             var norm = schema[name].Where(c => c.Value.Kind != TypeKind.Text && c.Value.Kind != TypeKind.Binary && !c.Key.Equals(identity, StringComparison.OrdinalIgnoreCase)).ToList();
@@ -402,9 +334,9 @@ namespace SqlServerStandIn
                 Exec("CREATE TRIGGER " + Q("tsql_" + ev.ToLower() + "_" + name) + " AFTER " + ev + " ON " + Q(name) + " BEGIN UPDATE " + Q(name) + " SET " + set + " WHERE rowid = NEW.rowid; END");
         }
         static string Q(string s) => "\"" + s.Replace("\"", "\"\"") + "\"";
-        string ColumnDef(List<Node> d, out bool pk, out long? identity)
+        string ColumnDef(List<Node> d, out bool pk, out bool identity)
         {
-            pk = false; identity = null;
+            pk = false; identity = false;
             int i = 1; var type = new List<Node> { d[i++] };
             if (i < d.Count && d[i].IsParen) type.Add(d[i++]);
             var ts = Sql.Render(type).Replace(" ", "").Replace("\"", "");
@@ -412,19 +344,15 @@ namespace SqlServerStandIn
             for (; i < d.Count; i++)
             {
                 var x = d[i];
-                if (x.Is("IDENTITY")) { identity = 1; if (i + 1 < d.Count && d[i + 1].IsParen) { identity = long.Parse(d[i + 1].Kids[0].Text); i++; } }
+                if (x.Is("IDENTITY")) { identity = true; if (i + 1 < d.Count && d[i + 1].IsParen) i++; }
                 else if (x.Is("NOT") && i + 1 < d.Count && d[i + 1].Is("NULL")) { sb.Append(" NOT NULL"); i++; }
-                else if (x.Is("PRIMARY")) { pk = true; i++; if (i + 1 < d.Count && (d[i + 1].Is("CLUSTERED") || d[i + 1].Is("NONCLUSTERED"))) i++; }
-                else if (x.Is("UNIQUE")) sb.Append(" UNIQUE");
+                else if (x.Is("PRIMARY")) { pk = true; i++; }
                 else if (x.Is("DEFAULT"))
                 {
                     var e = new List<Node> { d[++i] };
                     if (d[i].IsOp("-") && i + 1 < d.Count) e.Add(d[++i]);
                     sb.Append(" DEFAULT (" + Sql.Render(Sql.Rewrite(e, this)) + ")");
                 }
-                else if (x.Is("CONSTRAINT") || x.Is("COLLATE")) i++;
-                else if (x.Is("REFERENCES")) { i++; if (i + 1 < d.Count && d[i + 1].IsParen) i++; }
-                else if (x.Is("CHECK")) i++;
             }
             if (SqlType.Parse(ts).Kind == TypeKind.Text) sb.Append(" COLLATE NOCASE");
             return sb.ToString();

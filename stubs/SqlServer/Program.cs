@@ -13,8 +13,6 @@ namespace SqlServerStandIn
     {
         static int Main(string[] args)
         {
-            if (args.Length == 2 && args[0] == "--translate") // debugging aid: show the SQLite SQL for a T-SQL text
-            { foreach (var st in Sql.Parse(Sql.Tree(Sql.Tokenize(args[1])))) Console.WriteLine(st.Nodes == null ? "(control flow)" : Sql.Render(Sql.Rewrite(st.Nodes, new Engine(":memory:", new string[0])))); return 0; }
             int port = 1433;
             if (args.Length > 0 && !int.TryParse(args[0], out port))
             { Console.Error.WriteLine("usage: dotnet SqlServer.dll [port=1433] [database file=MES.sqlite] [schema/seed .sql files, run when the file is new]"); return 2; }

@@ -25,7 +25,7 @@ namespace SqlServerStandIn
     // One statement of a batch: a plain statement, IF/ELSE, a BEGIN..END block, or a CREATE FUNCTION.
     class Stmt
     {
-        public List<Node> Nodes; public List<Node> Cond; public Stmt Then, Else; public List<Stmt> Block; public string Text;
+        public List<Node> Nodes; public List<Node> Cond; public Stmt Then, Else; public List<Stmt> Block;
     }
 
     static class Sql
@@ -33,14 +33,11 @@ namespace SqlServerStandIn
         static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
             "SELECT","FROM","WHERE","AND","OR","NOT","ON","AS","IS","IN","LIKE","BETWEEN","THEN","ELSE","WHEN","SET","VALUES",
             "BY","ORDER","GROUP","HAVING","UNION","ALL","DISTINCT","TOP","JOIN","INNER","LEFT","RIGHT","OUTER","CROSS","FULL",
-            "EXISTS","INTO","INSERT","UPDATE","DELETE","RETURN","ESCAPE","ASC","DESC","LIMIT","IF","BEGIN","END","WITH","CASE",
-            "EXCEPT","INTERSECT","COLLATE" };
+            "EXISTS","INTO","INSERT","UPDATE","DELETE","RETURN","ESCAPE","ASC","DESC","LIMIT","IF","BEGIN","END","WITH","CASE" };
         static readonly HashSet<string> Starters = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
-            "SELECT","INSERT","UPDATE","DELETE","IF","ELSE","BEGIN","END","SET","DECLARE","CREATE","DROP","ALTER","EXEC","EXECUTE",
-            "PRINT","RETURN","TRUNCATE","WHILE","COMMIT","ROLLBACK","SAVE","USE" };
+            "SELECT","INSERT","UPDATE","DELETE","IF","ELSE","BEGIN","END","SET","CREATE","RETURN" };
         static readonly HashSet<string> Hints = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
-            "NOLOCK","ROWLOCK","UPDLOCK","READPAST","HOLDLOCK","TABLOCK","TABLOCKX","XLOCK","PAGLOCK","READUNCOMMITTED",
-            "READCOMMITTED","REPEATABLEREAD","SERIALIZABLE","NOWAIT","FASTFIRSTROW" };
+            "NOLOCK" };
 
         public static bool IsKeyword(Node n) => n.Kind == K.Ident && !n.Quoted && n.Parts.Count == 1 && Keywords.Contains(n.Text);
 
@@ -67,11 +64,6 @@ namespace SqlServerStandIn
                     while (i < n) { if (s[i] == close) { if (i + 1 < n && s[i + 1] == close) { sb.Append(close); i += 2; continue; } i++; break; } sb.Append(s[i++]); }
                     t.Add(Ident(sb.ToString(), true)); continue;
                 }
-                if (c == '0' && i + 1 < n && (s[i + 1] == 'x' || s[i + 1] == 'X'))
-                {
-                    int st = i += 2; while (i < n && Uri.IsHexDigit(s[i])) i++;
-                    var h = s.Substring(st, i - st); t.Add(Node.Raw("X'" + (h.Length % 2 == 1 ? "0" : "") + h + "'")); continue;
-                }
                 if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(s[i + 1])))
                 {
                     int st = i; while (i < n && (char.IsDigit(s[i]) || s[i] == '.')) i++;
@@ -85,7 +77,7 @@ namespace SqlServerStandIn
                     var w = s.Substring(st, i - st);
                     t.Add(c == '@' ? new Node { Kind = K.Var, Text = w.ToLowerInvariant() } : Ident(w, false)); continue;
                 }
-                if (i + 1 < n && (s.Substring(i, 2) is "<>" or "!=" or ">=" or "<=" or "!<" or "!>" or "||"))
+                if (i + 1 < n && (s.Substring(i, 2) is "<>" or "!=" or ">=" or "<="))
                 { t.Add(new Node { Kind = K.Op, Text = s.Substring(i, 2) }); i += 2; continue; }
                 t.Add(new Node { Kind = K.Op, Text = c.ToString() }); i++;
             }
@@ -170,17 +162,17 @@ namespace SqlServerStandIn
                 if (i < l.Count && l[i].Is("ELSE")) { i++; s.Else = ParseStmt(l, ref i); }
                 return s;
             }
-            if (x.Is("BEGIN") && !(i + 1 < l.Count && (l[i + 1].Is("TRAN") || l[i + 1].Is("TRANSACTION"))))
+            if (x.Is("BEGIN"))
             {
                 var s = new Stmt { Block = new List<Stmt>() }; i++;
                 while (i < l.Count && !l[i].Is("END")) { var b = ParseStmt(l, ref i); if (b != null) s.Block.Add(b); }
                 i++; return s;
             }
             if (x.Is("END") || x.Is("ELSE")) throw new SqlError(156, "Incorrect syntax near the keyword '" + x.Text + "'.");
-            if (x.Is("CREATE") && i + 1 < l.Count && (l[i + 1].Is("FUNCTION") || l[i + 1].Is("PROCEDURE") || l[i + 1].Is("PROC") || l[i + 1].Is("TRIGGER")))
+            if (x.Is("CREATE") && i + 1 < l.Count && l[i + 1].Is("FUNCTION"))
             { var s = new Stmt { Nodes = l.Skip(i).ToList() }; i = l.Count; return s; }
             var st = new Stmt { Nodes = new List<Node> { x } }; i++;
-            bool ins = x.Is("INSERT"), upd = x.Is("UPDATE"), create = x.Is("CREATE"), setSeen = false, valuesOrSelect = false;
+            bool ins = x.Is("INSERT"), upd = x.Is("UPDATE"), setSeen = false, valuesOrSelect = false;
             while (i < l.Count)
             {
                 var y = l[i]; var prev = st.Nodes[st.Nodes.Count - 1];
@@ -188,9 +180,8 @@ namespace SqlServerStandIn
                 if (y.Kind == K.Ident && !y.Quoted && y.Parts.Count == 1 && Starters.Contains(y.Text))
                 {
                     bool cont = false;
-                    if (y.Is("SELECT")) cont = prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || create || ins && !valuesOrSelect;
+                    if (y.Is("SELECT")) cont = prev.Is("UNION") || prev.Is("ALL") || ins && !valuesOrSelect;
                     else if (y.Is("SET")) cont = upd && !setSeen;
-                    else if (y.Is("DELETE") || y.Is("UPDATE")) cont = prev.Is("ON") || prev.Is("FOR");
                     if (!cont) break;
                     if (y.Is("SET")) setSeen = true;
                     if (y.Is("SELECT")) valuesOrSelect = true;
@@ -213,40 +204,26 @@ namespace SqlServerStandIn
                 // table hints: WITH(NOLOCK), alias (nolock)
                 if (x.Is("WITH") && next != null && next.IsParen && IsHintList(next.Kids)) { l.RemoveRange(i, 2); i--; continue; }
                 if (x.IsParen && IsHintList(x.Kids) && i > 0 && l[i - 1].Kind == K.Ident) { l.RemoveAt(i); i--; continue; }
-                if (x.Is("COLLATE") && next != null) { l.RemoveRange(i, 2); i--; continue; }
                 if (x.Is("TOP") && next != null && i > 0 && (l[i - 1].Is("SELECT") || l[i - 1].Is("DISTINCT") || l[i - 1].Is("ALL")))
                 {
-                    int cnt = 2; if (i + 2 < l.Count && l[i + 2].Is("PERCENT")) cnt = 3;
-                    l.RemoveRange(i, cnt); l.Add(Node.Raw("LIMIT " + Render(next.IsParen ? next.Kids : new List<Node> { next }))); i--; continue;
+                    l.RemoveRange(i, 2); l.Add(Node.Raw("LIMIT " + next)); i--; continue;
                 }
                 if (x.Kind == K.Var && x.Text.StartsWith("@@"))
                 {
                     l[i] = Node.Raw(x.Text switch
                     {
-                        "@@identity" => "last_insert_rowid()", "@@rowcount" => e.LastCount.ToString(), "@@error" => "0",
-                        "@@trancount" => e.TranCount.ToString(), "@@spid" => "51", "@@version" => "'Microsoft SQL Server (stand-in on SQLite)'",
+                        "@@identity" => "last_insert_rowid()", "@@rowcount" => e.LastCount.ToString(),
                         _ => throw new SqlError(137, "Must declare the scalar variable \"" + x.Text + "\".")
                     });
                     continue;
                 }
-                if (x.Is("CURRENT_TIMESTAMP")) { l[i] = Node.Raw(Now); continue; }
                 if (x.Kind != K.Ident || x.Quoted || next == null || !next.IsParen) continue;
                 var a = Args(next.Kids);
                 switch (x.Name.ToUpperInvariant())
                 {
                     case "ISNULL": x = Ident("IFNULL", false); break;
-                    case "GETDATE": case "GETUTCDATE": case "SYSDATETIME": l[i] = Node.Raw(Now); l.RemoveAt(i + 1); continue;
-                    case "SCOPE_IDENTITY": case "IDENT_CURRENT": l[i] = Node.Raw("last_insert_rowid()"); l.RemoveAt(i + 1); continue;
-                    case "LEN": x = Ident("tsql_len", false); break;
-                    case "DATALENGTH": x = Ident("length", false); break;
-                    case "SUBSTRING": x = Ident("substr", false); break;
-                    case "LEFT": l[i + 1] = Paren(a[0], Node.Raw(", 1,"), a.Count > 1 ? Paren(a[1]) : null); x = Ident("substr", false); break;
-                    case "RIGHT": x = Ident("tsql_right", false); break;
-                    case "NEWID": x = Ident("tsql_newid", false); break;
-                    case "COUNT_BIG": x = Ident("count", false); break;
-                    case "CEILING": x = Ident("tsql_ceiling", false); break;
-                    case "FLOOR": x = Ident("tsql_floor", false); break;
-                    case "DATEADD": case "DATEDIFF": case "DATEPART": case "DATENAME":
+                    case "GETDATE": l[i] = Node.Raw(Now); l.RemoveAt(i + 1); continue;
+                    case "DATEDIFF":
                         if (a.Count > 0 && a[0].Count == 1 && a[0][0].Kind == K.Ident) next.Kids[0] = Node.Str(a[0][0].Text);
                         break;
                     case "CONVERT":
@@ -267,7 +244,7 @@ namespace SqlServerStandIn
             return l;
         }
         public const string Now = "tsql_convert('datetime', strftime('%Y-%m-%d %H:%M:%f','now','localtime'), NULL, NULL)";
-        static bool IsHintList(List<Node> k) => k.Any(n => n.Kind == K.Ident && Hints.Contains(n.Text)) && k.All(n => n.IsOp(",") || n.Kind == K.Ident && Hints.Contains(n.Text) || n.Is("INDEX") || n.IsParen || n.IsOp("=") || n.Kind == K.Num);
+        static bool IsHintList(List<Node> k) => k.Any(n => n.Kind == K.Ident && Hints.Contains(n.Text)) && k.All(n => n.IsOp(",") || n.Kind == K.Ident && Hints.Contains(n.Text));
         public static Node Paren(params object[] parts)
         {
             var k = new List<Node>();
@@ -315,11 +292,6 @@ namespace SqlServerStandIn
             while (j < l.Count && (l[j].IsOp("*") || l[j].IsOp("/") || l[j].IsOp("%"))) { int k = Factor(l, j + 1); if (k < 0) break; j = k; }
             return j;
         }
-
-        // Replace variables by expressions (function inlining).
-        public static List<Node> Subst(List<Node> l, Dictionary<string, List<Node>> env) =>
-            l.Select(n => n.Kind == K.Var && env.TryGetValue(n.Text, out var v) ? Paren(v)
-                : n.Kind == K.Group ? new Node { Kind = K.Group, Text = n.Text, Kids = Subst(n.Kids, env) } : n).ToList();
     }
 
     class SqlError : Exception
@@ -328,44 +300,28 @@ namespace SqlServerStandIn
         public SqlError(int number, string msg, byte cls = 16) : base(msg) { Number = number; Class = cls; }
     }
 
-    // A scalar T-SQL function (CREATE FUNCTION): its body reduced to one expression over its parameters.
+    // A scalar T-SQL function (CREATE FUNCTION): the expression its RETURN gives, over its parameters.
     class TsqlFunction
     {
-        public string Name, Text; public List<string> Params = new List<string>(); public string Returns; public List<Node> body;
+        public string Name; public List<string> Params = new List<string>(); public string Returns; public List<Node> body;
         public static TsqlFunction Parse(string text)
         {
-            var l = Sql.Tree(Sql.Tokenize(text)); var f = new TsqlFunction { Text = text };
+            var l = Sql.Tree(Sql.Tokenize(text)); var f = new TsqlFunction();
             int i = 2; f.Name = l[i++].Name;
             var pl = l[i++];
             foreach (var a in Sql.Args(pl.Kids)) f.Params.Add(a[0].Text);
             if (!l[i++].Is("RETURNS")) throw new SqlError(102, "Only scalar functions are supported.");
-            var rt = new List<Node>(); while (!l[i].Is("AS") && !l[i].Is("WITH")) rt.Add(l[i++]);
+            var rt = new List<Node>(); while (!l[i].Is("AS")) rt.Add(l[i++]);
             f.Returns = Sql.Render(rt).Replace(" ", "");
-            while (!l[i].Is("AS")) i++;
             i++;
-            var env = new Dictionary<string, List<Node>>();
-            foreach (var s in Sql.Parse(l.Skip(i).ToList())) if (f.Run(s, env)) break;
+            foreach (var s in Sql.Parse(l.Skip(i).ToList())) if (f.Run(s)) break;
             if (f.body == null) throw new SqlError(102, "Function " + f.Name + " has no RETURN.");
             return f;
         }
-        bool Run(Stmt s, Dictionary<string, List<Node>> env)
+        bool Run(Stmt s)
         {
-            if (s.Block != null) { foreach (var b in s.Block) if (Run(b, env)) return true; return false; }
-            if (s.Cond != null) throw new SqlError(102, "IF in a function body is not supported by this stand-in.");
-            var n = s.Nodes; var h = n[0];
-            if (h.Is("RETURN")) { body = Sql.Subst(n.Skip(1).ToList(), env); return true; }
-            if (h.Is("DECLARE"))
-            {
-                foreach (var a in Sql.Args(n.Skip(1).ToList()))
-                { int eq = a.FindIndex(x => x.IsOp("=")); env[a[0].Text] = eq > 0 ? Sql.Subst(a.Skip(eq + 1).ToList(), env) : new List<Node> { Node.Raw("NULL") }; }
-            }
-            else if (h.Is("SET")) env[n[1].Text] = Sql.Subst(n.Skip(3).ToList(), env);
-            else if (h.Is("SELECT"))
-            {
-                int from = n.FindIndex(x => x.Is("FROM")); var rest = from < 0 ? new List<Node>() : n.Skip(from).ToList();
-                foreach (var a in Sql.Args(n.Skip(1).Take((from < 0 ? n.Count : from) - 1).ToList()))
-                    env[a[0].Text] = new List<Node> { Sql.Paren(Sql.Subst(new List<Node> { Node.Raw("SELECT") }.Concat(a.Skip(2)).Concat(rest).ToList(), env)) };
-            }
+            if (s.Block != null) { foreach (var b in s.Block) if (Run(b)) return true; return false; }
+            if (s.Nodes != null && s.Nodes[0].Is("RETURN")) { body = s.Nodes.Skip(1).ToList(); return true; }
             return false;
         }
     }

@@ -168,28 +168,19 @@ namespace SqlServerStandIn
             catch (SqlError x) { Error(x); Done(0xFD, 2, 0, 0); }
         }
 
+        // The parameter types SqlClient sends for the values the project passes (int, bool, double, DateTime, decimal,
+        // string, byte[], SqlDbType.Image) and for sp_executesql's long statement text (ntext).
         static (object, SqlType) ReadValue(byte[] m, ref int p)
         {
             byte t = m[p++]; int at = p;
             switch (t)
             {
-                case 0x30: p += 1; return (Number(m, at, 1, "int"), SqlType.Parse("tinyint"));
-                case 0x34: p += 2; return (Number(m, at, 2, "int"), SqlType.Parse("smallint"));
-                case 0x38: p += 4; return (Number(m, at, 4, "int"), SqlType.Parse("int"));
-                case 0x7F: p += 8; return (Number(m, at, 8, "int"), SqlType.Parse("bigint"));
-                case 0x32: p += 1; return ((long)m[at], SqlType.Parse("bit"));
-                case 0x3E: p += 8; return (BitConverter.ToDouble(m, at), SqlType.Parse("float"));
-                case 0x3B: p += 4; return ((double)BitConverter.ToSingle(m, at), SqlType.Parse("real"));
-                case 0x3D: p += 8; return (Number(m, at, 8, "datetime"), SqlType.Parse("datetime"));
-                case 0x3A: p += 4; return (Number(m, at, 4, "datetime"), SqlType.Parse("smalldatetime"));
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:
+                case 0x26: case 0x68: case 0x6D: case 0x6F:
                     {
                         int max = m[p++]; int n = m[p++]; at = p; p += n;
-                        string tn = t == 0x26 ? (max == 8 ? "bigint" : max == 2 ? "smallint" : max == 1 ? "tinyint" : "int") : t == 0x68 ? "bit" : t == 0x6D ? "float" : t == 0x6F ? "datetime" : t == 0x6E ? "money" : "uniqueidentifier";
+                        string tn = t == 0x26 ? (max == 8 ? "bigint" : max == 2 ? "smallint" : max == 1 ? "tinyint" : "int") : t == 0x68 ? "bit" : t == 0x6D ? "float" : "datetime";
                         if (n == 0) return (null, SqlType.Parse(tn));
-                        if (t == 0x24) return (new Guid(m.Skip(at).Take(16).ToArray()).ToString().ToUpperInvariant(), SqlType.Parse(tn));
                         if (t == 0x6D) return (n == 8 ? BitConverter.ToDouble(m, at) : BitConverter.ToSingle(m, at), SqlType.Parse(tn));
-                        if (t == 0x6E) return (n == 8 ? ((long)BitConverter.ToInt32(m, at) << 32 | BitConverter.ToUInt32(m, at + 4)) / 10000.0 : BitConverter.ToInt32(m, at) / 10000.0, SqlType.Parse(tn));
                         return (Number(m, at, n, t == 0x6F ? "datetime" : "int"), SqlType.Parse(tn));
                     }
                 case 0x6A: case 0x6C:
@@ -201,34 +192,25 @@ namespace SqlServerStandIn
                         var d = (double)mag / Math.Pow(10, scale) * (m[at] == 1 ? 1 : -1);
                         return (scale == 0 ? (object)(long)d : d, type);
                     }
-                case 0x28: case 0x2A:
-                    {
-                        int scale = t == 0x2A ? m[p++] : 0; int n = m[p++]; at = p; p += n;
-                        if (n == 0) return (null, SqlType.Parse("datetime"));
-                        long time = 0; for (int i = n - 4; i >= 0 && t == 0x2A; i--) time = time << 8 | m[at + i];
-                        int days = m[at + n - 3] | m[at + n - 2] << 8 | m[at + n - 1] << 16;
-                        var dt = new DateTime(1, 1, 1).AddDays(days).AddTicks(t == 0x2A ? time * (long)Math.Pow(10, 7 - scale) : 0);
-                        return (Funcs.Iso(dt), SqlType.Parse("datetime"));
-                    }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                case 0xE7: case 0xA5:
                     {
                         int max = BitConverter.ToUInt16(m, p); p += 2;
-                        bool chars = t != 0xA5 && t != 0xAD, uni = t == 0xE7 || t == 0xEF;
+                        bool chars = t == 0xE7;
                         if (chars) p += 5;
                         byte[] raw;
                         if (max == 0xFFFF) raw = Plp(m, ref p);
                         else { int n = BitConverter.ToUInt16(m, p); p += 2; raw = n == 0xFFFF ? null : m.Skip(p).Take(n).ToArray(); if (raw != null) p += n; }
-                        var type = SqlType.Parse(chars ? (uni ? "nvarchar" : "varchar") : "varbinary");
-                        return (raw == null ? null : !chars ? raw : uni ? Encoding.Unicode.GetString(raw) : (object)Encoding.Latin1.GetString(raw), type);
+                        var type = SqlType.Parse(chars ? "nvarchar" : "varbinary");
+                        return (raw == null ? null : !chars ? raw : (object)Encoding.Unicode.GetString(raw), type);
                     }
-                case 0x63: case 0x23: case 0x22:
+                case 0x63: case 0x22:
                     {
                         p += 4; if (t != 0x22) p += 5;
                         int n = BitConverter.ToInt32(m, p); p += 4;
-                        var type = SqlType.Parse(t == 0x63 ? "ntext" : t == 0x23 ? "text" : "image");
+                        var type = SqlType.Parse(t == 0x63 ? "ntext" : "image");
                         if (n < 0) return (null, type);
                         var raw = m.Skip(p).Take(n).ToArray(); p += n;
-                        return (t == 0x22 ? raw : t == 0x63 ? Encoding.Unicode.GetString(raw) : (object)Encoding.Latin1.GetString(raw), type);
+                        return (t == 0x22 ? raw : (object)Encoding.Unicode.GetString(raw), type);
                     }
             }
             throw new SqlError(8016, "Parameter data type 0x" + t.ToString("X2") + " is not supported by this stand-in.");
@@ -236,11 +218,7 @@ namespace SqlServerStandIn
         static object Number(byte[] m, int at, int n, string kind)
         {
             if (kind == "datetime")
-            {
-                var d = n == 8 ? Epoch.AddDays(BitConverter.ToInt32(m, at)).AddTicks((long)Math.Round(BitConverter.ToUInt32(m, at + 4) * (TimeSpan.TicksPerSecond / 300.0)))
-                    : Epoch.AddDays(BitConverter.ToUInt16(m, at)).AddMinutes(BitConverter.ToUInt16(m, at + 2));
-                return Funcs.Iso(d);
-            }
+                return Funcs.Iso(Epoch.AddDays(BitConverter.ToInt32(m, at)).AddTicks((long)Math.Round(BitConverter.ToUInt32(m, at + 4) * (TimeSpan.TicksPerSecond / 300.0))));
             return n switch { 1 => (long)m[at], 2 => (long)BitConverter.ToInt16(m, at), 4 => (long)BitConverter.ToInt32(m, at), _ => BitConverter.ToInt64(m, at) };
         }
         static byte[] Plp(byte[] m, ref int p)
@@ -306,7 +284,7 @@ namespace SqlServerStandIn
                     case TypeKind.Int: o.Write((byte)0x26); o.Write(IntSize(t)); break;
                     case TypeKind.Bit: o.Write((byte)0x68); o.Write((byte)1); break;
                     case TypeKind.Decimal: o.Write((byte)0x6A); o.Write((byte)17); o.Write((byte)Math.Clamp(t.Prec, 1, 38)); o.Write((byte)Math.Clamp(t.Scale, 0, 38)); break;
-                    case TypeKind.Float: o.Write((byte)0x6D); o.Write((byte)(t.Name == "real" ? 4 : 8)); break;
+                    case TypeKind.Float: o.Write((byte)0x6D); o.Write((byte)8); break;
                     case TypeKind.Date: o.Write((byte)0x6F); o.Write((byte)8); break;
                     case TypeKind.Binary: o.Write((byte)0x22); o.Write(int.MaxValue); o.Write((byte)1); o.Write((ushort)1); o.Write(Encoding.Unicode.GetBytes("t")); break;
                     default:
@@ -337,7 +315,7 @@ namespace SqlServerStandIn
                     o.Write((byte)1); o.Write((byte)((long)b != 0 ? 1 : 0)); return;
                 case TypeKind.Float:
                     if (v == null || Funcs.Num(v) == null) { o.Write((byte)0); return; }
-                    if (t.Name == "real") { o.Write((byte)4); o.Write((float)Funcs.ToDouble(v)); } else { o.Write((byte)8); o.Write(Funcs.ToDouble(v)); }
+                    o.Write((byte)8); o.Write(Funcs.ToDouble(v));
                     return;
                 case TypeKind.Decimal:
                     {

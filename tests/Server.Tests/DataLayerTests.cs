@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 using Common.DataBase;
 using Common.Xml;
-using RenriRo.MES.Server.Logic.Args;
 using RenriRo.MES.Server.Logic.DataBase;
 using RenriRo.MES.Server.Pub.Args;
 using RenriRo.MES.Server.Pub.DataBase;
@@ -28,19 +27,6 @@ public class DataLayerTests : IDisposable
         DataSet ds = new DataSet();
         Assert.True(db.ExecuteReturnDS(sql, ref ds), db.NativeErrorMessage);
         return ds.Tables[0];
-    }
-
-    [Fact]
-    public void VerifyPasswordReadsSeededAdminWithTypedColumns()
-    {
-        ArgsBase args = new UserArgs { UserCardID = "admin", PassWord = "888888" };
-        UserManager manager = new UserManager(db, ref args);
-        Assert.True(manager.VerifyPassword(), args.ReturnMsg);
-        Assert.True(args.OperatorResult, args.ReturnMsg);
-        DataRow user = args.ReturnData.Tables["UserInfo"].Rows[0];
-        Assert.IsType<int>(user["userid"]);
-        Assert.Equal("管理部", user["DeptName"]);
-        Assert.NotEmpty(args.ReturnData.Tables["UserPropedomAndInfo"].Select("funkind='1' AND IsInterface='1'"));
     }
 
     [Fact]

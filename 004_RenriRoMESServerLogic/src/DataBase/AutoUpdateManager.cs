@@ -87,7 +87,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
                 FileArgs filearg = (FileArgs)this.Args;
                 filearg.ValueString = filearg.FileID;
                 filearg.ValueString1 = filearg.SystemName;
-                string strSqlUpd = "UPDATE FileInfo SET SystemName='{1}',[filename]='{2}',directory='{3}',lastupdate='{4}',updatedescription='{5}',updateuser='{6}',ismain='{7}',[status]='{8}' WHERE fileid='{0}'";
+                string strSqlUpd = "UPDATE FileInfo SET SystemName='{1}',[filename]='{2}',directory='{3}',lastupdate='{4}',updatedescription='{5}',updateuser='{6}',ismain={7},[status]='{8}' WHERE fileid='{0}'";
                 sqllist.Add(string.Format(strSqlUpd, SqlText(filearg.FileID), SqlText(filearg.SystemName), SqlText(filearg.FileName), SqlText(filearg.Dir), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(filearg.Dir + "\\" + filearg.FileName), SqlText(filearg.UserID), SqlText(filearg.isMain), SqlText(filearg.Status)));
 
                 return true;

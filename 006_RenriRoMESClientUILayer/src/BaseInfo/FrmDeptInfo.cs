@@ -47,7 +47,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             try
             {
                 // Only results that match all of these are handled: this window's handle,
-                // UserInfo, GetDeptInfo_All, and at least one row. Any other result leaves the
+                // DeptManager, GetAdvTree, and at least one row. Any other result leaves the
                 // existing tree untouched, including an empty one.
                 if ((args.Hwnd == this.Handle.ToInt32())
                     && (args.MainOperationFunction == RenriRo.MES.Client.SystemLayer.WebService.emMainOperationFunction.DeptManager)

@@ -376,7 +376,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             DataTable table = null;
             if (args.MainOperationFunction == emMainOperationFunction.MasterFile)
             {
-                // Only Browse replies with at least one table fill the step grid. Other
+                // Only GetMasterFileProcess replies with at least one table fill the step grid. Other
                 // sub-operations for this function are ignored.
                 if ((emSubOperationFunction.GetMasterFileProcess == args.SubOperationFunction) && ((args.ReturnData != null) && (args.ReturnData.Tables.Count > 0)))
                 {

@@ -113,8 +113,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         /// <summary>
         /// ValueString1 holds process values and ValueString2 holds machine values,
         /// comma-separated. For example, "3,7," checks the items whose value is 3 or 7, and empty
-        /// entries are dropped. Only items already in the lists can be checked, so the ProcessInfo
-        /// and MachineInfo replies must arrive first. Nothing is unchecked here.
+        /// entries are dropped. Only items already in the lists can be checked, so the WorkProcess
+        /// and Machines replies must arrive first. Nothing is unchecked here.
         /// </summary>
         private void FrmMasterFileProcessEdit_AfterDataLoaded(RenriRo.MES.Client.SystemLayer.WebService.ArgsBase Args)
         {

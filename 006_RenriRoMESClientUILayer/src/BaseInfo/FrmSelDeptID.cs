@@ -122,7 +122,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             try
             {
                 ArgsBase _ArgsBase = new ArgsBase();
-                // The tree is filled only when the PrepareData reply for MaintainBasicInformation
+                // The tree is filled only when the GetData reply for DeptManager
                 // is handled in FrmSelDeptID_OnThreadWebResult.
                 CmdSet.Web_GetData(Handle, (emMainOperationFunction.DeptManager),_ArgsBase);
             }

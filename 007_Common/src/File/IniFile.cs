@@ -5,12 +5,9 @@ namespace Common.File
 	/// </summary>
 	public class IniFile
 	{
-		private readonly string FFileName;
-
 		/// <param name="path">INI 文件路径</param>
 		public IniFile(string path)
 		{
-			FFileName = path;
 		}
 	}
 }

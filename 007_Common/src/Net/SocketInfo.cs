@@ -258,7 +258,7 @@ namespace Common.Net
         void ProcessDownload(DataPacket DP)
         {
             string sData = Encoding.Default.GetString(DP.Data);
-            string filename = this.DownloadDir + Path.DirectorySeparatorChar + (sData.Split('|'))[0];
+            string filename = this.DownloadDir + "\\" + (sData.Split('|'))[0];
             string datetime = (sData.Split('|'))[1];
             string sLastWriteTime = (sData.Split('|'))[2];
 
@@ -360,7 +360,7 @@ namespace Common.Net
             send(btmp, btmp.Length);
 
             string sData = Encoding.Default.GetString(DP.Data);
-            string filename = this.UploadDir + Path.DirectorySeparatorChar + (sData.Split('|'))[0];
+            string filename = this.UploadDir + "\\" + (sData.Split('|'))[0];
             int filelen = int.Parse((sData.Split('|'))[1]);
 
             if (false == IsInsideFolder(this.UploadDir, filename))
@@ -372,7 +372,7 @@ namespace Common.Net
             UploadFile uploadrecord = new UploadFile();
             uploadrecord.SessionID = sessionid;
             uploadrecord.FileName = filename;
-            uploadrecord.TmpFileName = UploadDir + Path.DirectorySeparatorChar + sessionid;
+            uploadrecord.TmpFileName = UploadDir + "\\" + sessionid;
 
             uploadrecord.FileLen = filelen;
 
@@ -441,7 +441,7 @@ namespace Common.Net
         #endregion
         private static bool IsInsideFolder(string folder, string path)
         {
-            string root = Path.GetFullPath(folder + Path.DirectorySeparatorChar);
+            string root = Path.GetFullPath(folder + "\\");
             string full = Path.GetFullPath(path);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase) && full.Length > root.Length;
         }

@@ -363,8 +363,8 @@ namespace Common.Office
 				CloseAll();
 			}
 			
-			//kill excel process (no Excel window, Hwnd 0: nothing to kill)
-			if (excel.Hwnd == 0) return;
+			//kill excel process
+			if (excel.Hwnd == 0) return; // no Excel window (Hwnd 0): nothing to kill
 			IntPtr intptr = new IntPtr(excel.Hwnd);
 			int processid = 0;
 			GetWindowThreadProcessId(intptr,out processid);

@@ -97,7 +97,7 @@ namespace RenriRo.MES.Handheld.StockForm
             {
                 for (int i = 0; i < tv_Stock.Items.Count; i++)
                 {
-                    if (tv_Stock.Items[i].SubItems[1].Text != "完成")
+                    if (tv_Stock.Items[i].SubItems[0].Text != "完成")
                     {
                         // The prompt is shown at most once per click. Yes closes without setting
                         // DialogResult; No returns and leaves the dialog open.

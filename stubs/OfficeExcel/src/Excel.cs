@@ -2,7 +2,6 @@
 // workbooks are opened, read and written in-process through NPOI (.xls = HSSF, .xlsx = XSSF).
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using NPOI.SS.UserModel;
 
@@ -18,15 +17,11 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Workbooks
     {
-        private readonly List<Workbook> list = new List<Workbook>();
-
         public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password,
             object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable,
             object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
         {
-            Workbook wb = new Workbook(Path.GetFullPath(Filename), Password as string);
-            list.Add(wb);
-            return wb;
+            return new Workbook(Path.GetFullPath(Filename), Password as string);
         }
     }
 

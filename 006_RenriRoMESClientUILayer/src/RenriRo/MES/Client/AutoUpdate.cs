@@ -306,10 +306,7 @@ namespace RenriRo.MES.Client
             FUpdateList.Add(fileObj);
         }
     }
-}
 
-namespace RenriRo.MES.Client
-{
     public delegate void OnNewUpdateDelegate(string Msg);
     public delegate void OnDownloadFileDelegate(string filename);
     public delegate void OnErrorDelegate(string Msg);
