@@ -890,6 +890,7 @@ namespace RenriRo.MES.Handheld
 			this.cbWorkOrder.Name = "cbWorkOrder";
 			this.cbWorkOrder.Size = new System.Drawing.Size(135, 23);
 			this.cbWorkOrder.TabIndex = 148;
+			this.cbWorkOrder.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cbWorkOrder_KeyPress);
 			// 
 			// btnSearch
 			// 
