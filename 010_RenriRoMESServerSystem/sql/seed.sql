@@ -86,13 +86,14 @@ INSERT INTO FunFormInfo (FunID, FormName, ControlName) VALUES (N'002001', N'FrmW
 GO
 
 -- Units (no writer in the code). IDs the clients preselect: 1 widths, 4 lengths, 11 QC quantity,
--- 12 quantities (count type Kpcs), 13 rolls, 31 machine quantity (count type 車頭);
+-- 12 quantities (count type Kpcs), 13 rolls, 21 delivery cartons, 31 machine quantity (count type 車頭);
 -- 008 FrmProduction: "kPcs toPcs  Meter toM  Roll toRoll  車頭 ToMeter"
 INSERT INTO Units (ID, UnitName, UnitType) VALUES (1, N'mm', 1);
 INSERT INTO Units (ID, UnitName, UnitType) VALUES (4, N'M', 1);
 INSERT INTO Units (ID, UnitName, UnitType) VALUES (11, N'張', 2);
 INSERT INTO Units (ID, UnitName, UnitType) VALUES (12, N'Pcs', 2);
 INSERT INTO Units (ID, UnitName, UnitType) VALUES (13, N'Roll', 2);
+INSERT INTO Units (ID, UnitName, UnitType) VALUES (21, N'箱', 2);
 INSERT INTO Units (ID, UnitName, UnitType) VALUES (31, N'Meter', 1);
 GO
 

@@ -251,10 +251,11 @@ public class ShopFloorTests
         NewWorkOrder(out no);
         Assert.True(Lists(Call((c, h) => c.Web_PdaGetDeliveryBillWorkOrder(h)), no));
         int wo = Convert.ToInt32(Ok(Call((c, h) => c.Web_PdaGetWorkOrderDeliveryBill(h, no))).ValueString);
-        DeliveryBillArgs args = new DeliveryBillArgs { m_nFlag = 1, m_nWorkOrderID = wo, m_dtDeliveryDate = DateTime.Today, m_dMultipleQty = 500, m_nMultipleQtyUnitID = 12, m_bIsRemainderQtyNull = true, m_bIsRemainderQtyUnitIDNull = true, m_bIsMultiplePerCartonNull = true, m_bIsMultiplePerCartonUnitIDNull = true, m_bIsMultipleCartonsNull = true, m_bIsMultipleCartonsUnitIDNull = true, m_bIsRemainderPerCartonNull = true, m_bIsRemainderPerCartonUnitIDNull = true, m_bIsRemainderCartonsNull = true, m_bIsRemainderCartonsUnitIDNull = true, m_sReceiver = "Lee", m_sRemarks = "deliver" };
+        DeliveryBillArgs args = new DeliveryBillArgs { m_nFlag = 1, m_nWorkOrderID = wo, m_dtDeliveryDate = DateTime.Today, m_dMultipleQty = 500, m_nMultipleQtyUnitID = 12, m_bIsRemainderQtyNull = true, m_bIsRemainderQtyUnitIDNull = true, m_bIsMultiplePerCartonNull = true, m_bIsMultiplePerCartonUnitIDNull = true, m_dMultipleCartons = 2, m_nMultipleCartonsUnitID = 21, m_bIsRemainderPerCartonNull = true, m_bIsRemainderPerCartonUnitIDNull = true, m_bIsRemainderCartonsNull = true, m_bIsRemainderCartonsUnitIDNull = true, m_sReceiver = "Lee", m_sRemarks = "deliver" };
         Ok(Call((c, h) => c.Web_PdaSaveWorkOrderDeliveryBill(h, args)));
         DataRow row = Ok(Call((c, h) => c.Web_PdaGetWorkOrderDeliveryBill(h, no))).ReturnData.Tables[0].Rows[0];
         Assert.Equal("Lee", row["收貨人"]);
+        Assert.Equal("箱", row["整數箱數量單位"]); // the carton unit FrmDeliveryBill sends
         Assert.Matches("^[A-Z][0-9]{4}$", row["單號"].ToString());
     }
 }
