@@ -52,6 +52,15 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             this.lblMasterFileNo.Text = "MasterFileNo：" + sMasterFileNo;
         }
 
+        /// <summary>
+        /// 新增 clears the serial to 0, so the next serial is asked from the server again.
+        /// </summary>
+        protected override void NewData()
+        {
+            base.NewData();
+            CmdSet.Web_GetMasterFileMaxSerial(this.Handle, m_nMasterFileID);
+        }
+
         #region WebServiceProcess
         /// <summary>
         /// Replies are dispatched by main and sub operation; any other reply is ignored. Null or

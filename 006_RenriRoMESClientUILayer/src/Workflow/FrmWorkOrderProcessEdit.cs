@@ -65,6 +65,15 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             this.lblWorkOrderNo.Text = "工作單號：" + sWorkOrderNo;
         }
 
+        /// <summary>
+        /// 新增清空工序號，重新向服務器取下一個。
+        /// </summary>
+        protected override void NewData()
+        {
+            base.NewData();
+            CmdSet.Web_GetWorkOrderMaxSerial(this.Handle, m_nWorkOrderID);
+        }
+
         protected override void ThreadWebResultProcess(ArgsBase args)
         {
             if ((args.MainOperationFunction == emMainOperationFunction.WorkProcess || args.MainOperationFunction == emMainOperationFunction.Machines)
