@@ -112,7 +112,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         #region 控制
         private void FrmIdentityEdit_AfterSaveData(ArgsBase Args)
         {
-            txtIdentityID.Text = ((IdentityArgs)Args).IdentityID.ToString();
+            this.KeyValue = txtIdentityID.Text = ((IdentityArgs)Args).IdentityID.ToString();
         }
 
         private ArgsBase FrmIdentityEdit_BeforeDataLoaded()
@@ -143,7 +143,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             ArgsBase Args = new IdentityArgs();
             // On insert IdentityID is left at its default. AfterSaveData then shows the id that
-            // comes back after saving.
+            // comes back and keeps it as KeyValue, so a second save updates.
             if (!this.IsInsert)
             {
                 ((IdentityArgs)Args).IdentityID = Convert.ToInt32(this.KeyValue.ToString());
