@@ -80,7 +80,8 @@ namespace RenriRo.MES.Client.UILayer.Base
                 {
                     frm.CustomDisplay = customDisplay;
                     frm.DataGridView = dataGridView1;
-                    if (frm.ShowDialog() == DialogResult.OK) ApplyCustomDisplay();
+                    frm.ShowDialog();
+                    ApplyCustomDisplay();
                 }
             }
         }
@@ -128,11 +129,10 @@ namespace RenriRo.MES.Client.UILayer.Base
         private void ApplyCustomDisplay()
         {
             DataTable dt = customDisplay.dtCustomDisplay;
-            if (dt.Rows.Count == 0) return;
             foreach (DataGridViewColumn col in dataGridView1.Columns)
             {
                 DataRow[] rows = dt.Select(string.Format("FieldName='{0}'", col.Name.Replace("'", "''")));
-                col.Visible = rows.Length > 0;
+                col.Visible = rows.Length > 0 || dt.Rows.Count == 0;
                 if (rows.Length > 0)
                 {
                     col.Width = Convert.ToInt32(rows[0]["Width"]);

@@ -83,8 +83,7 @@ namespace RenriRo.MES.Client.UILayer.Base
 
         /// <summary>
         /// With fields chosen, the table is cleared and rewritten in list order. With none chosen,
-        /// the table is saved without clearing and DialogResult is not set, so the dialog stays
-        /// open.
+        /// the table is saved empty and DialogResult is not set, so the dialog stays open.
         /// </summary>
         private void BtnOk_Click(object sender, EventArgs e)
         {
@@ -111,6 +110,7 @@ namespace RenriRo.MES.Client.UILayer.Base
                 }
                 else
                 {
+                    FCustomDisplay.dtCustomDisplay.Clear();
                     FCustomDisplay.dtCustomDisplay.Save();
                     MessageBox.Show("您沒有設定顯示的字段，系統將默認顯示所有的字段!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
