@@ -229,7 +229,7 @@ namespace RenriRo.MES.Client.UILayer.Base
             // 
             this.btn_MultiImport.Location = new System.Drawing.Point(428, 90);
             this.btn_MultiImport.Name = "btn_MultiImport";
-            this.btn_MultiImport.Size = new System.Drawing.Size(75, 21);
+            this.btn_MultiImport.Size = new System.Drawing.Size(75, 23);
             this.btn_MultiImport.TabIndex = 17;
             this.btn_MultiImport.Text = "導入";
             this.btn_MultiImport.UseVisualStyleBackColor = true;
@@ -292,7 +292,7 @@ namespace RenriRo.MES.Client.UILayer.Base
             // 
             this.btn_ImportFile.Location = new System.Drawing.Point(426, 96);
             this.btn_ImportFile.Name = "btn_ImportFile";
-            this.btn_ImportFile.Size = new System.Drawing.Size(75, 21);
+            this.btn_ImportFile.Size = new System.Drawing.Size(75, 23);
             this.btn_ImportFile.TabIndex = 9;
             this.btn_ImportFile.Text = "導入";
             this.btn_ImportFile.UseVisualStyleBackColor = true;

@@ -113,7 +113,7 @@ namespace RenriRo.MES.Client.UILayer.Base
             // 
             this.btn_ToRight.Location = new System.Drawing.Point(209, 104);
             this.btn_ToRight.Name = "btn_ToRight";
-            this.btn_ToRight.Size = new System.Drawing.Size(75, 21);
+            this.btn_ToRight.Size = new System.Drawing.Size(75, 23);
             this.btn_ToRight.TabIndex = 16;
             this.btn_ToRight.Text = "加入 ->";
             this.btn_ToRight.UseVisualStyleBackColor = true;
@@ -123,7 +123,7 @@ namespace RenriRo.MES.Client.UILayer.Base
             // 
             this.btn_ToLeft.Location = new System.Drawing.Point(209, 246);
             this.btn_ToLeft.Name = "btn_ToLeft";
-            this.btn_ToLeft.Size = new System.Drawing.Size(75, 21);
+            this.btn_ToLeft.Size = new System.Drawing.Size(75, 23);
             this.btn_ToLeft.TabIndex = 17;
             this.btn_ToLeft.Text = "<- 移除";
             this.btn_ToLeft.UseVisualStyleBackColor = true;
@@ -133,7 +133,7 @@ namespace RenriRo.MES.Client.UILayer.Base
             // 
             this.btn_MoveUp.Location = new System.Drawing.Point(209, 141);
             this.btn_MoveUp.Name = "btn_MoveUp";
-            this.btn_MoveUp.Size = new System.Drawing.Size(75, 21);
+            this.btn_MoveUp.Size = new System.Drawing.Size(75, 23);
             this.btn_MoveUp.TabIndex = 18;
             this.btn_MoveUp.Text = "上移 ->";
             this.btn_MoveUp.UseVisualStyleBackColor = true;
@@ -143,7 +143,7 @@ namespace RenriRo.MES.Client.UILayer.Base
             // 
             this.btn_MoveDown.Location = new System.Drawing.Point(209, 211);
             this.btn_MoveDown.Name = "btn_MoveDown";
-            this.btn_MoveDown.Size = new System.Drawing.Size(75, 21);
+            this.btn_MoveDown.Size = new System.Drawing.Size(75, 23);
             this.btn_MoveDown.TabIndex = 19;
             this.btn_MoveDown.Text = "下移 ->";
             this.btn_MoveDown.UseVisualStyleBackColor = true;
