@@ -143,7 +143,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             ArgsBase Args = new IdentityArgs();
             // On insert IdentityID is left at its default. AfterSaveData then shows the id that
-            // comes back and keeps it as KeyValue, so a second save updates.
+            // comes back after saving.
             if (!this.IsInsert)
             {
                 ((IdentityArgs)Args).IdentityID = Convert.ToInt32(this.KeyValue.ToString());
