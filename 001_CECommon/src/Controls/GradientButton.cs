@@ -166,12 +166,15 @@ namespace CECommon.Controls {
 
 		//Draw only
 		void DrawButton(bool pressed) {
-			// A false argument does nothing here; the released look comes back from the next
+			// A false argument invalidates the control; the released look comes back from the next
 			// OnPaint.
 			if(pressed == true) {
 				Graphics gr = this.CreateGraphics();
 				DrawButton(gr, pressed);
 				gr.Dispose();
+			}
+			else {
+				Invalidate();
 			}
 		}
 
