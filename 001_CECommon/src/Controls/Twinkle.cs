@@ -90,6 +90,10 @@ namespace CECommon.Controls
 		{
 			if (disposing)
 			{
+				if (this.timer1 != null)
+				{
+					this.timer1.Dispose();
+				}
 				if ((this.components != null))
 				{
 					this.components.Dispose();
@@ -108,6 +112,7 @@ namespace CECommon.Controls
 			// 
 			// timer1
 			// 
+			this.timer1.Interval = this.FTwinkleInterval * 1000;
 			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
 			this.ResumeLayout(false);
 
