@@ -309,7 +309,11 @@ namespace CEDLL
                 // Width - 7 + 1 columns, so the right edge lands at Width - 4.
                 Rectangle rec = new Rectangle(3, 3, Width - 7, Height - 7);
                 g.DrawRectangle(p, rec);
+                p.Dispose();
             }
+            bshBack.Dispose();
+            bsh.Dispose();
+            font.Dispose();
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
