@@ -37,6 +37,7 @@ namespace CEDLL
         public CCheckBox()
         {
             InitializeComponent();
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
             eCheck = new CheckBox();
             // The child box is 16 by 16 and has no text, so all caption drawing is done by
@@ -256,8 +257,7 @@ namespace CEDLL
                     }
                 }
             }
-            // Disposes the Graphics it was given, which is e.Graphics from OnPaint.
-            g.Dispose();
+            // The Graphics it was given is e.Graphics from OnPaint and stays open for the caller.
         }
 
         protected override void OnPaint(PaintEventArgs e)
