@@ -25,6 +25,7 @@ namespace CEDLL
         public CLabel()
         {
             InitializeComponent();
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
         }
 
