@@ -36,6 +36,7 @@ namespace CEDLL
         public CRadioButton()
         {
             InitializeComponent();
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             this.Click += new System.EventHandler(this.eRadioButton_Click);
         }
 
@@ -234,8 +235,8 @@ namespace CEDLL
                     }
                 }
             }
-            // Disposes the Graphics it was given; OnPaint passes e.Graphics here, so nothing may
-            // draw on it afterwards.
+            // Disposes the Graphics it was given; OnPaint passes a Graphics it creates for
+            // measuring only, so e.Graphics stays usable.
             g.Dispose();
         }
 
@@ -328,8 +329,8 @@ namespace CEDLL
             // only.
             if (Text != "") //有待显示的文字
             {
-                // TextList disposes e.Graphics, yet the text and border below still draw on it.
-                TextList(e.Graphics, checkOffset);
+                // TextList disposes the Graphics it measures with, so it gets its own one.
+                TextList(this.CreateGraphics(), checkOffset);
                 int high = 0;
                 // The line height is taken from the whole unwrapped text; when the lines do not
                 // fit, high stays 0 and they start at the top.
