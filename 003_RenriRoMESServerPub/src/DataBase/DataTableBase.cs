@@ -151,7 +151,11 @@ namespace RenriRo.MES.Server.Pub.DataBase
 								// User photos are keyed by UserID under the type "workuser". The
 								// write uses a separate connection and commits on its own, before
 								// the batch below runs.
-								UpdateImages("", this.Args.UserID, "workuser", this.Args.Photo, SqlDB.ConnectionString);
+								if (!UpdateImages("", this.Args.UserID, "workuser", this.Args.Photo, SqlDB.ConnectionString))
+								{
+									SqlDB.RollBackTransaction();
+									return false;
+								}
 							}
 						}
 
@@ -163,7 +167,11 @@ namespace RenriRo.MES.Server.Pub.DataBase
                                 // ValueString1 is the type name. This write opens its own
                                 // connection, so it is not part of the SqlDB transaction. A later
                                 // rollback of the batch leaves the image as written.
-                                UpdateImages("", this.Args.ValueString, this.Args.ValueString1, this.Args.Photo, SqlDB.ConnectionString);
+                                if (!UpdateImages("", this.Args.ValueString, this.Args.ValueString1, this.Args.Photo, SqlDB.ConnectionString))
+                                {
+                                    SqlDB.RollBackTransaction();
+                                    return false;
+                                }
 							}
 						}
 
@@ -268,7 +276,11 @@ namespace RenriRo.MES.Server.Pub.DataBase
                                 // Here the type name is "WorkUser", while NewUserData uses
                                 // "workuser". Lookups on rimages will only treat the two as the
                                 // same key if the column's collation is case-insensitive.
-                                UpdateImages("", this.Args.UserID, "WorkUser", this.Args.Photo, SqlDB.ConnectionString);
+                                if (!UpdateImages("", this.Args.UserID, "WorkUser", this.Args.Photo, SqlDB.ConnectionString))
+                                {
+                                    SqlDB.RollBackTransaction();
+                                    return false;
+                                }
 								if (vImgSqlConn != null)
 								{
 									vImgSqlConn.Close();
@@ -279,8 +291,12 @@ namespace RenriRo.MES.Server.Pub.DataBase
 						{
                             // Unlike the UserManager branch, this call has no null check on Photo.
                             // UpdateImages reads nImages.Length inside its try block, so a null
-                            // Photo makes it return false, and that result is ignored here.
-                            UpdateImages("", this.Args.ValueString, this.Args.ValueString1, this.Args.Photo, SqlDB.ConnectionString);
+                            // Photo makes it return false, and the save is then rolled back.
+                            if (!UpdateImages("", this.Args.ValueString, this.Args.ValueString1, this.Args.Photo, SqlDB.ConnectionString))
+                            {
+                                SqlDB.RollBackTransaction();
+                                return false;
+                            }
 						}
 
 						try
@@ -435,6 +451,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
 			catch (Exception vErrorOne)
 			{
                 string vDb_ErrMsg = GetDataBaseExcuteErrorDescription();
+                this.Args.ReturnMsg = this.GetExceptionDescription(vErrorOne);
 				if (objConn.State != System.Data.ConnectionState.Closed) 
 				{
 					objConn.Close();
