@@ -955,10 +955,10 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         }
                         else
                         {
-                            // A failed existence query returns false with the error in ReturnMsg,
-                            // so the caller continues into the transaction.
+                            // A failed existence query returns true with the error in ReturnMsg,
+                            // so the caller stops before the transaction.
                             base.Args.ReturnMsg = string.Format("數據庫執行錯誤!\r\nSQL語句:{0}\r\n錯誤信息:{1}", base.SqlDB.ErrorSQL, base.SqlDB.NativeErrorMessage);
-                            return false;
+                            return true;
                         }
                     }
                     finally
