@@ -390,7 +390,7 @@ from worklog wl inner join workuser wu on wl.userid=wu.userid inner join WorkLog
 
         //修改報廢原因
         public const string SQL_UpdateScrapReason =
-            @"Update ScrapReason set ScrapReasonName='{0}' where ScrapReasonID='{0}' ";
+            @"Update ScrapReason set ScrapReasonName='{0}' where ScrapReasonID='{1}' ";
 
 
         //刪除報廢原因
@@ -891,7 +891,7 @@ LEFT JOIN (
         LEFT JOIN rStockPosition sp WITH(NOLOCK) ON sp.StockPositionID = pbi.StockPositionID AND si.STOCKID = sp.STOCKID
         LEFT JOIN rMaterialPosition mp WITH(NOLOCK) ON mp.Materialcode = pbi.Materialcode And mp.MaterialCodeID = pbi.MaterialCodeID And mp.STOCKID = pbi.StockID And mp.StockPositionID = pbi.StockPositionID
         WHERE sb.BillTypeID = '04'
-        GROUP BY sbi.SourceBillNo ,pbi.MaterialCode ,pbi.MaterialCodeID , pbi.StockID  ,pbi.StockPositionID ) Insp ON sb.StockBillID = Insp.SourceBillNo And pbi.MaterialCode = Insp.MaterialCode And pbi.MaterialCodeID = pbi.MaterialCodeID And pbi.StockID = Insp.StockID And pbi.StockPositionID = Insp.StockPositionID
+        GROUP BY sbi.SourceBillNo ,pbi.MaterialCode ,pbi.MaterialCodeID , pbi.StockID  ,pbi.StockPositionID ) Insp ON sb.StockBillID = Insp.SourceBillNo And pbi.MaterialCode = Insp.MaterialCode And pbi.MaterialCodeID = Insp.MaterialCodeID And pbi.StockID = Insp.StockID And pbi.StockPositionID = Insp.StockPositionID
 WHERE sb.StockBillID ='{0}' And sbi.BillNum - IsNull(Insp.檢驗數量,0) > 0 ";
 
         //質檢統計明細表
@@ -1637,7 +1637,7 @@ WHERE mi.MaterialCode=N'{0}'";
         public const string SQL_DelMaterialPhoto = @"DELETE FROM rImages WHERE ImageID=N'{0}' AND TypeName=N'rMaterialInfo'";
 
         //判斷物項數據是否存在
-        public const string SQL_CheckMaterialIsExists = @"SELECT MaterialCode FROM rMaterielInfo WHERE MaterialCode=N'{0}'";
+        public const string SQL_CheckMaterialIsExists = @"SELECT MaterialCode FROM rMaterialInfo WHERE MaterialCode=N'{0}'";
 
         //檢查物項是否已條碼
         public const string SQL_CheckMaterialUsing = @"SELECT MaterialCode FROM rMaterialBarcode WHERE MaterialCode=N'{0}'";
