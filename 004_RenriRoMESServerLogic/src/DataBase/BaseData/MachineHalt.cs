@@ -68,9 +68,10 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
             if (m_dbSqlServer.GetFirstDataRow(out row, SQLStatement, parameters))
             {
                 Args1.OperatorResult = true;
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         protected override bool NewUserData()
@@ -128,6 +129,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
             }
             catch (Exception)
             {
+                bError_bk = true;
             }
 
 
@@ -226,7 +228,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
             }
             catch (Exception ex)
             {
-
+                bError_bk = true;
             }
 
 
