@@ -222,7 +222,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
             }
             catch (System.Exception)
             {
-
+                fail = true;
             }
 
             if (!fail)
@@ -318,7 +318,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
             }
             catch (System.Exception)
             {
-
+                fail = true;
             }
 
             if (!fail)
