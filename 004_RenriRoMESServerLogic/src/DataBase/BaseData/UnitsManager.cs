@@ -197,7 +197,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.BaseData
                     SQLStatement = string.Format("{0} AND {1}", SQLStatement, this.Args.ValueString);
                 }
 
-                SQLStatement = string.Format("{0} ORDER BY DeptAbbr", SQLStatement);
+                SQLStatement = string.Format("{0} ORDER BY di.DeptAbbr", SQLStatement);
 
                 //保存SQL語句,返回數據集
                 if (this.SetData(SQLStatement))
