@@ -877,7 +877,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
                                     {
                                         int outID = funPubMethod.GetFormCode(this.SqlDB, 2, 1);
                                         maxuserID = outID.ToString();
-                                        CheckSelectString = string.Format(insertString, maxuserID, SqlText(UserCardID), SqlText(UserName), Common.Data.Encrypt.MD5.MD5EncryptString("888888"), SqlText(DepartmentID), "0", SqlText(email),SqlText(MobileNumber),SqlText(PhoneNumber));
+                                        CheckSelectString = string.Format(insertString, maxuserID, SqlText(UserCardID), SqlText(UserName), Common.Data.Encrypt.MD5.MD5EncryptString("888888"), SqlText(DepartmentID), "0", SqlText(email),SqlText(PhoneNumber),SqlText(MobileNumber));
                                         sqllist.Add(CheckSelectString);
                                     }
                                 }
@@ -1465,6 +1465,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
                     " FROM WorkUser wu inner join WorkUserIdentity wui on wu.userid=wui.userid" +
                     " inner join BaseIdentityInfo bii on wui.identityid=bii.identityid left join DeptInfo di on wu.DeptID=di.DeptID" +
                     " WHERE wui.identityid='{0}' ORDER BY wu.UserCardID";
+                SQLStatement=string.Format(SQLStatement,SqlText(((UserArgs)this.Args).ValueString));
                 return this.SetData(SQLStatement);
             }
             catch (Exception ex)
