@@ -200,6 +200,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             }
             catch (Exception e)
             {
+                bIsError = true;
             }
  
             if (!bIsError)
@@ -311,6 +312,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             }
             catch (Exception e)
             {
+                bIsError = true;
             }
 
             if (!bIsError)
