@@ -169,10 +169,16 @@ namespace RenriRo.MES.Server.Logic.Pub
             // without touching the value.
             if (nLockCount < nLockMax)
             {
-                nValue = GetNewValue(objDo, FunType, LockID);
-                // The lock is released in the same statement that stores the new value, so the
-                // next holder reads what this call produced.
-                ReleaseLock(objDo, FunType, LockID, nValue);
+                try
+                {
+                    nValue = GetNewValue(objDo, FunType, LockID);
+                }
+                finally
+                {
+                    // The lock is released in the same statement that stores the new value, so the
+                    // next holder reads what this call produced.
+                    ReleaseLock(objDo, FunType, LockID, nValue);
+                }
             }
 
             return nValue;
@@ -517,9 +523,8 @@ namespace RenriRo.MES.Server.Logic.Pub
 
                 if (nDS != null && nDS.Tables[0].Rows.Count > 0)
                 {
-                    // The serial is read from characters 10 to 13, so this relies on a
-                    // 10-character prefix, and a longer one reads the wrong digits.
-                    SerialNo = Convert.ToInt32(nDS.Tables[0].Rows[0]["StockBillID"].ToString().Substring(10, 4)) + 1;
+                    // The serial is read from the four characters that follow the prefix.
+                    SerialNo = Convert.ToInt32(nDS.Tables[0].Rows[0]["StockBillID"].ToString().Substring(PreSerialNo.Length, 4)) + 1;
                 }
                 return true;
             }
