@@ -311,6 +311,10 @@ namespace SelmeVel.PublicClass
 			{
 				lnIDInt64 ++;
 			}
+			else
+			{
+				lnIDInt64 = 1;
+			}
 			return lnIDInt64;
 		}
 
