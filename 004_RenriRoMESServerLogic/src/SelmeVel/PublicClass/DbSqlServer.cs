@@ -49,7 +49,7 @@ namespace SelmeVel.PublicClass
                     m_bConnected = true;
                 }
             }
-            catch (SqlException e)
+            catch (Exception e)
             {
                 m_sLastSql = m_sConnectString;
                 SetError(e.Message);
@@ -144,10 +144,6 @@ namespace SelmeVel.PublicClass
                     {
                         ocmdQueryInfo.Transaction = m_stTransaction;
                     }
-                    else
-                    {
-                        ocmdQueryInfo = null;
-                    }
                         ocmdQueryInfo.Parameters.AddRange(spArrParams);
                     nAffectedRows = ocmdQueryInfo.ExecuteNonQuery();
                     m_sLastSql = "";
@@ -188,10 +184,6 @@ namespace SelmeVel.PublicClass
                     if (m_stTransaction != null)
                     {
                         ocmdQueryInfo.Transaction = m_stTransaction;
-                    }
-                    else
-                    {
-                        ocmdQueryInfo = null;
                     }
                     nAffectedRows = ocmdQueryInfo.ExecuteNonQuery();
                     m_sLastSql = "";
@@ -488,6 +480,10 @@ namespace SelmeVel.PublicClass
                 {
                     m_sLastSql = sQuery;
                     ocmdQueryInfo = new SqlCommand(sQuery, m_scConnection);
+                    if (m_stTransaction != null)
+                    {
+                        ocmdQueryInfo.Transaction = m_stTransaction;
+                    }
                     ocmdQueryInfo.Parameters.AddRange(spArrParams);
                     sdaData = new SqlDataAdapter(ocmdQueryInfo);
                     dsReturn = new DataSet();
@@ -530,7 +526,10 @@ namespace SelmeVel.PublicClass
                 dtReturn = dsTemp.Tables[0];
                 bResult = true;
             }
-            dsTemp.Dispose();
+            if (dsTemp != null)
+            {
+                dsTemp.Dispose();
+            }
             dsTemp = null;
             return bResult;
         }
