@@ -799,6 +799,8 @@ namespace RenriRo.MES.Client.UILayer.Base
                         else if (dr == DialogResult.Yes)
                         {
                             SaveData();
+                            // The save runs asynchronously or may fail its input check, so the window stays open.
+                            e.Cancel = true;
                         }
                         else if (dr == DialogResult.Cancel)
                         {
