@@ -446,11 +446,10 @@ namespace RenriRo.MES.Client.UILayer.Base
         //跳轉頁數
         protected void ToPage(int page)
         {
-            // Zero or a negative page keeps the current page but still reloads. FCurrPage is
-            // written directly here, so on the typed-page path the Prior button and page box are
-            // not updated.
-            if (page > 0)
-                FCurrPage = page;
+            // Zero or a negative page keeps the current page but still reloads. A new page goes
+            // through the CurrPage setter, so the Prior button and page box are updated.
+            if (page > 0 && page != FCurrPage)
+                CurrPage = page;
             LoadData(true);
         }
         //跳轉到某頁
