@@ -220,9 +220,11 @@ namespace RenriRo.MES.Client.UILayer.Base
         {
             if (this.lv_DestFields.SelectedItems.Count > 0)
             {
-                foreach (ListViewItem li in this.lv_DestFields.SelectedItems)
+                ListViewItem[] selected = new ListViewItem[this.lv_DestFields.SelectedItems.Count];
+                this.lv_DestFields.SelectedItems.CopyTo(selected, 0);
+                for (int i = selected.Length - 1; i >= 0; i--)
                 {
-                    MoveDown(lv_DestFields, li);
+                    MoveDown(lv_DestFields, selected[i]);
                 }
             }
             lv_DestFields.Focus();
