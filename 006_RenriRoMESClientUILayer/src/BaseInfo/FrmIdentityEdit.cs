@@ -359,6 +359,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                     {
                         foreach (TreeNode node in e.Node.Parent.Nodes)
                         {
+                            IsCanCheckDept = false;
                             node.Checked = e.Node.Checked;
                         }
                     }
