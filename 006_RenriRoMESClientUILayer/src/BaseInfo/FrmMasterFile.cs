@@ -192,8 +192,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 if (nMasterFileID != this.m_nLastMasterFileID)
                 {
                     this.m_nLastMasterFileID = nMasterFileID;
-                    // Results come back through ThreadWebResultProcess, which only appends rows.
-                    // Clearing first keeps the old steps from mixing with the new ones. DoEvents
+                    // Results come back through ThreadWebResultProcess, which clears and refills rows.
+                    // Clearing here too keeps the old steps off the grid while waiting. DoEvents
                     // lets the grid repaint empty before the call.
                     this.m_dtMasterFileProcess.Clear();
                     Application.DoEvents();
@@ -383,6 +383,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                     table = args.ReturnData.Tables[0];
                     if (table != null)
                     {
+                        this.m_dtMasterFileProcess.Clear();
                         // Only serials 0 to 19 are queried, so steps with any other ProcessSerial
                         // never reach the grid. Rows come out in ascending serial order, one per
                         // serial that has data.
