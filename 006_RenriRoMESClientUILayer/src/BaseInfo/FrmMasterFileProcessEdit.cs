@@ -47,6 +47,8 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             {
                 // NumericUpDown.Value must lie within Minimum..Maximum. The designer keeps the
                 // defaults, 0 to 100, and the setter throws outside that range.
+                if (nProcessSerial > this.nudProcessSerial.Maximum)
+                    this.nudProcessSerial.Maximum = nProcessSerial;
                 this.nudProcessSerial.Value = m_nProcessSerial = nProcessSerial;
             }
             this.lblMasterFileNo.Text = "MasterFileNo：" + sMasterFileNo;
