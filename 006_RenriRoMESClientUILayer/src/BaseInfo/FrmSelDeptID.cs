@@ -66,13 +66,14 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                 // returned as set.
                 if (advTDeptInfo != null && advTDeptInfo.SelectedNode != null)
                 {
-                    // Only top-level nodes are scanned, so checked child nodes are never included.
+                    FDeptIDList = "";
                     for (int i = 0; i < advTDeptInfo.Nodes.Count; i++)
                     {
                         if (advTDeptInfo.Nodes[i].Checked)
                         {
                             FDeptIDList += "'" + advTDeptInfo.Nodes[i].Tag.ToString() + "',";
                         }
+                        AppendCheckedDeptIDs(advTDeptInfo.Nodes[i].Nodes);
                     }
                     // Trims the trailing separator. For example, checked tags A and B give
                     // 'A','B'.
@@ -87,10 +88,22 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             set { FDeptIDList = value; }
         }
 
+        private void AppendCheckedDeptIDs(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Checked)
+                {
+                    FDeptIDList += "'" + node.Tag.ToString() + "',";
+                }
+                AppendCheckedDeptIDs(node.Nodes);
+            }
+        }
+
         public bool IsShowCheckBox
         {
             get { return FIsShowCheckBox; }
-            set { FIsShowCheckBox = value; }
+            set { FIsShowCheckBox = value; advTDeptInfo.CheckBoxes = value; }
         }
 
         /// <summary>
@@ -100,7 +113,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             get
             {
-                return this.advTDeptInfo.SelectedNode.FullPath;
+                if (this.advTDeptInfo != null && this.advTDeptInfo.SelectedNode != null)
+                {
+                    return this.advTDeptInfo.SelectedNode.FullPath;
+                }
+                return FDeptNameNavigation;
                 
             }
         }
