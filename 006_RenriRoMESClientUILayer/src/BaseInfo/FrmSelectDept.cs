@@ -85,6 +85,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
                         {
                             FDeptIDList = FDeptIDList + "'" + advTDeptInfo.Nodes[i].Tag.ToString() + "',";
                         }
+                        AppendCheckedDeptIDs(advTDeptInfo.Nodes[i].Nodes);
                     }
                     if (FDeptIDList.Length > 0)
                     {
@@ -104,6 +105,18 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             }
         }
 
+        private void AppendCheckedDeptIDs(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Checked)
+                {
+                    FDeptIDList = FDeptIDList + "'" + node.Tag.ToString() + "',";
+                }
+                AppendCheckedDeptIDs(node.Nodes);
+            }
+        }
+
         public bool IsShowCheckBox
         {
             get
@@ -113,6 +126,7 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             set
             {
                 FIsShowCheckBox = value;
+                advTDeptInfo.CheckBoxes = value;
             }
         }
         public string DeptNameNavigation
@@ -120,7 +134,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
             get
             {
                 // PathSeparator is ";", so a node "B" under "A" gives "A;B".
-                return advTDeptInfo.SelectedNode.FullPath; ;
+                if (advTDeptInfo != null && advTDeptInfo.SelectedNode != null)
+                {
+                    return advTDeptInfo.SelectedNode.FullPath;
+                }
+                return FDeptNameNavigation;
             }
         }
         #endregion
