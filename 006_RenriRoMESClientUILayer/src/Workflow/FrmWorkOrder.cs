@@ -766,7 +766,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
                     else
                     {
                         FSearchCondition = "wo.WorkOrderDate>="
-                            + GetDateTimeType(dtStart1) + " AND wo.WorkOrderDate<=" + GetDateTimeType(dtEnd1);
+                            + GetDateTimeType(dtStart1) + " AND wo.WorkOrderDate<" + GetDateTimeType(dtEnd1);
                     }
                 }
 
@@ -961,6 +961,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             }
             else
             {
+                bRet = false;
                 ShowError("請先選擇一項工作單！");
             }
             return bRet;
