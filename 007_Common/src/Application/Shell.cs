@@ -44,12 +44,12 @@ namespace Common.Application
 			p.StartInfo.CreateNoWindow = true;
 
 			p.Start();
+			p.BeginErrorReadLine();
 
 			p.StandardInput.WriteLine(command);
 			p.StandardInput.WriteLine("exit");
 			
-			// Reads stdout only, until exit; if stderr fills its pipe buffer, cmd can block and
-			// this call never returns.
+			// Reads stdout until exit; stderr is drained in the background and discarded.
 			return p.StandardOutput.ReadToEnd();
 		}
 	}
