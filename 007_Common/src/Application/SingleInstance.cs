@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -43,8 +44,14 @@ namespace Common.Application
             foreach (Process p in ps)
             {
                 //It turns main module to get the process unique ID
-                if (p.MainModule.FileName == currentFileName && p.Id != currentProcess.Id)
-                    return p;
+                try
+                {
+                    if (p.MainModule.FileName == currentFileName && p.Id != currentProcess.Id)
+                        return p;
+                }
+                catch (Win32Exception)
+                {
+                }
             }
             return null;
         }
