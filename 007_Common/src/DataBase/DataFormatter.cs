@@ -134,7 +134,7 @@ namespace Common.DataBase
         public static byte[] Serialize(string data, ref int len)
         {
             byte[] b = System.Text.Encoding.Default.GetBytes(data);
-            byte[] bCompress = new byte [len*2];
+            byte[] bCompress = new byte [b.Length*2];
             int nLen = 0;
             ErrorCode errorCode = zlib.Compress(bCompress, b ,ref nLen);
             if (errorCode == ErrorCode.Ok)
