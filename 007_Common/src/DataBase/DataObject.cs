@@ -527,11 +527,15 @@ namespace Common.DataBase
 						for (int i=0;i<parameters.Length;i++)
 						{
 							System.Data.Common.DbParameter parameter=null;
-							// Any provider other than SQL Server gets Oracle parameters, including
-							// OleDB.
+							// OleDB gets OleDB parameters; any other provider than SQL Server gets
+							// Oracle parameters.
 							if (this.DataBaseType==emDataBaseType.SqlServer)
 							{
 								parameter = new System.Data.SqlClient.SqlParameter(((ProcParameter)parameters[i]).Name,(System.Data.SqlDbType)(((ProcParameter)parameters[i]).DataType),((ProcParameter)parameters[i]).Length);
+							}
+							else if (this.DataBaseType==emDataBaseType.OleDB)
+							{
+								parameter = new System.Data.OleDb.OleDbParameter(((ProcParameter)parameters[i]).Name,(System.Data.OleDb.OleDbType)(((ProcParameter)parameters[i]).DataType),((ProcParameter)parameters[i]).Length);
 							}
 							else
 							{
