@@ -135,6 +135,14 @@ namespace Common.Net
 			{
 				Console.WriteLine(exp.Message);
 			}
+			try
+			{
+				ListeningSocket.Close();
+			}
+			catch(Exception exp)
+			{
+				Console.WriteLine(exp.Message);
+			}
 			GC.SuppressFinalize(this); 
 		}
 
@@ -163,6 +171,7 @@ namespace Common.Net
 			SocketInfo v;
 			Socket s;
 			AcceptInfo ai;
+			bool setupFailed = false;
 
 			//get a socket from async state object
 			ai = (AcceptInfo)ar.AsyncState; 
@@ -229,17 +238,19 @@ namespace Common.Net
 			{
 				v.AI.RemoveSocket(v.s);
 				v.Dispose();
+				setupFailed = true;
 			}
 			/*准备应答下一个Socket的连接*/
 			try
 			{
 				ai.ListeningSocket.BeginAccept(ai.AcceptCallback, ai);
 			}
-			catch(SocketException)
+			catch(Exception)
 			{
 				return;
 			}
-			AcceptInfo.AddSocket(s);
+			if (!setupFailed)
+				AcceptInfo.AddSocket(s);
 		}
 
 		/// <summary>
@@ -257,10 +268,16 @@ namespace Common.Net
 					Socket s = (Socket)PendingSocketList[i];
 					if(s!=null)
 					{
-						if(((IPEndPoint)s.RemoteEndPoint).Address.ToString() == ClientIP)
+						try
 						{
-							socket = s;
-							break;
+							if(((IPEndPoint)s.RemoteEndPoint).Address.ToString() == ClientIP)
+							{
+								socket = s;
+								break;
+							}
+						}
+						catch(Exception)
+						{
 						}
 					}
 				}
