@@ -68,9 +68,9 @@ namespace Common.Net
 			if (curr_len < len)
 				return;
 			byte[] newbyte = new byte[curr_len-len];
-			// Reads from offset len-startindex, so only startindex 0 removes a leading block; an
-			// unsigned wrap happens if startindex exceeds len.
-			Array.Copy(buffer, (int)(len-startindex), newbyte, 0, (int)(curr_len-len));
+			// Keeps the bytes before startindex and the bytes after the removed block.
+			Array.Copy(buffer, 0, newbyte, 0, (int)startindex);
+			Array.Copy(buffer, (int)(startindex+len), newbyte, (int)startindex, (int)(curr_len-len-startindex));
 
 			buffer = new byte[buffer.Length];
 			Array.Copy(newbyte, 0, buffer, 0, newbyte.Length);
@@ -106,10 +106,10 @@ namespace Common.Net
 		{
 			uint arrlen = 0;
 			//读取到末尾
-			if (len < curr_len)
+			if (len < curr_len - startindex)
 				arrlen = len;
 			else
-				arrlen = curr_len;
+				arrlen = curr_len - startindex;
 
 			byte[] newbyte = new byte[arrlen];
 			Array.Copy(buffer, startindex, newbyte, 0, (int)arrlen);
