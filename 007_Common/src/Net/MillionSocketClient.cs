@@ -55,7 +55,10 @@ namespace Common.Net
 
 		public void Dispose()
 		{
-			socket.Close();
+			if(socket != null)
+			{
+				socket.Close();
+			}
 			PB.Terminal();
 			GC.SuppressFinalize(this); 
 		}
@@ -151,8 +154,8 @@ namespace Common.Net
 					v.PB.KeepBuffer.Append(v.Buffer,(uint)read);
 					System.Threading.Monitor.Exit(v.PB.KeepBuffer);	
 
+					v.socket.BeginReceive(v.Buffer,0,v.Buffer.Length,SocketFlags.None,v.AsyncReceiveCallback,v);
 				}
-				v.socket.BeginReceive(v.Buffer,0,v.Buffer.Length,SocketFlags.None,v.AsyncReceiveCallback,v);
 			}
 			catch(System.ObjectDisposedException)
 			{
