@@ -40,4 +40,17 @@ public class NetTests
             server.Dispose();
         }
     }
+
+    [Fact]
+    public void PacketWithoutItsEndByteWaitsForIt()
+    {
+        byte[] packet = PacketMethod.PacketData(1, 7, "hello");
+        ByteBuilder received = new ByteBuilder(8192);
+        received.Append(packet, (uint)packet.Length - 1);
+        DataPacket dp = new DataPacket();
+        Assert.False(PacketMethod.ProcessPacket(ref received, ref dp));
+        received.Append(packet[packet.Length - 1]);
+        Assert.True(PacketMethod.ProcessPacket(ref received, ref dp));
+        Assert.Equal("hello", Encoding.Default.GetString(dp.Data));
+    }
 }

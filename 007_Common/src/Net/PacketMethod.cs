@@ -121,7 +121,7 @@ namespace Common.Net
 						buffer.Remove(0,(uint)(18+iLength));
 						bProcessed = true;
 					}
-					else
+					else if ((ulong)buffer.Length>=18UL+iLength)
 					{
 						try
 						{
