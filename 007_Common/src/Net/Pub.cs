@@ -60,8 +60,8 @@ namespace Common.Net
 
             int isEnable = 0;
             bool IsEnable = false;
-            // Casting to int throws if ProxyEnable is absent, because the default is a string.
-            isEnable = (int)key2.GetValue("ProxyEnable", "");
+            // Defaults to 0 (disabled) when ProxyEnable is absent.
+            isEnable = (int)key2.GetValue("ProxyEnable", 0);
             if (isEnable == 1)
                 IsEnable = true;
             else
