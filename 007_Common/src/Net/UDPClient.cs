@@ -62,7 +62,14 @@ namespace Common.Net
 		/// <param name="ar"></param>
 		private void LocalSend(IAsyncResult ar)
 		{  
-				ListenUDP.EndSendTo(ar);
+				try
+				{
+					ListenUDP.EndSendTo(ar);
+				}
+				catch(Exception exp)
+				{
+					Console.WriteLine(exp.Message);
+				}
 		}
 		/// <summary>
 		/// 异步接收数据
@@ -73,14 +80,24 @@ namespace Common.Net
 			try 
 			{
 				
-				ListenUDP.EndReceiveFrom(ar,ref ep);
-				ProcessUDP.KeepBuffer.Append(buffer);
+				int received = ListenUDP.EndReceiveFrom(ar,ref ep);
+				byte[] data = new byte[received];
+				Array.Copy(buffer,0,data,0,received);
+				ProcessUDP.KeepBuffer.Append(data);
 				buffer = new byte[Buffer_Length];
 				ListenUDP.BeginReceiveFrom(buffer,0,Buffer_Length,SocketFlags.None,ref ep, new AsyncCallback(LocalReceive),ListenUDP);
 			}
 			catch(Exception exp)
 			{
 				Console.WriteLine(exp.Message);
+				try
+				{
+					ListenUDP.BeginReceiveFrom(buffer,0,Buffer_Length,SocketFlags.None,ref ep, new AsyncCallback(LocalReceive),ListenUDP);
+				}
+				catch(Exception exp2)
+				{
+					Console.WriteLine(exp2.Message);
+				}
 			}
 		}
 		public void DealWithCommandWord(DataPacket DP, EventArgs e)
