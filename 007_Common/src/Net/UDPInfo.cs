@@ -64,6 +64,17 @@ namespace Common.Net
 			catch(Exception exp)
 			{
 				Console.WriteLine(exp.Message);
+				if (!(exp is ObjectDisposedException))
+				{
+					try
+					{
+						ListenUDP.BeginReceiveFrom(buffer,0,Buffer_Length,SocketFlags.None,ref ep, new AsyncCallback(LocalReceive),ListenUDP);
+					}
+					catch(Exception exp2)
+					{
+						Console.WriteLine(exp2.Message);
+					}
+				}
 			}
 		}
 
@@ -96,6 +107,8 @@ namespace Common.Net
 		public void Dispose()
 		{
 			ProcessUDP.Terminal();
+			if (ListenUDP != null)
+				ListenUDP.Close();
 			GC.SuppressFinalize(this); 
 		}
 	}
