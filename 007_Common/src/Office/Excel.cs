@@ -153,7 +153,7 @@ namespace Common.Office
 				}
 
                 if (strSql[strSql.Length - 1] == ',') strSql = strSql.Substring(0, strSql.Length - 1) + ")";
-				// The sheet name is inserted last, so braces in captions or values would break
+				// The sheet name is inserted last, so braces in captions would break
 				// Format.
 				strSql = string.Format(strSql, strSheetName);
 
@@ -189,7 +189,7 @@ namespace Common.Office
                             else
                             {
                                 // Doubling single quotes keeps text inside the SQL literal.
-                                string strText = objDs.Tables[0].Rows[j].ItemArray[i].ToString().Replace("'", "''");
+                                string strText = objDs.Tables[0].Rows[j].ItemArray[i].ToString().Replace("'", "''").Replace("{", "{{").Replace("}", "}}");
                                 if (i != colum - 1)
                                     strSql += "'" + strText + "',";
                                 else
@@ -206,9 +206,7 @@ namespace Common.Office
                             break;
 					}
 
-					// Set to true even after a failed insert, so a partial write reports success
-					// as long as the table was created.
-					success = true;
+					// A failed insert leaves success false, so a partial write reports failure.
 				}
 			}
 			catch
