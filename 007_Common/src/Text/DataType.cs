@@ -21,7 +21,7 @@ namespace Common.Text
                 if (tbyte.Length != value.Length)
                     return false;
                 else
-                    return Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+                    return Regex.IsMatch(value, @"^[+-]?(\d+[.]?\d*|[.]\d+)$");
             }
         }
         /// <summary>
@@ -31,7 +31,7 @@ namespace Common.Text
         /// <returns>正确返回真</returns>
         public static bool IsInt(string value)
         {
-            return Regex.IsMatch(value, @"^[+-]?\d*$");
+            return Regex.IsMatch(value, @"^[+-]?\d+$");
         }
         /// <summary>
         /// 检查数据是否为一个非负数
@@ -40,7 +40,7 @@ namespace Common.Text
         /// <returns>正确返回真</returns>
         public static bool IsUnsign(string value)
         {
-            return Regex.IsMatch(value, @"^\d*[.]?\d*$");
+            return Regex.IsMatch(value, @"^(\d+[.]?\d*|[.]\d+)$");
         }
         /// <summary>
         /// 根据输入的数据分离数据型和非数据型
