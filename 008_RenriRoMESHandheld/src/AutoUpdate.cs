@@ -309,7 +309,7 @@ namespace RenriRo.MES.Handheld
                                                   tmpPath));
 
                             }
-                            break;
+                            return false;
                         }
                         finally
                         {
