@@ -522,15 +522,15 @@ namespace RenriRo.MES.Handheld
 			DataRow DR = GetDataGridCurrentDataRow(dgData, 0, "序號=");
 			if (null != DR)
 			{
-				m_sDeliveryBillID = DR["序號"].ToString();
+				string sDeleteID = DR["序號"].ToString();
 				// Nothing is sent unless the user answers Yes to the confirmation.
-				if (DialogResult.Yes == this.ShowQuestion("確認","您要刪除序號為：" + m_sDeliveryBillID + "的數據嗎？"))
+				if (DialogResult.Yes == this.ShowQuestion("確認","您要刪除序號為：" + sDeleteID + "的數據嗎？"))
 				{
 					DeliveryBillArgs args = new DeliveryBillArgs();
 					args.m_nFlag = 3;
-					// m_sDeliveryBillID comes from the 序號 column, so it must hold an integer for
+					// sDeleteID comes from the 序號 column, so it must hold an integer for
 					// the delete request.
-					args.m_nID = Convert.ToInt32(m_sDeliveryBillID);
+					args.m_nID = Convert.ToInt32(sDeleteID);
 					Manager.CmdSet.Web_PdaSaveWorkOrderDeliveryBill(this.Handle, args);
 				}
 			}
@@ -742,7 +742,7 @@ namespace RenriRo.MES.Handheld
 
 		private void btnUpdate_Click(object sender, System.EventArgs e)
 		{
-			// m_sDeliveryBillID is set only by double-clicking a grid row or by the delete button,
+			// m_sDeliveryBillID is set only by double-clicking a grid row,
 			// so Update edits the last row picked that way.
 			if (!string.IsNullOrEmpty(m_sDeliveryBillID))
 			{
