@@ -620,14 +620,14 @@ namespace RenriRo.MES.Handheld
 
             if (null != dr)
             {
-                m_sFQCID = dr["序號"].ToString();
+                string sFQCID = dr["序號"].ToString();
 
-                if (DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + m_sFQCID + "的數據嗎？"))
+                if (DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + sFQCID + "的數據嗎？"))
                 {
                     FQCArgs fqcArgs = new FQCArgs();
                     fqcArgs.m_nFlag = 3;
                     // Delete needs only the record ID. No other fields are filled.
-                    fqcArgs.m_nID = Convert.ToInt32(m_sFQCID);
+                    fqcArgs.m_nID = Convert.ToInt32(sFQCID);
 
                     Manager.CmdSet.Web_PdaSaveWorkOrderFQC(Handle, fqcArgs);
                 }
