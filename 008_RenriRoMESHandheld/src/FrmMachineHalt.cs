@@ -401,13 +401,13 @@ namespace RenriRo.MES.Handheld
             DataRow dr = GetDataGridCurrentDataRow(dgData, 0, "序號=");
             if (null != dr)
             {
-                m_sMachineHaltID = dr["序號"].ToString();
-                if(DialogResult.Yes == ShowQuestion("確認" ,"您要刪除序號為：" + m_sMachineHaltID + "的數據嗎？") )
+                string sDeleteID = dr["序號"].ToString();
+                if(DialogResult.Yes == ShowQuestion("確認" ,"您要刪除序號為：" + sDeleteID + "的數據嗎？") )
                 {
                     MachineHaltArgs args = new MachineHaltArgs();
                     args.m_nFlag = 3; //刪除
                     // Delete needs only the record ID; the other fields are not sent.
-                    args.m_nID = Convert.ToInt32(m_sMachineHaltID);
+                    args.m_nID = Convert.ToInt32(sDeleteID);
                     Logic.Manager.CmdSet.Web_PdaSaveMachineHalt(this.Handle, args);
                 }
             }
@@ -522,8 +522,7 @@ namespace RenriRo.MES.Handheld
         #region 线下报工机台停机登记--修改停机记录  
         private void btnUpdate_Click(object sender, System.EventArgs e)
         {
-            // m_sMachineHaltID is only set by picking a record, through a double-click or the
-            // delete button.
+            // m_sMachineHaltID is only set by picking a record through a double-click.
             if (!String.IsNullOrEmpty(m_sMachineHaltID))
             {
                 if (ValidUserEnter())
