@@ -424,14 +424,13 @@ namespace RenriRo.MES.Handheld
 			DataRow drCurrent = GetDataGridCurrentDataRow(dgData, 0, "序號=");
 			if (null != drCurrent)
 			{
-				// This overwrites any record chosen earlier for update, even if the user then
-				// cancels the delete.
-				m_sPackingID = drCurrent["序號"].ToString();
-				if (DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + m_sPackingID + "的數據嗎？"))
+				// A local copy is used, so any record chosen earlier for update is kept.
+				string sPackingID = drCurrent["序號"].ToString();
+				if (DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + sPackingID + "的數據嗎？"))
 				{
 					PackingArgs argsSave = new PackingArgs();
 					argsSave.m_nFlag = 3;
-					argsSave.m_nID = Convert.ToInt32(m_sPackingID);
+					argsSave.m_nID = Convert.ToInt32(sPackingID);
 					Manager.CmdSet.Web_PdaSaveWorkOrderPacking(Handle, argsSave);
 				}
 			}
