@@ -1134,13 +1134,13 @@ namespace RenriRo.MES.Handheld
 						//模腔
 						DataTable dtMouldCavity = GetReturnDataTable(args.ReturnData, "MouldCavity");
 						// Cavity values are taken only when exactly one row comes back. Otherwise
-						// the previous values stay. btnSearch_Click resets them to 0, but the
-						// Enter key path does not.
+						// they stay 0, as they are reset for every loaded work order.
+						m_nMouldCavityA = m_nMouldCavityB = 0;
 						if(null != dtMouldCavity && 1==dtMouldCavity.Rows.Count)
 						{
 							DataRow drTmp = dtMouldCavity.Rows[0];
 
-							// A value that fails to parse leaves that cavity unchanged rather than
+							// A value that fails to parse leaves that cavity at 0 rather than
 							// aborting the load.
 							try
 							{
@@ -1348,7 +1348,7 @@ namespace RenriRo.MES.Handheld
 		/// This loads the chosen production record. A row with no first-inspection start time is
 		/// still editable in setup/start mode. Otherwise it goes to finish mode, unless inspection
 		/// failed or production is already finished. Those two cases show an error and return
-		/// early, with btnUpdate left disabled only for a failed inspection.
+		/// early, with btnUpdate left disabled.
 		/// </summary>
 		private void dgData_DoubleClick(object sender, System.EventArgs e)
 		{
@@ -1414,6 +1414,7 @@ namespace RenriRo.MES.Handheld
 					if("是" == drTmp["生產完成"].ToString())
 					{
 						ShowError("該工序已生產完成，不允許再修改！");
+						btnUpdate.Enabled = false;
 
 						nudSerial.Enabled = true;	
 						cbCutted.Enabled = true;
@@ -1633,14 +1634,14 @@ namespace RenriRo.MES.Handheld
 				//如果沒生產
 				if(string.IsNullOrEmpty(drTmp["首檢開始時間"].ToString()))
 				{
-					m_sProductionID = drTmp["序號"].ToString();
-					if(DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + m_sProductionID + "的數據嗎？"))
+					string sProductionID = drTmp["序號"].ToString();
+					if(DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為：" + sProductionID + "的數據嗎？"))
 					{
 						ProductionArgs Args = new ProductionArgs();
 						Args.m_nFlag = 3;
 						// A delete sends only the flag and the ID. The other fields keep the
 						// ProductionArgs defaults, because ClearArgs is not called.
-						Args.m_nID = Convert.ToInt32(m_sProductionID);
+						Args.m_nID = Convert.ToInt32(sProductionID);
 
 						CmdSet.Web_PdaSaveWorkOrderProduction(Handle, Args);
 					}
