@@ -411,14 +411,14 @@ namespace RenriRo.MES.Handheld
             DataRow dr = GetDataGridCurrentDataRow(dgData, 0, "序號=");
             if (null != dr)
             {
-                m_sSeparateGoodsID = dr["序號"].ToString();
-                if (DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為："+m_sSeparateGoodsID+"的數據嗎？"))
+                string sDeleteID = dr["序號"].ToString();
+                if (DialogResult.Yes == ShowQuestion("確認", "您要刪除序號為："+sDeleteID+"的數據嗎？"))
                 {
                     args = new SeparateGoodsArgs();
                     args.m_nFlag = 3;
                     // A delete sends only the flag and the record ID. Times, quantity and unit are
                     // left unset.
-                    args.m_nID = Convert.ToInt32(m_sSeparateGoodsID);
+                    args.m_nID = Convert.ToInt32(sDeleteID);
                     Logic.Manager.CmdSet.Web_PdaSaveWorkOrderSeparateGoods(this.Handle, args);
                 }
             }
