@@ -97,7 +97,7 @@ namespace RenriRo.MES.Handheld.StockForm
             {
                 for (int i = 0; i < tv_Stock.Items.Count; i++)
                 {
-                    if (tv_Stock.Items[i].SubItems[0].Text != "完成")
+                    if (tv_Stock.Items[i].SubItems[1].Text != "完成")
                     {
                         // The prompt is shown at most once per click. Yes closes without setting
                         // DialogResult; No returns and leaves the dialog open.
@@ -153,7 +153,7 @@ namespace RenriRo.MES.Handheld.StockForm
                 bool ifsend = false;
                 for (int i = 0; i < tv_Stock.Items.Count; i++)
                 {
-                    ListViewItem item = tv_Stock.Items[0];
+                    ListViewItem item = tv_Stock.Items[i];
                     
                     if (item.SubItems[0].Text != "正在更新")
                     {
@@ -183,6 +183,10 @@ namespace RenriRo.MES.Handheld.StockForm
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && timer1 != null)
+            {
+                timer1.Dispose();
             }
             base.Dispose(disposing);
         }
