@@ -392,6 +392,7 @@ namespace RenriRo.MES.Handheld
                     this.cbQuantityUnitID.SelectedValue = Convert.ToInt32(row["樣品數量單位值"]);
                 }
                 this.cbQualified.Checked = ("合格" == row["檢驗結果"].ToString());
+                this.cbUnqualified.Checked = ("不合格" == row["檢驗結果"].ToString());
 
                 this.tbProductionRemarks.Text = row["生產Remarks"].ToString();
                 this.tbQCRemarks.Text = row["首檢Remarks"].ToString();
