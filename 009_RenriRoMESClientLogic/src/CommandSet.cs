@@ -131,7 +131,7 @@ namespace RenriRo.MES.Client.Logic
             args.SubOperationFunction = emSubOperationFunction.GetData;
             args.CompressType = CompressType;
 			//UserInfo
-            args.IsUserNameKind = Manager.m_mySelfStatus.PopedomDataSet.Tables["UserInfo"].Rows[0]["UserName"].ToString();
+            args.IsUserNameKind = Manager.m_mySelfStatus.PopedomDataSet.Tables["UserInfo"].Rows[0]["UserID"].ToString();
 			SendData(args);
 		}
 

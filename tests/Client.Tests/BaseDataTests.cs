@@ -127,6 +127,9 @@ public class BaseDataTests
         Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.IdentityManager, identity));
         string identityId = List(emMainOperationFunction.IdentityManager, "").Select("身份名稱='i" + Tag + "'")[0]["身份ID"].ToString();
 
+        // the identities a user may grant (001002), also asked page by page
+        Assert.Single(Send(c => c.Web_GetData(Hwnd, emMainOperationFunction.IdentityManager, emCompressType.None, "", 1, 50, "001002")).ReturnData.Tables[0].Select("身份ID=" + identityId));
+
         // FrmUserInfoEdit's new user with that identity
         string card = "c" + Tag;
         string userId = Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.UserManager, new UserArgs { UserCardID = card, UserName = card, DeptID = "1",
