@@ -795,15 +795,15 @@ namespace RenriRo.MES.Handheld
 			{
 				if(string.IsNullOrEmpty(dr["QC確認"].ToString()))
 				{
-					m_sMaterialBackID=dr["序號"].ToString();
+					string sMaterialBackID=dr["序號"].ToString();
 
-					if(DialogResult.Yes==ShowQuestion("確認","您要刪除序號為："+m_sMaterialBackID+"的數據嗎？"))
+					if(DialogResult.Yes==ShowQuestion("確認","您要刪除序號為："+sMaterialBackID+"的數據嗎？"))
 					{
 						MaterialBackArgs args=new MaterialBackArgs();
 						args.m_nFlag=3;
 						// 序號 must parse as an integer, or Convert.ToInt32 throws before the delete
 						// is sent.
-						args.m_nID=Convert.ToInt32(m_sMaterialBackID);
+						args.m_nID=Convert.ToInt32(sMaterialBackID);
 						Logic.Manager.CmdSet.Web_PdaSaveWorkOrderMaterialBack(this.Handle,args);
 					}
 				}
