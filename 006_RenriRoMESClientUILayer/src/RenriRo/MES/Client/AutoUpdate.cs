@@ -228,6 +228,7 @@ namespace RenriRo.MES.Client
                         catch(Exception err)
                         {
                             if (OnError != null) OnError(string.Format("創建文件出錯!\r\n{0}\r\n{1}",err.Message,tempFile));
+                            return false;
                         }
                     }
                 }
