@@ -288,7 +288,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
                     strCommand = string.Format("{0} AND {1}", strCommand, Args.ValueString);
                 }
 
-                strCommand = string.Format("{0} ORDER BY DeptAbbr", strCommand);
+                strCommand = string.Format("{0} ORDER BY di.DeptAbbr", strCommand);
                 if (SetData(strCommand))
                 {
                     Args.OperatorResult = true;
