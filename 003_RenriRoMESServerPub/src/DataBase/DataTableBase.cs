@@ -573,8 +573,8 @@ namespace RenriRo.MES.Server.Pub.DataBase
                     DataSet vDSData = new DataSet();
 					try
 					{
-                        // Only a row in the first table counts as a duplicate. A failed query also
-                        // returns false, so the save goes ahead with an error message already set.
+                        // Only a row in the first table counts as a duplicate. A failed query
+                        // returns true with the error in ReturnMsg, so the save stops.
                         if (SqlDB.ExecuteReturnDS(nSQLStatement, ref vDSData))
 						{
                             if (vDSData.Tables.Count > 0 && vDSData.Tables[0].Rows.Count > 0)
@@ -590,7 +590,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
 						else
 						{
 							this.Args.ReturnMsg = string.Format("數據庫執行錯誤!\r\nSQL語句:{0}\r\n錯誤信息:{1}",SqlDB.ErrorSQL,SqlDB.NativeErrorMessage);
-							return false;
+							return true;
 						}
 					}
 					finally
