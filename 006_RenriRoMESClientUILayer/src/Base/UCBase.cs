@@ -50,8 +50,8 @@ namespace RenriRo.MES.Client.UILayer.Base
                     if (args.Hwnd == this.Handle.ToInt32())
                     {
                         IsBusy = false;//防止自動回調的消息不能清除狀態，所以放這裏做統一處理
-                        // -100 is reported as a server access error and never reaches subscribers.
-                        if (args.ErrCodeID == -100)
+                        // A timeout is reported as a server access error and never reaches subscribers.
+                        if (args.ErrCodeID == ErrorCode.EC_WebServiceTimeOut)
                         {
                             string strMsgInfo = string.Format("訪問服務器錯誤!\r\n錯誤信息:{0}", ErrorCode.GetErrorMsg(args.ErrCodeID));
                             MessageBox.Show(strMsgInfo, "錯誤");

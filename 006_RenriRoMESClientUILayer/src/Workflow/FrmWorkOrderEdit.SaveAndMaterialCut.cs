@@ -1095,7 +1095,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             {
                 if (ValidMaterialCut())
                 {
-                    SaveMaterialCut(1);
+                    SaveMaterialCut((int)emDataOperatorFlag.Append);
                 }
             }
             else
@@ -1114,7 +1114,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
         {
             string strValue = "";
             MaterialCutArgs cut = new MaterialCutArgs();
-            if (3 == nFlag)
+            if ((int)emDataOperatorFlag.Update == nFlag)
             {
                 cut.m_nID = m_nMaterialCutID;
             }
@@ -1162,7 +1162,7 @@ namespace RenriRo.MES.Client.UILayer.Workflow
             {
                 if (ValidMaterialCut())
                 {
-                    SaveMaterialCut(3);
+                    SaveMaterialCut((int)emDataOperatorFlag.Update);
                 }
             }
             else

@@ -79,13 +79,13 @@ namespace Common.DataBase
 				catch(Exception e)
 				{
 					this.NativeErrorMessage=e.Message;
-					this.ErrCodeID=53;
+					this.ErrCodeID=Error.ERR_DATABASE_EXECUTEFAIL;
 					return false;
 				}
 			}
 			else
 			{
-				this.ErrCodeID=50;
+				this.ErrCodeID=Error.ERR_DATABASE_NOTOPEN;
 				return false;
 			}
 		}
@@ -125,13 +125,13 @@ namespace Common.DataBase
                 catch (Exception e)
                 {
                     this.NativeErrorMessage = e.Message;
-                    this.ErrCodeID = 53;
+                    this.ErrCodeID = Error.ERR_DATABASE_EXECUTEFAIL;
                     return false;
                 }
             }
             else
             {
-                this.ErrCodeID = 50;
+                this.ErrCodeID = Error.ERR_DATABASE_NOTOPEN;
                 return false;
             }
         }
@@ -188,13 +188,13 @@ namespace Common.DataBase
 					catch(Exception e)
 					{
 						this.NativeErrorMessage=e.Message;
-						this.ErrCodeID=53;
+						this.ErrCodeID=Error.ERR_DATABASE_EXECUTEFAIL;
 						return false;
 					}
 				}
 				else
 				{
-					this.ErrCodeID=50;
+					this.ErrCodeID=Error.ERR_DATABASE_NOTOPEN;
 					return false;
 				}
 			}
@@ -236,13 +236,13 @@ namespace Common.DataBase
                 catch (Exception e)
                 {
                     this.NativeErrorMessage = e.Message;
-                    this.ErrCodeID = 53;
+                    this.ErrCodeID = Error.ERR_DATABASE_EXECUTEFAIL;
                     return false;
                 }
             }
             else
             {
-                this.ErrCodeID = 50;
+                this.ErrCodeID = Error.ERR_DATABASE_NOTOPEN;
                 return false;
             }
         }
@@ -293,7 +293,7 @@ namespace Common.DataBase
                             // is the caller's job through the base class transaction.
                             if (!this.ExecuteSQL(arrSql[i].ToString(), null, ChangeRowsZeroFail))
                             {
-                                this.ErrCodeID = 53;
+                                this.ErrCodeID = Error.ERR_DATABASE_EXECUTEFAIL;
                                 return false;
                             }
                         }
@@ -303,13 +303,13 @@ namespace Common.DataBase
                 catch (Exception e)
                 {
                     this.NativeErrorMessage = e.Message;
-                    this.ErrCodeID = 53;
+                    this.ErrCodeID = Error.ERR_DATABASE_EXECUTEFAIL;
                     return false;
                 }
             }
             else
             {
-                this.ErrCodeID = 50;
+                this.ErrCodeID = Error.ERR_DATABASE_NOTOPEN;
                 return false;
             }
         }
@@ -398,8 +398,8 @@ namespace Common.DataBase
                     {
                         // Code 55 differs from the generic 53, so callers can tell "no row
                         // matched" apart from a database error.
-                        this.NativeErrorMessage = Error.Description(55);
-                        this.ErrCodeID = 55;
+                        this.NativeErrorMessage = Error.Description(Error.ERR_DATABASE_CHANGEROWSZERO);
+                        this.ErrCodeID = Error.ERR_DATABASE_CHANGEROWSZERO;
                         return false;
                     }
                     return true;
@@ -407,13 +407,13 @@ namespace Common.DataBase
 				catch(Exception e)
 				{
 					this.NativeErrorMessage=e.Message;
-					this.ErrCodeID=53;
+					this.ErrCodeID=Error.ERR_DATABASE_EXECUTEFAIL;
 					return false;
 				}
 			}
 			else
 			{
-				this.ErrCodeID=50;
+				this.ErrCodeID=Error.ERR_DATABASE_NOTOPEN;
 				return false;
 			}
 		}
@@ -475,7 +475,7 @@ namespace Common.DataBase
             catch (Exception e)
             {
                 this.NativeErrorMessage = e.Message;
-                this.ErrCodeID = 53;
+                this.ErrCodeID = Error.ERR_DATABASE_EXECUTEFAIL;
                 return false;
             }
         }
@@ -578,13 +578,13 @@ namespace Common.DataBase
 					this.NativeErrorMessage=e.Message;
 					// Procedure failures use code 54, which lets callers tell them apart from
 					// statement failures (53).
-					this.ErrCodeID=54;
+					this.ErrCodeID=Error.ERR_DATABASE_EXECPROCFAIL;
 					return false;
 				}
 			}
 			else
 			{
-				this.ErrCodeID=50;
+				this.ErrCodeID=Error.ERR_DATABASE_NOTOPEN;
 				return false;
 			}
 		}

@@ -62,7 +62,7 @@ namespace Common.Net
 			sb.Append(Packet_End_Tag);
 			
 			//数据包的长度相关属性
-			uint n = (uint)(msg.Length+17+1);
+			uint n = (uint)(msg.Length+Packet_Head_Length+1);
 			return sb.GetElements(0,n);
 		}
 		#endregion		
@@ -114,10 +114,10 @@ namespace Common.Net
 					dp.CmdWord = ByteBuilder.Bytes2Int16(ByteCmdWord);
 					dp.IsNeedReply = (bIsNeedReply==1)?true:false;				
 					//如果有整个包的数据,处理完毕后将此数据包从buffer中移除
-					if ((ulong)buffer.Length>=18UL+iLength && buffer.GetElement((uint)(17+iLength))==PacketMethod.Packet_End_Tag) 
+					if ((ulong)buffer.Length>=18UL+iLength && buffer.GetElement((uint)(Packet_Head_Length+iLength))==PacketMethod.Packet_End_Tag) 
 					{
 						dp.Data = new byte[(int)iLength];
-						dp.Data = buffer.GetElements(17,iLength);	
+						dp.Data = buffer.GetElements(Packet_Head_Length,iLength);	
 						buffer.Remove(0,(uint)(18+iLength));
 						bProcessed = true;
 					}
@@ -125,7 +125,7 @@ namespace Common.Net
 					{
 						try
 						{
-							buffer.Remove(0,(uint)(17+iLength));
+							buffer.Remove(0,(uint)(Packet_Head_Length+iLength));
 						}
 						catch(Exception em) 
 						{

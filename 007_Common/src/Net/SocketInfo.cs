@@ -24,7 +24,7 @@ namespace Common.Net
         private const int DataBufferSize = 4096;
         #endregion
         #region Buffer for receive packet
-        public byte[] Buffer = new byte[4096];
+        public byte[] Buffer = new byte[DataBufferSize];
         #endregion
         #region Asynchronus receive callback
         public AsyncCallback AsyncReceiveCallback;
