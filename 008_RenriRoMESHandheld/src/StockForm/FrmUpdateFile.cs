@@ -17,7 +17,7 @@ namespace RenriRo.MES.Handheld.StockForm
         private Timer timer1;
         private System.ComponentModel.IContainer components = null;
 
-        private string nBillType = "";
+        private string nUpdateFileList = "";
 
         string ParentItemKind = string.Empty;
 
@@ -28,13 +28,13 @@ namespace RenriRo.MES.Handheld.StockForm
         public FrmUpdateFile(string nFileList)
         {
             InitializeComponent();
-            nBillType = nFileList;
+            nUpdateFileList = nFileList;
         }
 
         public FrmUpdateFile(string nType, string nParentItemKind)
         {
             InitializeComponent();
-            nBillType = nType;
+            nUpdateFileList = nType;
             ParentItemKind = nParentItemKind;
         }
         
@@ -42,7 +42,7 @@ namespace RenriRo.MES.Handheld.StockForm
         /// <summary>
         /// form init
         /// </summary>
-        private void FrmSetStockPlace_Load(object sender, EventArgs e)
+        private void FrmUpdateFile_Load(object sender, EventArgs e)
         {
             this.Width = 240;
             this.Height = 294;
@@ -60,12 +60,11 @@ namespace RenriRo.MES.Handheld.StockForm
             this.pnlBody.Controls.Add(this.tv_Stock);
             this.tv_Stock.Dock = DockStyle.Fill;
             this.tv_Stock.BringToFront();
-            string ndetail = nBillType;
             // Each entry must be "tag|name": the part before '|' goes to Tag and the part after to
             // the row text, so an entry without '|' throws IndexOutOfRangeException. Split never
             // returns an empty array, so an empty list still yields one entry. Example:
             // "a|x.dll,b|y.dll" gives 2 rows, x.dll tagged a and y.dll tagged b.
-            string[] narry= ndetail.Split(',');
+            string[] narry= nUpdateFileList.Split(',');
             this.Title = "更新(共有" + narry.Length.ToString()+ "個文件需要更新)";
             this.StatusText = "正在更新...";
             this.Text = this.Title;
@@ -120,7 +119,7 @@ namespace RenriRo.MES.Handheld.StockForm
         }
 
 
-        private void FrmSelBillID_OnThreadWebResult(ArgsBase args)
+        private void FrmUpdateFile_OnThreadWebResult(ArgsBase args)
         {
             // Only handles results whose Hwnd matches this form's handle.
             if (args.Hwnd == this.Handle.ToInt32())
@@ -252,8 +251,8 @@ namespace RenriRo.MES.Handheld.StockForm
             this.MinimizeBox = false;
             this.Name = "FrmUpdateFile";
             this.Text = "選擇單號";
-            this.Load += new EventHandler(this.FrmSetStockPlace_Load);
-            this.OnThreadWebResult += new ThreadWebResult(this.FrmSelBillID_OnThreadWebResult);
+            this.Load += new EventHandler(this.FrmUpdateFile_Load);
+            this.OnThreadWebResult += new ThreadWebResult(this.FrmUpdateFile_OnThreadWebResult);
             this.OnWebServiceException += new Delegate_OnWebServiceException(this.FrmUpdateFile_OnWebServiceException);
             ((System.ComponentModel.ISupportInitialize)this.btnOK).EndInit();
             this.ResumeLayout(false);

@@ -235,9 +235,9 @@ namespace RenriRo.MES.Client
             }
             if (arrList.Count > 0)
             {
-                string logFie = string.Format("{0}log.txt",FTempPath);
-                if (File.Exists(logFie)) File.Delete(logFie);
-                using (FileStream fs = new FileStream(logFie, FileMode.CreateNew))
+                string logFile = string.Format("{0}log.txt",FTempPath);
+                if (File.Exists(logFile)) File.Delete(logFile);
+                using (FileStream fs = new FileStream(logFile, FileMode.CreateNew))
                 {
                     using (StreamWriter writer = new StreamWriter(fs, Encoding.UTF8))
                     {

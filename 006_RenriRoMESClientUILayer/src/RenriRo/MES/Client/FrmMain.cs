@@ -394,10 +394,10 @@ namespace RenriRo.MES.Client
             this.Name = "FrmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.frmStart_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmStart_FormClosed);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmStart_FormClosing);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmStart_KeyDown);
+            this.Load += new System.EventHandler(this.FrmMain_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmMain_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmMain_KeyDown);
             this.Status.ResumeLayout(false);
             this.Status.PerformLayout();
             this.MenuMain.ResumeLayout(false);
@@ -437,7 +437,7 @@ namespace RenriRo.MES.Client
         private RenriRo.MES.Client.UILayer.Workflow.FrmSignage m_frmSignage;
 
         #region 方法
-        private void frmStart_Load(object sender, System.EventArgs e)
+        private void FrmMain_Load(object sender, System.EventArgs e)
         {
             #region 加載樣式
             Trace.WriteLine("準備加載樣式");
@@ -498,7 +498,7 @@ namespace RenriRo.MES.Client
             }
         }
 
-        private void frmStart_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        private void FrmMain_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
             try
             {
@@ -565,7 +565,7 @@ namespace RenriRo.MES.Client
             this.Close();
         }
 
-        private void frmStart_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void FrmMain_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Only timer1_Tick sets Ignore, after an update has been downloaded. Quit (Cancel) and
             // re-login (Retry) still go through the prompt below.
@@ -618,7 +618,7 @@ namespace RenriRo.MES.Client
             Common.Application.Shell.ShellExecute("IEXPLORE.EXE", "http://www.company-home.example");
         }
 
-        private void frmStart_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void FrmMain_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             //按F9保存窗體截圖
             if (e.KeyCode == Keys.F9)
