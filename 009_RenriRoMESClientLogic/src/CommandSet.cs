@@ -1276,8 +1276,7 @@ namespace RenriRo.MES.Client.Logic
             webInfo.SocketPort = Common.Xml.Config.GetKeyValue("SocketPort");
             // The return value is whatever the worker's Start reports. This method adds no check
             // of its own.
-            bool staus = this.m_webService.Start(webInfo);
-            return staus;
+            return this.m_webService.Start(webInfo);
 		}
 
 		/// <summary>

@@ -39,8 +39,7 @@ namespace RenriRo.MES.Server.Logic.DataBase
 		}
         public bool GetFunInfoForTerminal()
         {
-            string strQuery = string.Format("SELECT FunID ,FunName,LastFunctionID FROM BaseFunInfo WHERE 1=1", "2");
-            return SetData(strQuery);
+            return SetData("SELECT FunID ,FunName,LastFunctionID FROM BaseFunInfo WHERE 1=1");
         }
 	}
 }

@@ -135,8 +135,7 @@ namespace Common.Net
 		public int Search(byte value)
 		{
 			// Searches the whole backing array, so it can match unused bytes past Length.
-			int index = Array.IndexOf(buffer, value);
-			return index;
+			return Array.IndexOf(buffer, value);
 		}
 
 		public static uint Bytes2Int32(byte[] value)

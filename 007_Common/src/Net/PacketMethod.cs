@@ -154,8 +154,7 @@ namespace Common.Net
 				hexstring += Convert.ToInt16(str).ToString("x2");
 				
 			}
-			int value = Int32.Parse(hexstring,System.Globalization.NumberStyles.HexNumber);
-			return value;
+			return Int32.Parse(hexstring,System.Globalization.NumberStyles.HexNumber);
 		}
 
 		/// <summary>
