@@ -235,9 +235,7 @@ namespace CEDLL
                     }
                 }
             }
-            // Disposes the Graphics it was given; OnPaint passes a Graphics it creates for
-            // measuring only, so e.Graphics stays usable.
-            g.Dispose();
+            // The Graphics it was given is e.Graphics from OnPaint and stays open for the caller.
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -329,8 +327,7 @@ namespace CEDLL
             // only.
             if (Text != "") //有待显示的文字
             {
-                // TextList disposes the Graphics it measures with, so it gets its own one.
-                TextList(this.CreateGraphics(), checkOffset);
+                TextList(e.Graphics, checkOffset);
                 int high = 0;
                 // The line height is taken from the whole unwrapped text; when the lines do not
                 // fit, high stays 0 and they start at the top.
