@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using Common.DataBase;
+using Common.Xml;
 using RenriRo.MES.Server.Logic.Args;
 using RenriRo.MES.Server.Pub;
 using RenriRo.MES.Server.Pub.Args;
@@ -72,5 +74,30 @@ public class ServiceTests
         Assert.Equal(content, fs);
         Assert.True(service.GetFileDataList(id + ",", ref ds, ref error), error);
         Assert.Equal(content, (byte[])ds.Tables[0].Rows[0]["Images"]);
+    }
+
+    [Fact]
+    public void IdentityKeepsStockGroupAndBillTypeRangesOnNewAndUpdate()
+    {
+        // FrmIdentityEdit's save, with one stock, group and bill type of the identity's scope
+        string tag = (DateTime.Now.Ticks % 100000000).ToString();
+        DataObject db = new DataObject(emDataBaseType.SqlServer, Config.GetWebUserConfig("ConnectionString"), 60);
+        Assert.True(db.Execute("INSERT INTO rStockInfo(StockID,FInStockID) VALUES('S" + tag + "'," + tag + ");INSERT INTO GroupInfo(GroupID) VALUES('G" + tag
+            + "');INSERT INTO rBillType(BillTypeID) VALUES('B" + tag + "')"), db.NativeErrorMessage);
+        IdentityArgs identity = new IdentityArgs { IdentityName = "R" + tag, Mnemonic = "", Remark = "", IDType = "0", FunID = "001001", UserID = "1" };
+        identity.StockList.Add(tag);
+        identity.GroupList.Add("G" + tag);
+        identity.BillTypeList.Add("B" + tag);
+        Call(identity, emMainOperationFunction.IdentityManager, emSubOperationFunction.NewData);
+        for (int save = 0; save < 2; save++)
+        {
+            IdentityArgs one = (IdentityArgs)Call(new IdentityArgs { IdentityID = identity.IdentityID }, emMainOperationFunction.IdentityManager, emSubOperationFunction.GetOneData);
+            Assert.Equal(new object[] { tag, "G" + tag, "B" + tag }, new[] { one.StockList[0], one.GroupList[0], one.BillTypeList[0] });
+            one.UserID = "1";
+            Call(one, emMainOperationFunction.IdentityManager, emSubOperationFunction.UpdateData);
+        }
+        Call(new IdentityArgs { IdentityID = identity.IdentityID, UserID = "1" }, emMainOperationFunction.IdentityManager, emSubOperationFunction.DeleteData);
+        db.Execute("DELETE rStockInfo WHERE FInStockID=" + tag + ";DELETE GroupInfo WHERE GroupID='G" + tag + "';DELETE rBillType WHERE BillTypeID='B" + tag + "'");
+        db.Dispose();
     }
 }

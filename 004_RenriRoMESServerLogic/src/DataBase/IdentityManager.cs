@@ -249,6 +249,27 @@ public class IdentityManager : RenriRo.MES.Server.Pub.DataBase.DataTableBase
                     argsIdentity.IdentityID ,
                     EscapeSql( DeptID ) ) );
             }
+            foreach (string FInStockID in argsIdentity.StockList)
+            {
+                if ( FInStockID == null || FInStockID.Trim() == string.Empty )
+                    continue;
+                sqllist.Add( string.Format( "INSERT INTO BaseIdentityRange(IdentityID,FInStockID) VALUES({0},'{1}')" ,
+                    argsIdentity.IdentityID ,EscapeSql( FInStockID ) ) );
+            }
+            foreach ( string GroupID in argsIdentity.GroupList )
+            {
+                if ( GroupID == null || GroupID.Trim() == string.Empty )
+                    continue;
+                sqllist.Add( string.Format( RenriRo.MES.Server.Pub.SQLConstant.SQL_NewIdentityGroupInfo , argsIdentity.IdentityID , EscapeSql( GroupID ) ) );
+            }
+            foreach ( string BillTypeID in argsIdentity.BillTypeList )
+            {
+                if ( BillTypeID == null || BillTypeID.Trim() == string.Empty || BillTypeID.Trim().ToLower()=="all")
+                    continue;
+                sqllist.Add( string.Format( "INSERT INTO BaseIdentityRange(IdentityID,BillTypeID) VALUES({0},'{1}')" ,
+                    argsIdentity.IdentityID ,
+                    EscapeSql( BillTypeID ) ) );
+            }
             return true;
         }
         catch ( Exception e )
@@ -300,6 +321,12 @@ public class IdentityManager : RenriRo.MES.Server.Pub.DataBase.DataTableBase
                 sqllist.Add( string.Format( "INSERT INTO BaseIdentityRange(IdentityID,DeptID) VALUES({0},'{1}')" ,
                     argsIdentity.IdentityID ,
                     EscapeSql( DeptID ) ) );
+            }
+            foreach ( string GroupID in argsIdentity.GroupList )
+            {
+                if ( GroupID == null || GroupID.Trim() == string.Empty )
+                    continue;
+                sqllist.Add( string.Format( RenriRo.MES.Server.Pub.SQLConstant.SQL_NewIdentityGroupInfo , argsIdentity.IdentityID , EscapeSql( GroupID ) ) );
             }
             foreach ( string BillTypeID in argsIdentity.BillTypeList )
             {
