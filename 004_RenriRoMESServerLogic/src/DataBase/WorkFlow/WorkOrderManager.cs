@@ -432,6 +432,12 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
                             bRollback = true;
                         }
                     }
+                    else
+                    {
+                        workOrderArgs.OperatorResult = false;
+                        workOrderArgs.ReturnMsg = "新增寫入數據出錯，請稍候重試！";
+                        return false;
+                    }
 
                     if (!bRollback)
                     {
