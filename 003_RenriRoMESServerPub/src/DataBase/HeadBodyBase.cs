@@ -44,7 +44,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
         }
         
         /// <summary>
-        /// 獲取頭資訊前調用
+        /// 獲取頭資訊後調用
         /// </summary>
         /// <returns>返回True表示通過；返回False表示拒絕本次操作</returns>
         protected virtual bool AfterGetHeadData()
@@ -69,6 +69,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                     if (base.SetData(SqlString))
                     {
                         base.Args.OperatorResult = true;
+                        AfterGetHeadData();
                         return true;                        
                     }
                     else
@@ -104,7 +105,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
         }
         
         /// <summary>
-        /// 獲取身資訊前調用
+        /// 獲取身資訊後調用
         /// </summary>
         /// <returns>返回True表示通過；返回False表示拒絕本次操作</returns>
         protected virtual bool AfterGetBodyData()
@@ -127,6 +128,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                     if (base.SetData(SqlString))
                     {
                         base.Args.OperatorResult = true;
+                        AfterGetBodyData();
                         return true;                        
                     }
                     else
@@ -199,6 +201,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         {
                             base.SqlDB.CommitTransaction();
                             base.Args.OperatorResult = true;
+                            AfterHeadAppend();
                             return true;
                         }
                         else
@@ -277,6 +280,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         {
                             base.SqlDB.CommitTransaction();
                             base.Args.OperatorResult = true;
+                            AfterBodyAppend();
                             return true;
                         }
                         else
@@ -355,6 +359,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         {
                             base.SqlDB.CommitTransaction();
                             base.Args.OperatorResult = true;
+                            AfterHeadModify();
                             return true;
                         }
                         else
@@ -431,6 +436,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         {
                             base.SqlDB.CommitTransaction();
                             base.Args.OperatorResult = true;
+                            AfterBodyModify();
                             return true;
                         }
                         else
@@ -508,6 +514,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         {
                             base.SqlDB.CommitTransaction();
                             base.Args.OperatorResult = true;
+                            AfterHeadDelete();
                             return true;
                         }
                         else
@@ -585,6 +592,7 @@ namespace RenriRo.MES.Server.Pub.DataBase
                         {
                             base.SqlDB.CommitTransaction();
                             base.Args.OperatorResult = true;
+                            AfterBodyDelete();
                             return true;
                         }
                         else
