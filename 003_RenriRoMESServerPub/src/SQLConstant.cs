@@ -186,16 +186,16 @@ SET IDENTITY_INSERT BaseIdentityInfo ON;INSERT INTO BaseIdentityInfo(IdentityID,
 
 
         //驗證用戶登陸
-         public const string SQL_Check_Forbid = @"SELECT UserID FROM WorkUser WHERE Forbid = '1' AND (UserName='{0}' OR UserCardID='{0}')";
+         public const string SQL_Check_Forbid = @"SELECT UserID FROM WorkUser WHERE Forbid = '1' AND (UserName=@UserCardID OR UserCardID=@UserCardID)";
 
         //驗證用戶登陸
-         public const string SQL_Check_Black = @"SELECT di.DeptID FROM DeptInfo di,WorkUser wu WHERE di.DeptID=wu.DeptID AND (wu.UserName='{0}' OR wu.UserCardID='{0}') AND di.DeptName LIKE '%黑名單%'";
+         public const string SQL_Check_Black = @"SELECT di.DeptID FROM DeptInfo di,WorkUser wu WHERE di.DeptID=wu.DeptID AND (wu.UserName=@UserCardID OR wu.UserCardID=@UserCardID) AND di.DeptName LIKE '%黑名單%'";
 
         //驗證用戶登陸
-         public const string SQL_Check_Incumbent = @"SELECT di.DeptID FROM DeptInfo di,WorkUser wu WHERE di.DeptID=wu.DeptID AND  (wu.UserName='{0}' OR wu.UserCardID='{0}')  AND di.DeptName LIKE '%離崗%'";
+         public const string SQL_Check_Incumbent = @"SELECT di.DeptID FROM DeptInfo di,WorkUser wu WHERE di.DeptID=wu.DeptID AND  (wu.UserName=@UserCardID OR wu.UserCardID=@UserCardID)  AND di.DeptName LIKE '%離崗%'";
 
         //驗證用戶登陸
-         public const string SQL_ValidateUser = @"SELECT UserID FROM WorkUser WHERE UserCardID='{0}' AND PassWord='{1}'";
+         public const string SQL_ValidateUser = @"SELECT UserID FROM WorkUser WHERE UserCardID=@UserCardID AND PassWord=@PassWord";
 
         //獲得用戶權限列表與信息
         public const string SQL_GetUserPropedomAndInfo =
@@ -301,11 +301,11 @@ inner join WorkUserIdentity wui on bii.identityid=wui.identityid
         #region 終端用戶身份驗證
 
         //手持終端用戶登錄
-        public const string SQL_TerminalUserLogin = @"SELECT wu.userid,wu.username,si.KeyValue ShiftList FROM workuser wu,workuseridentity ui,identityfuninfo ifi ,SettingInfo si WHERE wu.userid=ui.userid AND ui.identityid=ifi.identityid AND ifi.funid='{0}' AND usercardid='{1}' AND si.KeyID=3628 ";
+        public const string SQL_TerminalUserLogin = @"SELECT wu.userid,wu.username,si.KeyValue ShiftList FROM workuser wu,workuseridentity ui,identityfuninfo ifi ,SettingInfo si WHERE wu.userid=ui.userid AND ui.identityid=ifi.identityid AND ifi.funid=@FunID AND usercardid=@UserCardID AND si.KeyID=3628 ";
 
         //MC3000窗體登錄
         public const string SQL_MC3000UserLogin =
-            @"SELECT a.userid,a.usercardid,a.username,a.degree, b.DeptName FROM WorkUser a left join DeptInfo b on a.DeptID = b.DeptID where (a.UserCardID = '{0}' or a.username= '{0}') AND password=N'{1}'";
+            @"SELECT a.userid,a.usercardid,a.username,a.degree, b.DeptName FROM WorkUser a left join DeptInfo b on a.DeptID = b.DeptID where (a.UserCardID = @UserCardID or a.username= @UserCardID) AND password=@PassWord";
         //MC3000窗體登錄2
         public const string SQL_MC3000UserLogin_GetFunIDs =
             @"SELECT bfi.funid,bfi.funname,bfi.FunKind, bfi.IsInterface,bfi.remark 
