@@ -28,7 +28,11 @@ namespace Common.Xml
 		{
 			try
 			{
-				ConfigurationManager.AppSettings.Add(name,value);
+				Configuration configuration = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
+				configuration.AppSettings.Settings.Remove(name);
+				configuration.AppSettings.Settings.Add(name,value);
+				configuration.Save(ConfigurationSaveMode.Modified);
+				ConfigurationManager.RefreshSection("appSettings");
 				return true;
 			}
 			catch
