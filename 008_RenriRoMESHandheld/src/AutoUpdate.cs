@@ -319,6 +319,14 @@ namespace RenriRo.MES.Handheld
                             }
                         }
                     }
+                    else
+                    {
+                        if (OnError != null)
+                        {
+                            OnError(string.Format("下載文件出錯!\r\n{0}", sFileName));
+                        }
+                        return false;
+                    }
                 }
                 if (al.Count > 0)
                 {

@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Threading;
+using RenriRo.MES.Client;
 using RenriRo.MES.Client.Logic;
 using RenriRo.MES.Client.SystemLayer.WebService;
 using Xunit;
@@ -146,5 +148,20 @@ public class WorkflowTests
             Assert.True(service.DownloadFile(system, Convert.ToInt32(file["FileID"]), ref downloaded, ref error), error);
             Assert.Equal(content, downloaded);
         }
+
+        // an empty file published: the client's AutoUpdate reports it and hands nothing to Executor
+        string empty = "empty" + Stamp;
+        Send(c => c.Web_BeginStartUpdate(Hwnd, empty));
+        Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.AutoUpdateManager, new FileArgs { SystemName = empty, FileName = empty + ".dll", Dir = "APPTarget", isMain = "0", Status = "1", Photo = new byte[0] }));
+        Send(c => c.Web_BeginEndUpdate(Hwnd, empty));
+        AutoUpdate au = new AutoUpdate { UpdateServerURL = ConfigurationManager.AppSettings["WebServiceURL"], SystemName = empty, TempPath = System.IO.Path.GetTempPath(), MainFileName = "x" };
+        string message = null;
+        ManualResetEvent done = new ManualResetEvent(false);
+        au.OnError += m => { message = m; done.Set(); };
+        au.AfterNewFileDownloaded += () => { message = "handed on"; done.Set(); };
+        au.Start();
+        Assert.True(done.WaitOne(60000));
+        au.Stop(true);
+        Assert.StartsWith("下載文件出錯!", message);
     }
 }

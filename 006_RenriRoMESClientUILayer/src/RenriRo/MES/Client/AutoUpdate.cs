@@ -232,6 +232,11 @@ namespace RenriRo.MES.Client
                         }
                     }
                 }
+                if (FileContent == null || FileContent.Length == 0)
+                {
+                    if (OnError != null) OnError(string.Format("下載文件出錯!\r\n{0}\r\n{1}", ErrorInfo, fileObj.FileName));
+                    return false;
+                }
             }
             if (arrList.Count > 0)
             {
