@@ -156,9 +156,11 @@ namespace RenriRo.MES.Client.UILayer.BaseInfo
         {
             try
             {
-                // Adding is refused only when exactly one entry is present. With an empty list,
-                // every checked node is added in one click.
-                if (listVSuperAdmin.Items.Count == 1)
+                // Adding is refused when the list would then hold more than one entry, counting
+                // every checked node.
+                ArrayList checkedNodes = new ArrayList();
+                FindNodeInTree(advTDeptWorkUser.Nodes, ref checkedNodes);
+                if (listVSuperAdmin.Items.Count + checkedNodes.Count > 1)
                 {
                     MessageBox.Show("對不起，超級管理員的權限只有一個，不能再添加！");
                     return;
