@@ -79,7 +79,7 @@ public class ServiceTests
     [Fact]
     public void IdentityKeepsStockGroupAndBillTypeRangesOnNewAndUpdate()
     {
-        // FrmIdentityEdit's save, with one stock, group and bill type of the identity's scope
+        // an identity saved with one stock, group and bill type in its scope, then saved again as read
         string tag = (DateTime.Now.Ticks % 100000000).ToString();
         DataObject db = new DataObject(emDataBaseType.SqlServer, Config.GetWebUserConfig("ConnectionString"), 60);
         Assert.True(db.Execute("INSERT INTO rStockInfo(StockID,FInStockID) VALUES('S" + tag + "'," + tag + ");INSERT INTO GroupInfo(GroupID) VALUES('G" + tag
