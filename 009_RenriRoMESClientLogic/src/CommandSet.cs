@@ -1268,7 +1268,7 @@ namespace RenriRo.MES.Client.Logic
             webInfo.ServiceUrl = Common.Xml.Config.GetKeyValue("WebServiceURL");
             // The proxy flag is on only when the stored text is "true", compared without regard to
             // case. Any other text turns the proxy off.
-            webInfo.IsUseProxy = Common.Xml.Config.GetKeyValue("IsUseAgent").ToLower() == "true";
+            webInfo.IsUseProxy = (Common.Xml.Config.GetKeyValue("IsUseAgent") ?? "").ToLower() == "true";
             webInfo.UserName = Common.Xml.Config.GetKeyValue("AgentUserName");
             webInfo.Password = Common.Xml.Config.GetKeyValue("AgentPassword");
             webInfo.UpdateUrl = Common.Xml.Config.GetKeyValue("UpdateUrl");

@@ -15,7 +15,7 @@ namespace RenriRo.MES.Client.Logic
             return new structWebserviceInfo()
             {
                 ServiceUrl = Common.Xml.Config.GetKeyValue("WebServiceURL"),
-                IsUseProxy = Common.Xml.Config.GetKeyValue("IsUseAgent").ToLower() == "true",
+                IsUseProxy = (Common.Xml.Config.GetKeyValue("IsUseAgent") ?? "").ToLower() == "true",
                 UserName = Common.Xml.Config.GetKeyValue("AgentUserName"),
                 Password = Common.Xml.Config.GetKeyValue("AgentPassword"),
                 UpdateUrl = Common.Xml.Config.GetKeyValue("UpdateUrl"),

@@ -14,5 +14,9 @@ public class ConfigTests
         string value = DateTime.Now.Ticks.ToString();
         Assert.True(Config.SetKeyValue("SocketPort", value));
         Assert.Equal(value, Config.GetExeUserConfig(file, "SocketPort"));
+        // A key the file does not hold reads as null, and setting it adds it.
+        Assert.Null(Config.GetKeyValue("Added" + value));
+        Assert.True(Config.SetKeyValue("Added" + value, value));
+        Assert.Equal(value, Config.GetExeUserConfig(file, "Added" + value));
     }
 }

@@ -100,7 +100,7 @@ namespace Common.Xml
 		/// <returns></returns>
 		public static string GetKeyValue(string KeyName)
 		{
-			return ConfigurationManager.AppSettings[KeyName].ToString();
+			return ConfigurationManager.AppSettings[KeyName];
 		}
         /// <summary>
         /// 设置对应Key的内容
@@ -113,7 +113,10 @@ namespace Common.Xml
 			Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 			int _configCount = ConfigurationManager.AppSettings.Count;
 			string _newSetting = "AppSetting"+_configCount.ToString();
-			configuration.AppSettings.Settings[KeyName].Value=KeyValue;//Edit Old value sample 
+			if (configuration.AppSettings.Settings[KeyName] == null)
+				configuration.AppSettings.Settings.Add(KeyName,KeyValue);
+			else
+				configuration.AppSettings.Settings[KeyName].Value=KeyValue;//Edit Old value sample 
 			configuration.Save(ConfigurationSaveMode.Modified);
 			ConfigurationManager.RefreshSection("appSettings");
 			return true;
