@@ -23,10 +23,10 @@ namespace RenriRo.MES.Client.Logic
                 SocketPort = Common.Xml.Config.GetKeyValue("SocketPort")
             };
         }
-        public static void SetWebServiceConfig(structWebserviceInfo webInfo)
+        public static bool SetWebServiceConfig(structWebserviceInfo webInfo)
         {
             // The keys are written one at a time, so an exception partway leaves earlier keys
-            // saved and later ones unchanged, and the caller is never told.
+            // saved and later ones unchanged, and false tells the caller so.
             try
             {
                 Common.Xml.Config.SetKeyValue("WebServiceURL", webInfo.ServiceUrl);
@@ -40,10 +40,11 @@ namespace RenriRo.MES.Client.Logic
                 // in never reach the socket settings; other values are stored as given.
                 Common.Xml.Config.SetKeyValue("SocketIP", webInfo.SocketIP.Trim());
                 Common.Xml.Config.SetKeyValue("SocketPort", webInfo.SocketPort.Trim());
+                return true;
             }
             catch (Exception)
             {
-
+                return false;
             }
         }
 
