@@ -85,9 +85,9 @@ namespace Common.Text
         }
         /// <summary>
         /// 根据输入的数据分离数据型
-        /// 返回int类型的数组
+        /// 返回long类型的数组
         /// </summary>
-        public static int[] SplitNumericInString(string Value)
+        public static long[] SplitNumericInString(string Value)
         {
             ArrayList SplitedString = new ArrayList();
             string Buffer_Num = string.Empty;
@@ -104,14 +104,14 @@ namespace Common.Text
                     if (IsInNumTag)
                     {
                         IsInNumTag = false;
-                        SplitedString.Add(Convert.ToInt32(Buffer_Num));
+                        SplitedString.Add(Convert.ToInt64(Buffer_Num));
                         Buffer_Num = string.Empty;
                     }
                 }
             }
             if (Buffer_Num != string.Empty)
-                SplitedString.Add(Convert.ToInt32(Buffer_Num));
-            return (int[])SplitedString.ToArray(System.Type.GetType("System.Int32"));
+                SplitedString.Add(Convert.ToInt64(Buffer_Num));
+            return (long[])SplitedString.ToArray(System.Type.GetType("System.Int64"));
         }
     }
 }
