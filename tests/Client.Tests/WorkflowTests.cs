@@ -80,6 +80,15 @@ public class WorkflowTests
         Send(c => c.Web_NewData(Hwnd, emMainOperationFunction.WorkOrderProcess, new WorkOrderProcessArgs { m_nWorkOrderID = id, m_nProcessSerial = 1, ValueString1 = process["序號"] + ",", ValueString2 = "" }));
         Assert.Equal("P" + Stamp, Rows(c => c.Web_GetWorkOrderProcess(Hwnd, id)).Rows[0]["ProcessName"]);
 
+        // a packing with only its remainder and a passed FQC without its whole quantity, as the handheld sends empty boxes
+        using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1,1433;Initial Catalog=MES;User ID=sa;Password=RenriRo.MES"))
+        {
+            connection.Open();
+            SqlCommand insert = new SqlCommand("INSERT INTO Packing(WorkOrderID,RemainderQty) VALUES(@wo,5); INSERT INTO FQC(WorkOrderID,FqcMultipleQtyUnitID,Qualified) VALUES(@wo,12,1)", connection);
+            insert.Parameters.AddWithValue("@wo", id);
+            insert.ExecuteNonQuery();
+        }
+
         // FrmWorkOrder's production tabs, then the signage lists the order
         Assert.Equal(9, Send(c => c.Web_GetWorkOrderProduction(Hwnd, id.ToString())).ReturnData.Tables.Count);
         Assert.Contains(Send(c => c.Web_GetSignage(Hwnd)).ReturnData.Tables["Signage"].Select(), r => r["Master"].ToString() == "MF" + Stamp);

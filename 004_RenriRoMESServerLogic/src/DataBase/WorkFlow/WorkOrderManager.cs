@@ -1131,7 +1131,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             {
                 if (dr != null)
                 {
-                    if (dQty <= Convert.ToDecimal(dr["FqcQty"]) && nUnit == (int)dr["QtyUnitID"])
+                    if (!IsDBNull(dr["FqcQty"]) && dQty <= Convert.ToDecimal(dr["FqcQty"]) && nUnit == (int)dr["QtyUnitID"])
                     {
                         nRet = 2;
                     }
@@ -1169,7 +1169,7 @@ namespace RenriRo.MES.Server.Logic.DataBase.WorkFlow
             {
                 if (dr != null)
                 {
-                    if (dQty == Convert.ToDecimal(dr["MultipleQty"]) && nUnit == (int)dr["MultipleQtyUnitID"])
+                    if (!IsDBNull(dr["MultipleQty"]) && dQty == Convert.ToDecimal(dr["MultipleQty"]) && nUnit == (int)dr["MultipleQtyUnitID"])
                     {
                         nRet = 2;
                     }
